@@ -1,0 +1,86 @@
+using DG.Tweening;
+using DortaVan.UIFrame;
+using UnityEngine.UI;
+using YooAsset;
+using DrateNia.Audio;
+using System;
+using MessageProtocol;
+using MessageProtocol.Send;
+using TMPro;
+using UnityEngine.Audio;
+using UnityEngine.Events;
+using UObject = UnityEngine.Object;
+using Tools;
+using UnityEngine;
+
+
+/// <summary>
+/// 修改名称
+/// </summary>
+public class ChangeNamePopUpScript: IUIDisplayLife
+{
+    public override void OnDisplay()
+    {
+        //注册点击事件
+       UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
+       UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_SureButton_Button.onClick.AddListener(SureButtonEvent);
+    }
+    
+    /// <summary>
+    /// Plays the close animation, then runs the callback after 0.25 seconds; a null action would
+    /// throw.
+    /// </summary>
+    public override void OnCloseAE(Action action = null)
+    {
+        transform.GetComponent<Animator>().Play("PopupFadeIn");
+        ToolFunc.DelayFunc(0.25f, () => { action(); });
+    }
+
+
+
+    private void BackButtonEvent()
+    {
+        UIAssets.Valvivo_ChangeNamePopUp.Item1.CloseAE(() =>
+        {
+            UIAssets.Valvivo_ChangeNamePopUp.Item1.DestroyUI();
+        });
+    }
+
+    private void SureButtonEvent()
+    {
+           
+        // Nicknames must be 1 to 6 characters, counted as C# string length.
+        if (UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text.Length <= 0 ||
+            UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text.Length> 6
+           )
+        {
+            ToolFunc.ShowSmartTip("请输入正确的昵称");
+            return;
+        }
+
+        // The returned message is shown whatever the outcome, but the name changes only on code
+        // 200.
+        void Action1(object result)
+        {
+            var Result = (MessageProtocol.Receive.GeneralMsg) result;
+            ToolFunc.ShowSmartTip(Result.msg);
+            if (Result.code == 200)
+            {
+
+                UserData.userData.name = UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text;
+                // Updates the main and personal info labels directly, so both screens must already
+                // be loaded when this succeeds.
+                UIAssets.Valvivo_MainView.Item2.valvivo_Name_Text.text = UserData.userData.name;
+                UIAssets.Valvivo_NewPersonalInfoView.Item2.valvivo_UserNameText_Text.text = UserData.userData.name;
+                UIAssets.Valvivo_ChangeNamePopUp.Item1.CloseAE(() => { UIAssets.Valvivo_ChangeNamePopUp.Item1.DestroyUI(); });
+
+
+            }
+        }
+
+        HttpInformationManager.OnPostRequest<MessageProtocol.Receive.GeneralMsg>(MsgEnum.ChangeUserInfo, new MessageProtocol.Send.UserData()
+        {
+            name = UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text
+        }, Action1);
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using DG.Tweening;
+using DortaVan.UIFrame;
+using MessageProtocol.Receive;
+using UnityEngine;
+using UnityEngine.UI;
+using Time = UnityEngine.Time;
+
+/// <summary>
+/// Popup for selling into a buyer's order. Mode 1 sells materials into order initData[1]; mode 2
+/// shows a building order with the amount fixed at 1.
+/// </summary>
+public class ShopSaleView : IUIDisplayLife
+{
+
+    private int _sellNum;
+
+    private int sellNum
+    {
+        get => _sellNum;
+        // The clamps test the stored value, not the incoming one, so a new entry is only limited
+        // by the state before this set; each later clamp overrides the earlier ones.
+        set
+        {
+            if (sellNum < 0)
+            {
+                value = 0;
+            }
+
+            if (sellNum > maxNum)
+            {
+                value = (int)maxNum;
+            }
+
+            if (sellNum > canNum)
+            {
+                value = canNum;
+            }
+
+            // Writing the field's text fires onValueChanged, which parses it and sets this
+            // property again with the same number.
+            view.hdm_NumInput_InputField.text = value.ToString();
+            // Earnings shown are count * price * (1 - fee); e.g. 10 * 2.5 * (1 - 0.05) = 23.75,
+            // formatted with up to three decimals.
+            string temp = "预计获得" + ItemData.GetName(priceID) + (value * price * (1 - serviceCharge)).ToString("0.###") + "个";
+            view.hdm_Des_Text.text = temp;
+            _sellNum = value;
+        }
+    }
+
+    private double price;
+    private int canNum;
+    private double maxNum;
+    private string orderID;
+    private int thingID;
+    private int priceID;
+    private int type;
+
+    private IndustryShopListData data;
+
+    private bool IsClick = false;
+    private float tempTime;
+
+    private AutoShopSaleView view;
+
+    /// <summary>
+    /// Re-enables the confirm button 3 seconds after a submit, so repeated taps cannot send
+    /// duplicate sell requests.
+    /// </summary>
+    private void Update()
+    {
+        if (IsClick)
+        {
+            tempTime += Time.deltaTime;
+            if (tempTime > 3)
+            {
+                tempTime = 0;
+                view.hdm_SureBtn_Button.enabled = true;
+                IsClick = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// initData: [0] mode; mode 1 then expects order id (string), item id (int), remaining count
+    /// (int), unit price (double). The casts throw if the types differ.
+    /// </summary>
+    public override void OnInitData(params object[] initData)
+    {
+        if (initData == null || initData.Length == 0)
+        {
+            return;
+        }
+        type = (int)initData[0];
+        view = UIAssets.Hdm_ShopSaleView.Item2;
+        if (type == 2)
+        {
+            data = (IndustryShopListData)initData[1];
+
+            // maxNum and sellNum are set before priceID here, so the setter's text uses the
+            // previous priceID until the line below rewrites it.
+            maxNum = 1;
+            sellNum = 1;
+            priceID = 0;
+            string temp1 = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
+            view.hdm_Des_Text.text = temp1;
+            view.hdm_NumInput_InputField.enabled = false;
+            view.hdm_AllBtn_Button.gameObject.SetActive(false);
+
+            view.hdm_Num_Text.text = $"激活时间:{data.activationTime},速率:{data.rate}/h";
+            view.hdm_Icon_Image.sprite = ItemData.GetIndustryImage(data.categoryId, data.landLevel);
+            view.hdm_Name_Text.text = ItemData.GetIndustryName(data.categoryId, data.landLevel);
+
+        }
+        else if (type == 1)
+        {
+            orderID = (string)initData[1];
+            thingID = (int)initData[2];
+            canNum = (int)initData[3];
+            price = (double)initData[4];
+            // Selling item 0 is paid in item 1 with the fee; any other item is paid in item 0 with
+            // no fee.
+            if (thingID == 0)
+            {
+                priceID = 1;
+            }
+            else
+            {
+                priceID = 0;
+                // The getRate reply below can overwrite this zero, so the fee may reapply to these
+                // items.
+                serviceCharge = 0;
+            }
+            string temp1 = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
+            view.hdm_Des_Text.text = temp1;
+            view.hdm_NumInput_InputField.enabled = true;
+            view.hdm_AllBtn_Button.gameObject.SetActive(true);
+            view.hdm_Icon_Image.sprite = ItemData.GetImage(thingID);
+            view.hdm_Name_Text.text = ItemData.GetName(thingID);
+        }
+
+        // Listeners are added on every init; if the view object is reused they stack and each tap
+        // runs them again.
+        view.hdm_CancelButton_Button.onClick.AddListener(() => { UIAssets.Hdm_ShopSaleView.Item1.CloseAE(() => { UIAssets.Hdm_ShopSaleView.Item1.DestroyUI(); }); });
+        view.hdm_AllBtn_Button.onClick.AddListener(() => { sellNum = (int)maxNum; });
+        view.hdm_NumInput_InputField.onValueChanged.AddListener((str) =>
+        {
+            try
+            {
+                // Non-numeric or empty text is ignored and keeps the last valid count.
+                sellNum = int.Parse(str);
+            }
+            catch { }
+        });
+
+        view.hdm_SureBtn_Button.onClick.AddListener(() =>
+        {
+            // An empty field is rejected too, since sellNum may still hold an older value.
+            if (sellNum <= 0 || view.hdm_NumInput_InputField.text.Length <= 0)
+            {
+                ToolFunc.ShowSmartTip("请输入正确数量");
+                return;
+            }
+            IsClick = true;
+            view.hdm_SureBtn_Button.enabled = false;
+
+            // Sends the count only; price and fee are settled by the server. Mode 2 leaves orderID
+            // unset.
+            HttpInformationManager.OnGetRequest<GeneralMsg>($"/wantBuyOrSellForMaterials/sellToTheBuyer?id={orderID}&count={sellNum}", (result) => {
+                GeneralMsg temp = (GeneralMsg)result;
+                ToolFunc.ShowSmartTip(temp.msg);
+                if (temp.code != 200)
+                {
+                    return;
+                }
+                // After a sale, refresh the list, request the backpack again, then close this
+                // popup.
+                UIAssets.Hdm_ShopView.Item1.UpdateUI(0);
+                MessageSend.SendBackPackData();
+                UIAssets.Hdm_ShopSaleView.Item1.DestroyUI();
+
+            });
+        });
+        // The backpack reply arrives through OnMessage and sets maxNum, the owned amount used by
+        // the setter and the All button.
+        MessageSend.SendBackPackData();
+
+        HttpInformationManager.OnGetRequest<GeneralMsg>("/wantBuyOrSellForMaterials/getRate", (result) => {
+            GeneralMsg temp = (GeneralMsg)result;
+            if (temp.code != 200)
+            {
+                ToolFunc.PopUpTip(temp.msg);
+                return;
+            }
+            // Server fee is a fraction such as 0.05; float.Parse throws on a non-numeric msg.
+            serviceCharge = float.Parse(temp.msg);
+            string temp1 = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
+            view.hdm_Des_Text.text = temp1;
+        });
+    }
+
+    /// <summary>
+    /// Default fee until getRate answers.
+    /// </summary>
+    private float serviceCharge = 0.05f;
+
+    public override void OnMessage(UIFrameMessageStruct message)
+    {
+        if (message.uiMessageID == MsgEnum.GetBackPackData)
+        {
+            GetBackPackData temp = message.ReadToJson<GetBackPackData>();
+            if (temp.code == 200)
+            {
+                for (int i = 0; i < temp.data.Length; i++)
+                {
+                    if (temp.data[i].type == thingID)
+                    {
+                        // In mode 2 thingID stays 0, so this overwrites the fixed maxNum of 1 with
+                        // the amount of item 0.
+                        maxNum = temp.data[i].popularity;
+                    }
+                }
+                view.hdm_Num_Text.text = "拥有:" + maxNum;
+            }
+            else
+            {
+                ToolFunc.ShowSmartTip(temp.msg);
+            }
+        }
+    }
+
+    public override void OnDisplay()
+    {
+    }
+
+    public override void OnCloseAE(Action action = null)
+    {
+        // Plays the fade clip, then runs the close callback after 0.25 s; a null action would
+        // throw.
+        transform.GetComponent<Animator>().Play("PopupFadeIn");
+        ToolFunc.DelayFunc(0.25f, () => { action(); });
+    }
+}
