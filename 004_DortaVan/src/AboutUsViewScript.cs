@@ -8,7 +8,6 @@ using TMPro;
 using UnityEngine.Audio;
 using UnityEngine.Events;
 using UObject = UnityEngine.Object;
-using Tools;
 using UnityEngine;
 
 
@@ -37,13 +36,13 @@ public class AboutUsViewScript: IUIDisplayLife
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_AboutUsView.Item2;
+        view = UIAssets.Hdm_AboutUsView.Item2;
         
         //注册点击事件
-        view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-        view.valvivo_YHXYButton_Button.onClick.AddListener(YHXYButtonEvent);
-        view.valvivo_YSZCButton_Button.onClick.AddListener(YSZCButtonEvent);
-        view.valvivo_GRXXQDButton_Button.onClick.AddListener(GRXXQDButtonEvent);
+        view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+        view.hdm_YHXYButton_Button.onClick.AddListener(YHXYButtonEvent);
+        view.hdm_YSZCButton_Button.onClick.AddListener(YSZCButtonEvent);
+        view.hdm_GRXXQDButton_Button.onClick.AddListener(GRXXQDButtonEvent);
         
         
     }
@@ -58,12 +57,12 @@ public class AboutUsViewScript: IUIDisplayLife
 
     private void YSZCButtonEvent()
     {
-      UIAssets.Valvivo_PrivacyAgreementPopUp.Item1.ShowUI();
+      UIAssets.Hdm_PrivacyAgreementPopUp.Item1.ShowUI();
     }
 
     private void YHXYButtonEvent()
     {
-        UIAssets.Valvivo_UserAgreementPopUp.Item1.ShowUI();
+        UIAssets.Hdm_UserAgreementPopUp.Item1.ShowUI();
     }
     
     
@@ -73,9 +72,9 @@ public class AboutUsViewScript: IUIDisplayLife
     /// </summary>
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_AboutUsView.Item1.CloseAE(() =>
+        UIAssets.Hdm_AboutUsView.Item1.CloseAE(() =>
         {
-            UIAssets.Valvivo_AboutUsView.Item1.DestroyUI();
+            UIAssets.Hdm_AboutUsView.Item1.DestroyUI();
         });
     }
 

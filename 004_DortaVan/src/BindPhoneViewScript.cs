@@ -1,8 +1,6 @@
 using DortaVan.Hotfix;
 using DortaVan.UIFrame;
-using DortaVan.UIFrame.UICompent;
 using MessageProtocol.Receive;
-using NetModule;
 using System;
 using UnityEngine;
 using UnityEngine.Events;

@@ -10,7 +10,6 @@ using TMPro;
 using UnityEngine.Audio;
 using UnityEngine.Events;
 using UObject = UnityEngine.Object;
-using Tools;
 using UnityEngine;
 
 
@@ -35,11 +34,11 @@ public class BindZFBViewScript: IUIDisplayLife
     public override void OnDisplay()
     {
        
-        view = UIAssets.Valvivo_BindZFBView.Item2;
+        view = UIAssets.Hdm_BindZFBView.Item2;
 
        //注册点击事件
-       view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-       view.valvivo_SureButton_Button.onClick.AddListener(SureButtonEvent);
+       view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+       view.hdm_SureButton_Button.onClick.AddListener(SureButtonEvent);
     }
 
     /// <summary>
@@ -47,13 +46,13 @@ public class BindZFBViewScript: IUIDisplayLife
     /// </summary>
     private void SureButtonEvent()
     {
-        if (view.valvivo_NameInputField_InputField.text.Length <= 0)
+        if (view.hdm_NameInputField_InputField.text.Length <= 0)
         {
             ToolFunc.ShowSmartTip("请输入正确的姓名");
             return;
         }
 
-        if (view.valvivo_ZFBInputField_InputField.text.Length <= 0)
+        if (view.hdm_ZFBInputField_InputField.text.Length <= 0)
         {
             ToolFunc.ShowSmartTip("请输入正确的支付宝账号");
             return;
@@ -67,30 +66,30 @@ public class BindZFBViewScript: IUIDisplayLife
             // the change, so a failed request leaves the old binding displayed.
             if (Result.code == 200)
             { 
-                UserData.userData.zfbName = view.valvivo_NameInputField_InputField.text;
-                UserData.userData.zfbNumber = view.valvivo_ZFBInputField_InputField.text;
+                UserData.userData.zfbName = view.hdm_NameInputField_InputField.text;
+                UserData.userData.zfbNumber = view.hdm_ZFBInputField_InputField.text;
                 // Writes into the account info screen's view directly, so that screen must already
                 // be loaded when this binding succeeds.
-                UIAssets.Valvivo_WXInfoView.Item2.valvivo_ZFBBindStateText_Text.text =
+                UIAssets.Hdm_WXInfoView.Item2.hdm_ZFBBindStateText_Text.text =
                     UserData.userData.zfbName + "(" + UserData.userData.zfbNumber + ")";
-                UIAssets.Valvivo_WXInfoView.Item2.valvivo_ZFBBindStateText_Text.color = ToolFunc.GetColorToString("#9E7F66");
-                UIAssets.Valvivo_BindZFBView.Item1.CloseAE(() => { UIAssets.Valvivo_BindZFBView.Item1.DestroyUI(); });
+                UIAssets.Hdm_WXInfoView.Item2.hdm_ZFBBindStateText_Text.color = ToolFunc.GetColorToString("#9E7F66");
+                UIAssets.Hdm_BindZFBView.Item1.CloseAE(() => { UIAssets.Hdm_BindZFBView.Item1.DestroyUI(); });
             }
         }
         // Sends only the two payout fields through the shared user-info update message.
         HttpInformationManager.OnPostRequest<MessageProtocol.Receive.GeneralMsg>(MsgEnum.ChangeUserInfo, new MessageProtocol.Send.UserData()
         {
-            zfbName = view.valvivo_NameInputField_InputField.text,
-            zfbNumber = view.valvivo_ZFBInputField_InputField.text
+            zfbName = view.hdm_NameInputField_InputField.text,
+            zfbNumber = view.hdm_ZFBInputField_InputField.text
         }, Action1);
         
     }
 
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_BindZFBView.Item1.CloseAE(() =>
+        UIAssets.Hdm_BindZFBView.Item1.CloseAE(() =>
         {
-            UIAssets.Valvivo_BindZFBView.Item1.DestroyUI();
+            UIAssets.Hdm_BindZFBView.Item1.DestroyUI();
         });
     }
 

@@ -23,7 +23,6 @@ public class Building_HUDBinding : MonoBehaviour
 
     private void OnDisable()
     {
-        // Kill is called without a null check, so this throws if HintPopUp never ran.
-        tween.Kill();
+        tween?.Kill();
     }
 }

@@ -10,7 +10,6 @@ using TMPro;
 using UnityEngine.Audio;
 using UnityEngine.Events;
 using UObject = UnityEngine.Object;
-using Tools;
 using UnityEngine;
 
 
@@ -22,8 +21,8 @@ public class ChangeNamePopUpScript: IUIDisplayLife
     public override void OnDisplay()
     {
         //注册点击事件
-       UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-       UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_SureButton_Button.onClick.AddListener(SureButtonEvent);
+       UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+       UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_SureButton_Button.onClick.AddListener(SureButtonEvent);
     }
     
     /// <summary>
@@ -40,9 +39,9 @@ public class ChangeNamePopUpScript: IUIDisplayLife
 
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_ChangeNamePopUp.Item1.CloseAE(() =>
+        UIAssets.Hdm_ChangeNamePopUp.Item1.CloseAE(() =>
         {
-            UIAssets.Valvivo_ChangeNamePopUp.Item1.DestroyUI();
+            UIAssets.Hdm_ChangeNamePopUp.Item1.DestroyUI();
         });
     }
 
@@ -50,8 +49,8 @@ public class ChangeNamePopUpScript: IUIDisplayLife
     {
            
         // Nicknames must be 1 to 6 characters, counted as C# string length.
-        if (UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text.Length <= 0 ||
-            UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text.Length> 6
+        if (UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_NameInputField_InputField.text.Length <= 0 ||
+            UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_NameInputField_InputField.text.Length> 6
            )
         {
             ToolFunc.ShowSmartTip("请输入正确的昵称");
@@ -67,12 +66,12 @@ public class ChangeNamePopUpScript: IUIDisplayLife
             if (Result.code == 200)
             {
 
-                UserData.userData.name = UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text;
+                UserData.userData.name = UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_NameInputField_InputField.text;
                 // Updates the main and personal info labels directly, so both screens must already
                 // be loaded when this succeeds.
-                UIAssets.Valvivo_MainView.Item2.valvivo_Name_Text.text = UserData.userData.name;
-                UIAssets.Valvivo_NewPersonalInfoView.Item2.valvivo_UserNameText_Text.text = UserData.userData.name;
-                UIAssets.Valvivo_ChangeNamePopUp.Item1.CloseAE(() => { UIAssets.Valvivo_ChangeNamePopUp.Item1.DestroyUI(); });
+                UIAssets.Hdm_MainView.Item2.hdm_Name_Text.text = UserData.userData.name;
+                UIAssets.Hdm_NewPersonalInfoView.Item2.valvivo_UserNameText_Text.text = UserData.userData.name;
+                UIAssets.Hdm_ChangeNamePopUp.Item1.CloseAE(() => { UIAssets.Hdm_ChangeNamePopUp.Item1.DestroyUI(); });
 
 
             }
@@ -80,7 +79,7 @@ public class ChangeNamePopUpScript: IUIDisplayLife
 
         HttpInformationManager.OnPostRequest<MessageProtocol.Receive.GeneralMsg>(MsgEnum.ChangeUserInfo, new MessageProtocol.Send.UserData()
         {
-            name = UIAssets.Valvivo_ChangeNamePopUp.Item2.valvivo_NameInputField_InputField.text
+            name = UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_NameInputField_InputField.text
         }, Action1);
     }
 }

@@ -23,14 +23,14 @@ public class FeedbackView : IUIDisplayLife
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_FeedbackView.Item2;
+        view = UIAssets.Hdm_FeedbackView.Item2;
         //注册点击返回按钮
-        view.valvivo_BackButton_Button.onClick.RemoveAllListeners();
-        view.valvivo_BackButton_Button.onClick.AddListener(CancelButtonEvent);
+        view.hdm_BackButton_Button.onClick.RemoveAllListeners();
+        view.hdm_BackButton_Button.onClick.AddListener(CancelButtonEvent);
 
         //注册点击确定按钮
-        view.valvivo_SureButton_Button.onClick.RemoveAllListeners();
-        view.valvivo_SureButton_Button.onClick.AddListener(SureButtonEvent);
+        view.hdm_SureButton_Button.onClick.RemoveAllListeners();
+        view.hdm_SureButton_Button.onClick.AddListener(SureButtonEvent);
     }
 
 
@@ -39,9 +39,9 @@ public class FeedbackView : IUIDisplayLife
     //点击返回按钮
     private void CancelButtonEvent()
     {
-        UIAssets.Valvivo_FeedbackView.Item1.CloseAE(() =>
+        UIAssets.Hdm_FeedbackView.Item1.CloseAE(() =>
         {
-            UIAssets.Valvivo_FeedbackView.Item1.DestroyUI();
+            UIAssets.Hdm_FeedbackView.Item1.DestroyUI();
         });
     }
 
@@ -51,9 +51,9 @@ public class FeedbackView : IUIDisplayLife
        
 
         // Confirm closes the popup the same way as back; the input is not sent anywhere.
-        UIAssets.Valvivo_FeedbackView.Item1.CloseAE(() =>
+        UIAssets.Hdm_FeedbackView.Item1.CloseAE(() =>
         {
-            UIAssets.Valvivo_FeedbackView.Item1.DestroyUI();
+            UIAssets.Hdm_FeedbackView.Item1.DestroyUI();
         });
     }
 

@@ -1,11 +1,10 @@
 using DG.Tweening;
-using DortaVan.Core;
 using DortaVan.Hotfix;
 using DortaVan.UIFrame;
 using MessageProtocol;
 using MessageProtocol.Receive;
 using MessageProtocol.Send;
-using NetModule;
+using UserLogin = MessageProtocol.Receive.UserLogin;
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -8,7 +8,6 @@ using TMPro;
 using UnityEngine.Audio;
 using UnityEngine.Events;
 using UObject = UnityEngine.Object;
-using Tools;
 using UnityEngine;
 
 
@@ -30,11 +29,11 @@ public class GongZhongHaoViewScript: IUIDisplayLife
     }
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_GongZhongHaoView.Item2;
+        view = UIAssets.Hdm_GongZhongHaoView.Item2;
         //注册点击事件
-        view.valvivo_BackButton_Button.onClick.AddListener(() =>
+        view.hdm_BackButton_Button.onClick.AddListener(() =>
         {
-            UIAssets.Valvivo_GongZhongHaoView.Item1.CloseAE(() => { UIAssets.Valvivo_GongZhongHaoView.Item1.DestroyUI(); });
+            UIAssets.Hdm_GongZhongHaoView.Item1.CloseAE(() => { UIAssets.Hdm_GongZhongHaoView.Item1.DestroyUI(); });
         });
     }
     

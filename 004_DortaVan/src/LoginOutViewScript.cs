@@ -11,7 +11,6 @@ using TMPro;
 using UnityEngine.Audio;
 using UnityEngine.Events;
 using UObject = UnityEngine.Object;
-using Tools;
 using UnityEngine;
 
 
@@ -31,17 +30,17 @@ public class LoginOutViewScript: IUIDisplayLife
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_LoginOutView.Item2;
+        view = UIAssets.Hdm_LoginOutView.Item2;
         //注册点击事件
-       view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-       view.valvivo_SureButton_Button.onClick.AddListener(SureBtnEvent);
+       view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+       view.hdm_SureButton_Button.onClick.AddListener(SureBtnEvent);
     }
     
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_LoginOutView.Item1.CloseAE(() =>
+        UIAssets.Hdm_LoginOutView.Item1.CloseAE(() =>
         {
-            UIAssets.Valvivo_LoginOutView.Item1.DestroyUI();
+            UIAssets.Hdm_LoginOutView.Item1.DestroyUI();
         });
     }
 
@@ -62,9 +61,9 @@ public class LoginOutViewScript: IUIDisplayLife
                         // Order matters: screens and the socket are torn down and the start screen
                         // shown before the user data is nulled, so nothing left open reads the
                         // cleared data.
-                        UIAssets.Valvivo_MainView.Item1.DestoryAllUI();
+                        UIAssets.Hdm_MainView.Item1.DestoryAllUI();
                         DrateNia.NetWork.Get.CloseWebSocket();
-                        UIAssets.Valvivo_StartView.Item1.ShowUI();
+                        UIAssets.Hdm_StartView.Item1.ShowUI();
                         UserData.userLoginData = null;
                         UserData.userData = null;
                     }

@@ -576,7 +576,8 @@ public class MachineData
         DianXinPu = 12,
         XiYuan =13,
         ShiPinPu = 14,
-        GuoYuan = 15
+        GuoYuan = 15,
+        CaoYao = 16, MaoCaiKu = 17, JiaJu = 18, FaQiKu = 19, CaiLiao = 20, ZhenJi = 21
     }
     /// <summary>
     /// 产业类型
@@ -621,13 +622,13 @@ public class MachineData
         /// Each access calls LoadAssets again. Callers that need the sprite repeatedly should hold
         /// the returned reference.
         /// </summary>
-        public Sprite sprite => DortaVan.Hotfix.HDMAssetsLoad.LoadAssets<Sprite>(img);
+        public Sprite sprite => HDMAssetsLoad.LoadAssets<Sprite>(img);
         /// <summary>
         /// landType selects the quality background by index. A landType outside 0 to 2 throws
         /// IndexOutOfRangeException.
         /// </summary>
-        public Sprite spriteQuality => DortaVan.Hotfix.HDMAssetsLoad.LoadAssets<Sprite>(quaBgs[landType]);
-        public Sprite spriteGallery => DortaVan.Hotfix.HDMAssetsLoad.LoadAssets<Sprite>(imgGallery);
+        public Sprite spriteQuality => HDMAssetsLoad.LoadAssets<Sprite>(quaBgs[landType]);
+        public Sprite spriteGallery => HDMAssetsLoad.LoadAssets<Sprite>(imgGallery);
         public string rankName;
         public string showTypeName;
 

@@ -84,6 +84,10 @@ public class MapCamera : MonoBehaviour
     {
         // The input actions are created here so OnEnable can enable them.
         control = new MapControl();
+        control.World.FirstTouchContact.started += PanStart;
+        control.World.FirstTouchContact.canceled += PanEnd;
+        control.World.SecondTouchContact.started += ZoomStart;
+        control.World.SecondTouchContact.canceled += ZoomEnd;
         enableZoomAndPanning = true;
     }
     private void Start()
@@ -282,6 +286,8 @@ public class MapCamera : MonoBehaviour
     /// <param name="target"></param>
     public void NavigateToTarget(MachineData.Buildings target)
     {
+        var p = Building.buildings[target].targetBuilding.transform.position;
+        navToTargetCo = StartCoroutine(NavigateToTarget(new Vector3(p.x, p.y, mapCam.transform.position.z)));
     }
 
     Coroutine navToTargetCo;

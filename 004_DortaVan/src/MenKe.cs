@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DortaVan.Hotfix;
 using MessageProtocol.Receive;
-using NanGuoData;
 using UnityEngine;
 
 /// <summary>

@@ -9,13 +9,13 @@ using Object = System.Object;
 /// (heardImg, for example), so renaming a field silently stops it being filled. The Object alias at
 /// the top points to System.Object so it does not clash with UnityEngine.Object.
 /// </summary>
-public static class MessageProtocol
+namespace MessageProtocol
 {
     /// <summary>
     /// Request bodies, turned into JSON before sending. JsonUtility writes only public fields, so
     /// every field here goes on the wire, including ones left at their default of 0 or null.
     /// </summary>
-    public static class Send
+    namespace Send
     {
         #region 用户模块
 
@@ -301,7 +301,7 @@ public static class MessageProtocol
     /// Response shapes read back from JSON. Most carry code and msg next to data, and the server's
     /// success code decides whether data is filled at all.
     /// </summary>
-    public static class Receive
+    namespace Receive
     {
         #region 用户模块
 

@@ -34,14 +34,14 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
     {
         view = UIAssets.Hdm_NewPersonalInfoView.Item2;
 
-        view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);               //返回按钮
-        view.hdm_ChangeNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ChangeNamePopUp.Item1.ShowUI(); });  //修改名字
-        view.hdm_ShengWangDescButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
-        view.hdm_DescBgImageButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
-        view.hdm_UserIdText_Button.onClick.AddListener(() => { ToolFunc.CopyStr(UserData.userData.userId.ToString()); });
+        view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);               //返回按钮
+        view.valvivo_ChangeNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ChangeNamePopUp.Item1.ShowUI(); });  //修改名字
+        view.valvivo_ShengWangDescButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
+        view.valvivo_DescBgImageButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
+        view.valvivo_UserIdText_Button.onClick.AddListener(() => { ToolFunc.CopyStr(UserData.userData.userId.ToString()); });
 
-        view.hdm_SettingButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_SettingView.Item1.ShowUI(); }); //设置
-        view.hdm_RealNameButton_Button.onClick.AddListener(delegate
+        view.valvivo_SettingButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_SettingView.Item1.ShowUI(); }); //设置
+        view.valvivo_RealNameButton_Button.onClick.AddListener(delegate
         {
             // A positive isSign opens the stored real-name details; zero or below opens the
             // verification form instead.
@@ -55,27 +55,27 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
             }
         });       //实名认证
 
-        view.hdm_GFWZButton_Button.onClick.AddListener(delegate
+        view.valvivo_GFWZButton_Button.onClick.AddListener(delegate
         {
         });  //官方网站
-        view.hdm_GZPTButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_GongZhongHaoView.Item1.ShowUI(); });       //公众平台
+        view.valvivo_GZPTButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_GongZhongHaoView.Item1.ShowUI(); });       //公众平台
 
-        view.hdm_AboutButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_AboutUsView.Item1.ShowUI(); });         //关于我们
-        view.hdm_HelpButton_Button.onClick.AddListener(delegate
+        view.valvivo_AboutButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_AboutUsView.Item1.ShowUI(); });         //关于我们
+        view.valvivo_HelpButton_Button.onClick.AddListener(delegate
         {
         });             //帮助
-        view.hdm_ZXZHButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_LoginOutView.Item1.ShowUI(); });          //登出账号
-        view.hdm_PTGGButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_MailView.Item1.ShowUI(); });             //平台公告
-        view.hdm_YQHYButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ShareView.Item1.ShowUI(); });             //邀请好友
-        view.hdm_YHXYButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_UserAgreementPopUp.Item1.ShowUI(); });    //用户协议
-        view.hdm_YSZCButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_PrivacyAgreementPopUp.Item1.ShowUI(); }); //隐私协议
+        view.valvivo_ZXZHButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_LoginOutView.Item1.ShowUI(); });          //登出账号
+        view.valvivo_PTGGButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_MailView.Item1.ShowUI(); });             //平台公告
+        view.valvivo_YQHYButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ShareView.Item1.ShowUI(); });             //邀请好友
+        view.valvivo_YHXYButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_UserAgreementPopUp.Item1.ShowUI(); });    //用户协议
+        view.valvivo_YSZCButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_PrivacyAgreementPopUp.Item1.ShowUI(); }); //隐私协议
         // When IosIsFix is 0 the public-platform and invite entries are hidden and the log-out
         // entry is forced visible.
         if (GameGeneralData.IosIsFix == 0)
         {
-            view.hdm_GZPTButton_Button.gameObject.SetActive(false);
-            view.hdm_YQHYButton_Button.gameObject.SetActive(false);
-            view.hdm_ZXZHButton_Button.gameObject.SetActive(true);
+            view.valvivo_GZPTButton_Button.gameObject.SetActive(false);
+            view.valvivo_YQHYButton_Button.gameObject.SetActive(false);
+            view.valvivo_ZXZHButton_Button.gameObject.SetActive(true);
         }
         RefUserDataInfo();
     }
@@ -104,12 +104,12 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
     /// </summary>
     void InitUI()
     {
-        view.hdm_UserNameText_Text.text = UserData.userData.name;
-        view.hdm_UserIdText_Text.text = string.Format("ID：{0}", UserData.userData.userId);
-        view.hdm_ShengWangText_Text.text = "声望：" + ToolFunc.GetShengWangStr(UserData.userData.identity);
+        view.valvivo_UserNameText_Text.text = UserData.userData.name;
+        view.valvivo_UserIdText_Text.text = string.Format("ID：{0}", UserData.userData.userId);
+        view.valvivo_ShengWangText_Text.text = "声望：" + ToolFunc.GetShengWangStr(UserData.userData.identity);
         // The avatar loads asynchronously through a coroutine, so the image may update after the
         // text fields.
-        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_HeadImage_Image, UserData.userData.headImg));
+        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.valvivo_HeadImage_Image, UserData.userData.headImg));
     }
 
 
@@ -165,7 +165,7 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
                    ToolFunc.ShowSmartTip(changeResult.msg);
                    if (changeResult.code == 200)
                    {
-                       view.hdm_HeadImage_Image.sprite = sprite;
+                       view.valvivo_HeadImage_Image.sprite = sprite;
                        UIAssets.Hdm_MainView.Item2.hdm_Icon_Image.sprite = sprite;
                        // Both cached user records are updated so other screens see the new avatar
                        // path.
@@ -241,7 +241,7 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
     void ShengWangDescButtonEvent()
     {
         // The same handler on both buttons toggles the description panel open and closed.
-        view.hdm_DescBgImageButton_RectTransform.gameObject.SetActive(!view.hdm_DescBgImageButton_RectTransform.gameObject.activeSelf);
+        view.valvivo_DescBgImageButton_RectTransform.gameObject.SetActive(!view.valvivo_DescBgImageButton_RectTransform.gameObject.activeSelf);
     }
 
 }

@@ -3,6 +3,7 @@ using DortaVan.UIFrame;
 using MessageProtocol;
 using MessageProtocol.Receive;
 using MessageProtocol.Send;
+using GetBackPackData = MessageProtocol.Receive.GetBackPackData;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;
@@ -24,27 +25,27 @@ public class PersonalInfoViewScript : IUIDisplayLife
     {
         view = UIAssets.Hdm_PersonalInfoView.Item2;
 
-        view.hdm_BackButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_PersonalInfoView.Item1.DestroyUI(); });               //返回按钮
-        view.hdm_ChangeNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ChangeNamePopUp.Item1.ShowUI(); });  //修改名字
-        view.hdm_HeadImage_Button.onClick.AddListener(delegate { HeadImageButtonEvent(); });          //切换头像
-        view.hdm_ShengWangDescButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
-        view.hdm_DescBgImageButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
-        view.hdm_UserIdText_Button.onClick.AddListener(() => { ToolFunc.CopyStr(UserData.userData.userId.ToString()); });
+        view.valvivo_BackButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_PersonalInfoView.Item1.DestroyUI(); });               //返回按钮
+        view.valvivo_ChangeNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ChangeNamePopUp.Item1.ShowUI(); });  //修改名字
+        view.valvivo_HeadImage_Button.onClick.AddListener(delegate { HeadImageButtonEvent(); });          //切换头像
+        view.valvivo_ShengWangDescButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
+        view.valvivo_DescBgImageButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
+        view.valvivo_UserIdText_Button.onClick.AddListener(() => { ToolFunc.CopyStr(UserData.userData.userId.ToString()); });
 
-        view.hdm_SettingButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_SettingView.Item1.ShowUI(); }); //设置
-        view.hdm_RealNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_RealNameAuthentication.Item1.ShowUI(); });       //实名认证
+        view.valvivo_SettingButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_SettingView.Item1.ShowUI(); }); //设置
+        view.valvivo_RealNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_RealNameAuthentication.Item1.ShowUI(); });       //实名认证
 
-        view.hdm_HelpButton_Button.onClick.AddListener(delegate { });             //帮助
-        view.hdm_SSZLButton_Button.onClick.AddListener(delegate
+        view.valvivo_HelpButton_Button.onClick.AddListener(delegate { });             //帮助
+        view.valvivo_SSZLButton_Button.onClick.AddListener(delegate
         {
             ToolFunc.ShowSmartTip("暂未开放");
             // The "not open" tip is shown and the taxes view still opens, with taxesData possibly
             // still null if no reply has come.
             UIAssets.Hdm_TaxesView.Item1.ShowUI(taxesData);
         });        //税收
-        view.hdm_GoldBg_Button.onClick.AddListener(delegate { UIAssets.Hdm_MyGoldNumView.Item1.ShowUI();});
-        view.hdm_DuiHuanButton_Button.onClick.AddListener(delegate { ExchangeMedal(); });
-        view.hdm_ChangeImageButton1_Button.onClick.AddListener(delegate { ChangeImageButtonEvent(1); });
+        view.valvivo_GoldBg_Button.onClick.AddListener(delegate { UIAssets.Hdm_MyGoldNumView.Item1.ShowUI();});
+        view.valvivo_DuiHuanButton_Button.onClick.AddListener(delegate { ExchangeMedal(); });
+        view.valvivo_ChangeImageButton1_Button.onClick.AddListener(delegate { ChangeImageButtonEvent(1); });
 
         RefUserDataInfo();
         // Balances and taxes arrive later through OnMessage rather than as callbacks.
@@ -62,11 +63,11 @@ public class PersonalInfoViewScript : IUIDisplayLife
             {
                 if (backpackData.data[items].type == 0)
                 {
-                    view.hdm_SilverNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[items].popularity);
+                    view.valvivo_SilverNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[items].popularity);
                 }
                 else if (backpackData.data[items].type == 1)
                 {
-                    view.hdm_GoldNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[items].popularity);
+                    view.valvivo_GoldNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[items].popularity);
                 }
             }
         }
@@ -109,25 +110,25 @@ public class PersonalInfoViewScript : IUIDisplayLife
     /// </summary>
     void InitUI()
     {
-        view.hdm_UserNameText_Text.text = UserData.userData.name;
-        view.hdm_UserIdText_Text.text = string.Format("ID：{0}", UserData.userData.userId);
-        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_HeadImage_Image, UserData.userData.headImg));
+        view.valvivo_UserNameText_Text.text = UserData.userData.name;
+        view.valvivo_UserIdText_Text.text = string.Format("ID：{0}", UserData.userData.userId);
+        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.valvivo_HeadImage_Image, UserData.userData.headImg));
     }
     void InitUIAfterWebSocket()
     {
         // Values of zero or below show "0"; the "#.#####" format would give an empty string for 0.
-        view.hdm_FangRongDuText_Text.text = taxesData.userProsperity <= 0 ? "繁荣度：0" : "繁荣度：" + taxesData.userProsperity.ToString("#.#####");
-        view.hdm_ShuiShouNum_Text.text = string.Format("数量：{0}", taxesData.userMedalMessage.destroyedNot);
+        view.valvivo_FangRongDuText_Text.text = taxesData.userProsperity <= 0 ? "繁荣度：0" : "繁荣度：" + taxesData.userProsperity.ToString("#.#####");
+        view.valvivo_ShuiShouNum_Text.text = string.Format("数量：{0}", taxesData.userMedalMessage.destroyedNot);
         // Here the standing label uses maxUnlockLevel from taxes data, not identity from the user
         // info.
-        view.hdm_ShengWangText_Text.text = "身份：" + ToolFunc.GetShengWangStr(taxesData.maxUnlockLevel);
+        view.valvivo_ShengWangText_Text.text = "身份：" + ToolFunc.GetShengWangStr(taxesData.maxUnlockLevel);
     }
     /// <summary>
     /// 信誉度说明按钮
     /// </summary>
     void ShengWangDescButtonEvent()
     {
-        view.hdm_DescBgImageButton_RectTransform.gameObject.SetActive(!view.hdm_DescBgImageButton_RectTransform.gameObject.activeSelf);
+        view.valvivo_DescBgImageButton_RectTransform.gameObject.SetActive(!view.valvivo_DescBgImageButton_RectTransform.gameObject.activeSelf);
     }
     //切换头像
     void HeadImageButtonEvent()
@@ -168,7 +169,7 @@ public class PersonalInfoViewScript : IUIDisplayLife
                             ToolFunc.ShowSmartTip(changeResult.msg);
                             if (changeResult.code == 200)
                             {
-                                view.hdm_HeadImage_Image.sprite = sprite;
+                                view.valvivo_HeadImage_Image.sprite = sprite;
                                 UIAssets.Hdm_MainView.Item2.hdm_Icon_Image.sprite = sprite;
                                 // Both cached user records are kept in step with the new avatar
                                 // path.

@@ -27,7 +27,7 @@ public class PhoneInfoViewScript : IUIDisplayLife
     {
         view = UIAssets.Hdm_PhoneInfoView.Item2;
 
-        view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);               //返回按钮
+        view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);               //返回按钮
 
         initUI();
     }
@@ -37,10 +37,10 @@ public class PhoneInfoViewScript : IUIDisplayLife
         // Numbers under 10 characters show "无"; a null userTel would throw here.
         if (UserData.userData.userTel.Length<10)
         {
-            view.hdm_PhoneText_Text.text = "无";
+            view.valvivo_PhoneText_Text.text = "无";
             return;
         }
-        view.hdm_PhoneText_Text.text = UserData.userData.userTel;
+        view.valvivo_PhoneText_Text.text = UserData.userData.userTel;
     }
 
     //返回键按钮

@@ -27,7 +27,7 @@ public class PrivacyAgreementPopUpScript : IUIDisplayLife
 
     public override void OnDisplay()
     {
-        UIAssets.Hdm_PrivacyAgreementPopUp.Item2.hdm_BackButton_Button.onClick.AddListener(CancelButtonEvent);
+        UIAssets.Hdm_PrivacyAgreementPopUp.Item2.valvivo_BackButton_Button.onClick.AddListener(CancelButtonEvent);
     }
 
     private void CancelButtonEvent()

@@ -3,6 +3,7 @@ using DG.Tweening;
 using DortaVan.UIFrame;
 using MessageProtocol.Receive;
 using MessageProtocol.Send;
+using GetBackPackData = MessageProtocol.Send.GetBackPackData;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.Events;

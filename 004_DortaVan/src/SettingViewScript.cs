@@ -1,5 +1,4 @@
 using DG.Tweening;
-using DortaVan.Core;
 using DortaVan.UIFrame;
 using MessageProtocol;
 using System;

@@ -41,7 +41,7 @@ public class SwitchSpriteAtlasImageAni : MonoBehaviour
 
     void OnEnable()
     {
-        if (type == ImageAniType.SpriteImageAni)
+        if (type == ImageAniType.ImageAni)
         {
             Image = GetComponent<Image>();
             if (Image == null)
@@ -122,7 +122,7 @@ public class SwitchSpriteAtlasImageAni : MonoBehaviour
 
     void SetSprite()
     {
-        if (type == ImageAniType.SpriteImageAni)
+        if (type == ImageAniType.ImageAni)
         {
             Image.sprite = spriteAtlases[SpriteAtlasIndex].GetSprite(imagePrefixs[SpriteAtlasIndex] + index);
         }

@@ -36,14 +36,14 @@ public static class ToolFunc
     {
         UIAssets.Hdm_PopUp.Item1.ShowUI();
         UIAssets.Hdm_PopUp.Item1.ShowAE();
-        UIAssets.Hdm_PopUp.Item2.hdm_DescText_Text.text = str;
-        UIAssets.Hdm_PopUp.Item2.hdm_BackButton_Button.onClick.AddListener(() =>
+        UIAssets.Hdm_PopUp.Item2.valvivo_DescText_Text.text = str;
+        UIAssets.Hdm_PopUp.Item2.valvivo_BackButton_Button.onClick.AddListener(() =>
         {
             if (cancelAction != null)
                 cancelAction();
             UIAssets.Hdm_PopUp.Item1.CloseAE(() => UIAssets.Hdm_PopUp.Item1.DestroyUI());
         });
-        UIAssets.Hdm_PopUp.Item2.hdm_SureButton_Button.onClick.AddListener(() =>
+        UIAssets.Hdm_PopUp.Item2.valvivo_SureButton_Button.onClick.AddListener(() =>
         {
             if (sureAction != null)
                 sureAction();

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using DortaVan.Structure;
 using DortaVan.UIFrame;
 using MessageProtocol.Receive;
 using System;
@@ -438,7 +437,7 @@ public class ShangPuInspectView : IUIDisplayLife, IEventListener
     /// <summary>
     /// 购物车
     /// </summary>
-    public static Dictionary<int, CartItem> cartItems => SyroLorData.CartData.cartItems;
+    public static Dictionary<int, CartItem> cartItems => NanGuoData.CartData.cartItems;
     private List<CartItem> data => cartItems.Values.ToList();
 
     InfinityScrollList list;
@@ -560,7 +559,7 @@ public class ShangPuInspectView : IUIDisplayLife, IEventListener
         var animatorController = MachineData.GetMachineAnimator(def.type, def.landType);
         if(animatorController != null)
         {
-            view.hdm_Avatar_Animator.runtimeAnimatorController = DortaVan.Hotfix.HDMAssetsLoad.LoadAssets<RuntimeAnimatorController>(animatorController);
+            view.hdm_Avatar_Animator.runtimeAnimatorController = HDMAssetsLoad.LoadAssets<RuntimeAnimatorController>(animatorController);
         }
 
         var desc = MachineData.GetDesc(this.def.type, this.def.landType);
@@ -721,7 +720,7 @@ public class ShangPu
 
 
     public string name => MachineData.GetName(type, landType);
-    public Sprite bgImg => DortaVan.Hotfix.HDMAssetsLoad.LoadAssets<Sprite>(bgImgMap[landType]);
+    public Sprite bgImg => HDMAssetsLoad.LoadAssets<Sprite>(bgImgMap[landType]);
 
     public double maxRent => def.endDay;
     public double maxMaterials => def.maxPhysicalPower;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using DortaVan.UIFrame;
 using System;
 using System.Collections;
 using Newtonsoft.Json;
@@ -6,6 +7,7 @@ using System.Security.Cryptography;
 using UnityEngine.Networking;
 using MessageProtocol.Send;
 using MessageProtocol.Receive;
+using UserLogin = MessageProtocol.Receive.UserLogin;
 
 public class WXLoginScript : MonoBehaviour
 {

@@ -26,9 +26,8 @@ namespace DortaVan.UIFrame
                 {
                     // 从UI对象上查找生命周期脚本并绑定
                     _uiLife = this.gameObject.GetComponent<IUIDisplayLife>();
-                    // Throws when the object has no IUIDisplayLife component, so every panel
-                    // prefab needs one.
-                    _uiLife.UI = this;
+                    // Stays null when the object has no IUIDisplayLife component; ShowUI reports it.
+                    if (_uiLife != null) _uiLife.UI = this;
 
                 }
                 return _uiLife;
@@ -40,12 +39,12 @@ namespace DortaVan.UIFrame
         /// <summary>
         /// Per-panel layout options set in the editor; the layer-placement code reads them.
         /// </summary>
-        public WrapperType wrapperType = WrapperType.Single;
-        public ShowType showType = ShowType.back;
-        public PierceType pierceType = PierceType.noTrough;
-        public BackGroundType backGroundType = BackGroundType.transparent;
+        public WrapperType wrapperType = WrapperType.Dialog;
+        public ShowType showType = ShowType.Standard;
+        public PierceType pierceType = PierceType.Impenetrate;
+        public BackGroundType backGroundType = BackGroundType.Transparent;
         public Color backGroundColor = new Color(0f, 0f, 0f, 0f);
-        public AnimationType animationType = AnimationType.NoAnimation;
+        public AnimationType animationType = AnimationType.Manual;
         public Animation animation;
         /// <summary>
         /// Lists the controls whose events get forwarded; only the Unity UI types in UIDisplayEvent

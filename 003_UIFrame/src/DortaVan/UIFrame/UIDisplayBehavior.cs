@@ -56,9 +56,7 @@ namespace DortaVan.UIFrame
         /// <returns></returns>
         public List<UIComponentElement> GetUIComponents()
         {
-            // The arguments are swapped against the Log signature; the output is unaffected
-            // because Log is empty.
-            UIFrame.Log(uiName, "即将获取UI组件！", LogSystem.UIDisplay);
+            UIFrame.Log("即将获取UI组件！", uiName, LogSystem.UIDisplay);
             UIDisplay UI = null;
             if (!UIFrameRuntime.Get.frameStore.TryReadToAllStore(uiName, out UI))
             {
@@ -99,6 +97,7 @@ namespace DortaVan.UIFrame
                 HUDPools[uiName].FunClear = (UIDisplay UI) =>
                 {
                     UI.uiLife.OnClear();
+                    UIFrameMessage.Get.uiMessageAction -= UI.uiLife.OnMessage;
                     UI.gameObject.SetActive(false);
                 };
                 HUDPools[uiName].FuncNew = () =>
@@ -158,6 +157,7 @@ namespace DortaVan.UIFrame
             // Destroys every HUD, pooled or visible, of every name.
             foreach (var hud in HUDs)
             {
+                if (hud != null) UIFrameMessage.Get.uiMessageAction -= hud.uiLife.OnMessage;
                 UnityEngine.Object.Destroy(hud?.gameObject);
             }
             HUDs.Clear();
@@ -181,6 +181,7 @@ namespace DortaVan.UIFrame
                 ReloadUIAeeets(ref UI, () => { UI.uiLife?.OnHide(); UIFrame.Log("UI " + uiName + " 为焦点对象，正在隐藏" + UI.name + "！", UI.name, LogSystem.UIDisplay); });
 
                 //第二步：UI数据初始化与事件回调构造
+                if (UI.uiLife != null) { UIFrameMessage.Get.uiMessageAction -= UI.uiLife.OnMessage; UIFrameMessage.Get.uiMessageAction += UI.uiLife.OnMessage; }
                 UI.uiLife?.OnInitData(initData); UI.uiLife?.OnDisplay(); UIFrame.Log("UI重复显示成功！", UI.name, LogSystem.UIDisplay);
 
             }

@@ -4,82 +4,82 @@ using Newtonsoft.Json.Converters;
 namespace DortaVan.UIFrame
 {
     /*窗口类型 */
-    [DortaVan.VALVIVOEnum("窗口类型")]
+    [DortaVan.UIFrame.VALVIVOEnum("窗口类型")]
     public enum WrapperType
     {
         /// <summary>
         /// The VALVIVO attributes attach labels to the enum and its members.
         /// </summary>
-        [DortaVan.VALVIVOEnumChildLabel("全屏")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("全屏")]
         FullScreen,
-        [DortaVan.VALVIVOEnumChildLabel("固定")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("固定")]
         Fixation,
-        [DortaVan.VALVIVOEnumChildLabel("弹窗")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("弹窗")]
         Dialog,
         /// <summary>
         /// The lowercase name inform is used as written throughout the code.
         /// </summary>
-        [DortaVan.VALVIVOEnumChildLabel("通知")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("通知")]
         inform,
-        [DortaVan.VALVIVOEnumChildLabel("奖励")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("奖励")]
         Award,
-        [DortaVan.VALVIVOEnumChildLabel("HUD")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("HUD")]
         HUD
     }
 
 
     /*显示类型*/
-    [DortaVan.VALVIVOEnum("显示类型")]
+    [DortaVan.UIFrame.VALVIVOEnum("显示类型")]
     public enum ShowType
     {
-        [DortaVan.VALVIVOEnumChildLabel("标准")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("标准")]
         Standard,
-        [DortaVan.VALVIVOEnumChildLabel("焦点")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("焦点")]
         Focussing,
-        [DortaVan.VALVIVOEnumChildLabel("队列")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("队列")]
         Queue
     }
 
     /*穿透类型*/
-    [DortaVan.VALVIVOEnum("穿透类型")]
+    [DortaVan.UIFrame.VALVIVOEnum("穿透类型")]
     public enum PierceType
     {
-        [DortaVan.VALVIVOEnumChildLabel("可以穿透")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("可以穿透")]
         Penetrate,
-        [DortaVan.VALVIVOEnumChildLabel("不可穿透")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("不可穿透")]
         Impenetrate,
     }
 
 
     /*动画类型*/
-    [DortaVan.VALVIVOEnum("动画类型")]
+    [DortaVan.UIFrame.VALVIVOEnum("动画类型")]
     public enum AnimationType
     {
         /// <summary>
         /// SetAnimationType has an empty body, so neither value has any effect yet.
         /// </summary>
-        [DortaVan.VALVIVOEnumChildLabel("自动播放")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("自动播放")]
         Auto,
-        [DortaVan.VALVIVOEnumChildLabel("手动播放")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("手动播放")]
         Manual,
     }
 
 
     /*背景类型*/
 
-    [DortaVan.VALVIVOEnum("背景类型")]
+    [DortaVan.UIFrame.VALVIVOEnum("背景类型")]
     public enum BackGroundType
     {
         /// <summary>
         /// Transparent changes the Image of Item1, and the other choices change Item2.
         /// </summary>
-        [DortaVan.VALVIVOEnumChildLabel("透明背景")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("透明背景")]
         Transparent,
-        [DortaVan.VALVIVOEnumChildLabel("半透明背景")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("半透明背景")]
         Translucent,
-        [DortaVan.VALVIVOEnumChildLabel("不透明背景")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("不透明背景")]
         Opaque,
-        [DortaVan.VALVIVOEnumChildLabel("自定义背景")]
+        [DortaVan.UIFrame.VALVIVOEnumChildLabel("自定义背景")]
         Custom
     }
 }

@@ -39,8 +39,7 @@ namespace DortaVan.UIFrame
         {
             try
             {
-                // An exception stops the rest of the binding, and it is passed to LogError, which
-                // writes nothing.
+                // An exception stops the rest of the binding, and it is passed to LogError.
                 foreach (var UIComponent in UI.components)
                 {
                     foreach (Component component in UIComponent.componentList)

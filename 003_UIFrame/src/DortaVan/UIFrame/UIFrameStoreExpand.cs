@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace DortaVan.UIFrame
 {
     /// <summary>
-    /// Adds and removes screens by ShowType. Focussing screens are never stored, so only their
+    /// Adds and removes screens by ShowType. Focussing screens are stored by name only, so only their
     /// callback runs.
     /// </summary>
     public class UIFrameStoreExpand : UIFrameStore
@@ -37,11 +37,12 @@ namespace DortaVan.UIFrame
             return success;
 
             #region 内部方法
-            // Only invokes the callback, so a focussing screen never appears in allUIDict and
-            // TryReadToAllStore will not find it.
+            // A focussing screen goes into allUIDict only, so that hide and destroy find it; its
+            // layer store is left to SetShowType.
             bool AddFocussing()
             {
                 //这里这么写是因为第一个UI显示时，焦点类型无法直接读取，因为Store还没存储数据
+                allUIDict.TryAdd(UI.name, UI);
                 succeedBack?.Invoke();
                 UIFrame.Log($"尝试将【焦点类型】UI添加至存储管理器成功", UI, LogSystem.Store);
                 return true;
@@ -52,10 +53,9 @@ namespace DortaVan.UIFrame
             {
                 try
                 {
-                    // If this line succeeds but the allUIDict Add below throws, the screen stays
-                    // in the layer dict while the method reports false.
-                    readStore.dict.Add(UI.name, UI);
-                    allUIDict.Add(UI.name, UI);
+                    // A screen shown again after a hide goes back into its layer dict.
+                    readStore.dict.TryAdd(UI.name, UI);
+                    allUIDict.TryAdd(UI.name, UI);
                     succeedBack?.Invoke();
                     UIFrame.Log($"尝试将【标准类型】UI添加至存储管理器成功", UI, LogSystem.Store);
                     return true;
@@ -72,10 +72,9 @@ namespace DortaVan.UIFrame
             {
                 try
                 {
-                    // Pushing does not check for duplicates, but the allUIDict Add below throws on
-                    // a repeated name after the push has already happened.
-                    readStore.stack.Push(UI);
-                    allUIDict.Add(UI.name, UI);
+                    // A screen shown again after a hide goes back on top of the stack.
+                    if (!readStore.stack.Contains(UI)) readStore.stack.Push(UI);
+                    allUIDict.TryAdd(UI.name, UI);
                     succeedBack?.Invoke();
                     UIFrame.Log($"尝试将【队列类型】UI添加至存储管理器成功", UI, LogSystem.Store);
                     return true;
@@ -264,8 +263,7 @@ namespace DortaVan.UIFrame
         /// <returns></returns>
         public bool TryReadToAllStore(string uiName, out UIDisplay UI)
         {
-            // Only standard and queued screens are in this dictionary, so a name missing from it
-            // is reported as an error.
+            // A name missing from this dictionary is reported as an error.
             if (allUIDict.TryGetValue(uiName, out UI))
             {
                 UIFrame.Log($"尝试从总存储管理器中获取UI成功！", uiName, LogSystem.Store);

@@ -59,6 +59,7 @@ namespace DortaVan.UIFrame
             {
                 //设置UI激活状态
                 UI.gameObject.SetActive(true);
+                UIFrameRuntime.Get.frameStore.TryAddToStore(UI);
                 //UI添加至显示层
                 SetUILayers(UI, (UIDisplay showTypeUI) =>
                 {   //关闭队列需要隐藏的ui

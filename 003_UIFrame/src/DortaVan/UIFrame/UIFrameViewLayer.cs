@@ -101,7 +101,7 @@ namespace DortaVan.UIFrame
             }
             else
             {
-                UIFrameRuntime.Get.backWall.Item1.SetSiblingIndex(parentIndex - 1);
+                UIFrameRuntime.Get.backWall.Item1.SetSiblingIndex(uIDisplay.gameObject.transform.GetSiblingIndex());
             }
             UIFrameRuntime.Get.backWall.Item1.gameObject.SetActive(true);
 

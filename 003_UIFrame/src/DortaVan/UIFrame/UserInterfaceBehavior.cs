@@ -12,15 +12,6 @@ namespace DortaVan.UIFrame
     }
 
     /// <summary>
-    /// UI显示层事件
-    /// </summary>
-    public interface IUIDisplayEvent
-    {
-        void AddComponentsListener(UIDisplay UI);
-        void RemoveComponentsListener(UIDisplay UI);
-    }
-
-    /// <summary>
     /// UI显示层窗口生命周期
     /// </summary>
     public interface IUIDisplayInfaceLife

@@ -16,6 +16,7 @@ namespace DortaVan.UIFrame
 
         public static void Log(string print, object outValue, LogSystem logSystem)
         {
+            Debug.Log(GetLogPrint(print, outValue, logSystem));
         }
 
         /// <summary>
@@ -27,6 +28,7 @@ namespace DortaVan.UIFrame
 
         public static void LogError(string print, object outValue, LogSystem logSystem)
         {
+            Debug.LogError(GetLogPrint(print, outValue, logSystem));
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using DortaVan.Util;
 using System;
 using Object = UnityEngine.Object;
 namespace DortaVan.UIFrame

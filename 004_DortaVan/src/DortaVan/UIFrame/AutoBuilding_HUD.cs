@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DortaVan.Util;
 using System;
 using Object = UnityEngine.Object;
 namespace DortaVan.UIFrame

@@ -1,9 +1,7 @@
-using Lean.Pool;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using DortaVan.Base;
 using DG.Tweening;
 
 namespace DortaVan.UIFrame

@@ -37,7 +37,7 @@ namespace DortaVan.UIFrame
 		/// A null component list leaves all fields unassigned. A wrong type or a missing slot
 		/// throws during binding.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -18,7 +18,7 @@ namespace DortaVan.UIFrame
 		/// <summary>
 		/// A null component list skips binding. Each cast throws if the slot type differs.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -44,7 +44,7 @@ namespace DortaVan.UIFrame
 		/// A null component list leaves every field unassigned. A mismatched slot type throws
 		/// InvalidCastException at that line, and the fields before it stay bound.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -15,7 +15,7 @@ namespace DortaVan.UIFrame
 		/// <summary>
 		/// A null component list leaves both fields unassigned.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -17,7 +17,7 @@ namespace DortaVan.UIFrame
 		/// <summary>
 		/// A null component list skips binding.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

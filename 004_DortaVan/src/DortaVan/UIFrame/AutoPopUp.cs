@@ -16,7 +16,7 @@ namespace DortaVan.UIFrame
 		/// <summary>
 		/// A null component list leaves all fields unassigned.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

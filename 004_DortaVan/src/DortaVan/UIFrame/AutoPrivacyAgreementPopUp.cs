@@ -14,7 +14,7 @@ namespace DortaVan.UIFrame
 		/// <summary>
 		/// A null component list leaves the button unassigned.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

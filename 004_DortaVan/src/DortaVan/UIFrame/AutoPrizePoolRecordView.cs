@@ -27,7 +27,7 @@ namespace DortaVan.UIFrame
 		/// A null component list skips binding. A wrong type in any of the 12 slots throws
 		/// InvalidCastException.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using HDMUnityScriptable;
 using UnityEngine.UI;
 
 namespace DortaVan.UIFrame

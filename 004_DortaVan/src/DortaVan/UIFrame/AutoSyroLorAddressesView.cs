@@ -8,7 +8,7 @@ namespace DortaVan.UIFrame
 	/// Binds the address screen's controls to the loaded layout. Each field is read from a fixed
 	/// slot, so the layout's element order and this method must be changed together.
 	/// </summary>
-	public class AutoSyroLorAddressesView : UIFrameComponent
+	public class AutoNanGuoAddressesView : UIFrameComponent
 	{
 		public RectTransform valvivo_SyroLorAddressesView_RectTransform;
 		public Button valvivo_Btn_back_Button;
@@ -30,7 +30,7 @@ namespace DortaVan.UIFrame
 		/// If the component list is null, nothing is assigned and every field keeps its previous
 		/// value, which is null on first use.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -8,7 +8,7 @@ namespace DortaVan.UIFrame
 	/// Binds the cart screen's controls to the loaded layout by slot position. Inserting an element
 	/// shifts every later index.
 	/// </summary>
-	public class AutoSyroLorCartView : UIFrameComponent
+	public class AutoNanGuoCartView : UIFrameComponent
 	{
 		public RectTransform valvivo_SyroLorCartView_RectTransform;
 		public Button valvivo_Btn_back_Button;
@@ -28,7 +28,7 @@ namespace DortaVan.UIFrame
 		/// A null component list skips all assignments, so callers must not assume the fields are
 		/// set.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -8,7 +8,7 @@ namespace DortaVan.UIFrame
 	/// Binds the shop main screen's controls by fixed slot order. Unlike the cart, its list slot
 	/// carries no LayoutElement.
 	/// </summary>
-	public class AutoSyroLorMainView : UIFrameComponent
+	public class AutoNanGuoMainView : UIFrameComponent
 	{
 		public RectTransform valvivo_SyroLorMainView_RectTransform;
 		public Button valvivo_Btn_back_Button;
@@ -25,7 +25,7 @@ namespace DortaVan.UIFrame
 		/// With a null component list the fields stay unassigned. A wrong type in any slot throws
 		/// InvalidCastException.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -8,7 +8,7 @@ namespace DortaVan.UIFrame
 	/// Binds the payment screen's controls by fixed slot order. Slot indices must match the layout
 	/// exactly.
 	/// </summary>
-	public class AutoSyroLorPaymentView : UIFrameComponent
+	public class AutoNanGuoPaymentView : UIFrameComponent
 	{
 		public RectTransform valvivo_SyroLorPaymentView_RectTransform;
 		public Button valvivo_Btn_back_Button;
@@ -25,7 +25,7 @@ namespace DortaVan.UIFrame
 		/// <summary>
 		/// A null component list leaves every field unassigned. A type mismatch throws at the cast.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -8,7 +8,7 @@ namespace DortaVan.UIFrame
 	/// Binds the settings screen's controls by fixed slot order. Indices follow the layout, not the
 	/// field declaration order.
 	/// </summary>
-	public class AutoSyroLorSettingsView : UIFrameComponent
+	public class AutoNanGuoSettingsView : UIFrameComponent
 	{
 		public RectTransform valvivo_SyroLorSettingsView_RectTransform;
 		public Button valvivo_Avatar_Button;
@@ -26,7 +26,7 @@ namespace DortaVan.UIFrame
 		/// A null component list skips binding entirely. A mismatched slot type throws
 		/// InvalidCastException.
 		/// </summary>
-		public override void SetComponents()
+		public void SetComponents()
 		{
 			List<UIComponentElement> MUIComponents = HDMUI.UI.GetUIComponents();
 			if (MUIComponents != null)

@@ -1,4 +1,3 @@
-using HDMUILib;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;

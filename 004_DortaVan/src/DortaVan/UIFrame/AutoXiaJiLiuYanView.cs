@@ -1,15 +1,10 @@
-using Cysharp.Threading.Tasks;
 using DortaVan;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using DortaVan.Model;
-using DortaVan.Net;
 using Newtonsoft.Json;
 using UnityEngine;
-using Video;
-using Wanderer.Common;
 
 namespace DortaVan.UIFrame {
     /// <summary>

@@ -1044,7 +1044,7 @@ namespace DortaVan.UIFrame
         {
             get
             {
-                return HDMUI.UI.BindUIBehavior(ref _autorealnameauthentication, "RealNameAuthentication ");                
+                return HDMUI.UI.BindUIBehavior(ref _autorealnameauthentication, "RealNameAuthentication");                
             }
         }
         

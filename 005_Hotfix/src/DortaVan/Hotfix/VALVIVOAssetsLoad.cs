@@ -43,6 +43,15 @@ namespace DortaVan.Hotfix
         }
 
         /// <summary>
+        /// Loads an asset by name (HDMAssetsLoad is the same loader); null when nothing loads.
+        /// </summary>
+        public static T LoadAssets<T>(string name) where T : UnityEngine.Object
+        {
+            AssetHandle handle = null;
+            return AssetHandle<T>(name, ref handle) ? handle.AssetObject as T : null;
+        }
+
+        /// <summary>
         /// 实例化一个资源出来
         /// </summary>
         /// <param name="name"></param>

@@ -1,0 +1,15 @@
+// Stand-in for TextMeshPro's text components (TMPro.TMP_Text, TextMeshProUGUI): they hold their text
+// like UnityEngine.UI.Text; nothing is drawn.
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TMPro
+{
+    public class TMP_Text : MaskableGraphic
+    {
+        [SerializeField] protected string m_text = "";
+        public virtual string text { get => m_text; set => m_text = value ?? ""; }
+    }
+
+    public class TextMeshProUGUI : TMP_Text { }
+}
