@@ -5,6 +5,8 @@
 //   tap PATH          clicks the Button (or flips the Toggle) at PATH, as a touch there would
 //   type PATH TEXT    puts TEXT into the input field at PATH and ends the edit
 //   wait SECONDS      runs the frame loop for that much game time
+//   touch FINGER X Y  puts the finger (0, 1) down on the touchscreen at screen point X Y, or moves it
+//   lift FINGER       lifts it (the world map's pan and pinch zoom read these)
 //   show              prints every active object under the Canvas: PATH, kind of control, text
 //   quit              quits (so does the end of the input)
 // Options: --settings FILE (default Player/settings.json), --server (starts the server stand-in in
@@ -68,7 +70,6 @@ public static class Player
         foreach (var package in (JObject)s["packageFolders"] ?? new JObject())
             YooAssets.SimulateFolders[package.Key] = package.Value.Select(Full).ToList();
         Application.version = (string)s["appVersion"] ?? Application.version;
-        Application.platform = RuntimePlatform.Android;
         WeChat.WXLogin.Install();
         DuoYou.DyAdApi.Install();
 
@@ -86,7 +87,7 @@ public static class Player
         camera.AddComponent<Camera>();
         var root = new GameObject("Canvas");
         root.AddComponent<Canvas>();
-        root.AddComponent<EventSystem>();
+        new GameObject("EventSystem").AddComponent<EventSystem>();
         canvas = root.transform;
 
         var boot = new GameObject((string)s["bootObject"] ?? "Boot");
@@ -159,12 +160,19 @@ public static class Player
             case "tap":
                 Tap(rest);
                 break;
+            case "touch":
+                var tp = rest.Split(' ').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                UnityEngine.InputSystem.Touchscreen.current.Press((int)tp[0], new Vector2(tp[1], tp[2]));
+                break;
+            case "lift":
+                UnityEngine.InputSystem.Touchscreen.current.Release(int.Parse(rest));
+                break;
             case "type":
                 string[] pt = rest.Split(' ', 2);
                 Type(pt[0], pt.Length > 1 ? pt[1] : "");
                 break;
             default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | show | quit");
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | touch FINGER X Y | lift FINGER | wait SECONDS | show | quit");
                 return true;
         }
         EngineLoop.Frame(FrameTime);

@@ -3,14 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using HDM;
 using DortaVan.UIFrame;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Profiling;
 using UnityEngine.UI;
-using static Quest;
-using static MessageProtocol.Receive;
+using MessageProtocol.Receive;
 
 public class ChengJiuQuestView : IUIDisplayLife, IEventListener
 {

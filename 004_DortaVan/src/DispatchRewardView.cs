@@ -43,8 +43,8 @@ public class DispatchRewardView : IUIDisplayLife
     private string[] nameStr=new string[]{"蛋生","凤阳","罗一响","庞大海","东方祚","杜言游"};
     void SetUIInfo()
     {
-        view.hdm_Name_Text.text = MessageProtocol.Send.UserData.userData.name;
-        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_Icon_Image,MessageProtocol.Send.UserData.userData.headImg ));
+        view.hdm_Name_Text.text = UserData.userData.name;
+        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_Icon_Image,UserData.userData.headImg ));
         
         // The old list is cleared before a new one is built, because SetUIInfo runs again after
         // each claim.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DortaVan.Hotfix;
 using DortaVan.UIFrame;
 using MessageProtocol;
-using Michsky.MUIP;
 using MessageProtocol.Receive;
 using UnityEngine;
 using UnityEngine.Events;

@@ -8,27 +8,15 @@ using TMPro;
 using DG.Tweening;
 using DortaVan.UIFrame;
 using static DortaVan.UIFrame.UIAssets;
-using static MainSupport;
 using DortaVan.Hotfix;
 using static MachineData;
-using static MapData;
-using static MapLandCheckData;
-using static HosqDateTimeExtention;
 using DortaVan;
 using UnityEngine.Networking;
 using YooAsset;
-using OpenInstall;
-using SimpleJSON;
-using static CommonVo;
 using UnityEngine.Rendering;
 using Newtonsoft.Json;
 using Random = UnityEngine.Random;
 using Object = System.Object;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
-using BestHTTP;
-using static Debug_File_Tool;
-using static HDMMessageRecord;
 
 //AutoInject WithdrawRecordsView
 public class WithdrawRecordsView : IUIDisplayLife, IEventListener

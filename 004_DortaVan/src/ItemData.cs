@@ -7,6 +7,8 @@ public class ItemData
     public static Dictionary<int, Item> ItemTable = new();
     public static Dictionary<int, Item> IndustryTable = new Dictionary<int, Item>();
     public static bool isInit = false;
+    // Nothing else calls InitItemData, so the tables fill on first use.
+    static ItemData() => InitItemData();
     /// <summary>
     /// 加载item表
     /// </summary>

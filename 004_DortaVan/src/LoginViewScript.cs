@@ -39,6 +39,7 @@ public class LoginViewScript : IUIDisplayLife
         DrateNia.NetWork.Get.CloseWebSocket();
 
         view.hdm_BackBtn_Button.onClick.AddListener(BackBtnEvent);
+        view.hdm_VerifyBtn_Button.onClick.AddListener(VerifyBtnEvent);
         // Only the login button clears old listeners first; the other buttons add theirs each time
         // OnDisplay runs, so a reused view gets duplicate handlers.
         view.hdm_LoginButton_Button.onClick.RemoveAllListeners();

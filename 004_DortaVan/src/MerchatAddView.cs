@@ -1,8 +1,6 @@
 using System;
 using DG.Tweening;
-using DortaVan.Config;
 using DortaVan.Hotfix;
-using DortaVan.Tool;
 using DortaVan.UIFrame;
 using MessageProtocol.Receive;
 using UnityEngine;

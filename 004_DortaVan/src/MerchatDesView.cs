@@ -1,7 +1,5 @@
 using System;
 using DG.Tweening;
-using DortaVan.Config;
-using DortaVan.Tool;
 using DortaVan.UIFrame;
 using MessageProtocol.Receive;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DortaVan.Config;
 using DortaVan.Hotfix;
-using DortaVan.Tool;
 using DortaVan.UIFrame;
 using MessageProtocol;
 using MessageProtocol.Receive;

@@ -42,21 +42,21 @@ public class MyGoldNumViewScript : IUIDisplayLife
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_MyGoldNumView.Item2;
-        InfinityScrollList = new InfinityScrollList(view.valvivo_ScrollView_ScrollRect);
-        OtherInfinityScrollList = new InfinityScrollList(view.valvivo_OtherScrollView_ScrollRect);
-        view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-        view.valvivo_TransforButton_Button.onClick.AddListener(() => UIAssets.Valvivo_TransferGiveAwayView.Item1.ShowUI());
-        view.valvivo_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent);
-        view.valvivo_OtherScrollView_ScrollRect.onValueChanged.AddListener(OtherScorllValueChangedEvent);
-        view.valvivo_SerachButton_Button.onClick.AddListener(SerachButtonEvent);
-        view.valvivo_TransferInToggle_Toggle.onValueChanged.AddListener(TransferInToggleEvent);
-        view.valvivo_TransferOutToggle_Toggle.onValueChanged.AddListener(TransferOutToggleEvent);
-        view.valvivo_OtherDetailToggle_Toggle.onValueChanged.AddListener(OtherDetailToggleEvent);
+        view = UIAssets.Hdm_MyGoldNumView.Item2;
+        InfinityScrollList = new InfinityScrollList(view.hdm_ScrollView_ScrollRect);
+        OtherInfinityScrollList = new InfinityScrollList(view.hdm_OtherScrollView_ScrollRect);
+        view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+        view.hdm_TransforButton_Button.onClick.AddListener(() => UIAssets.Hdm_TransferGiveAwayView.Item1.ShowUI());
+        view.hdm_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent);
+        view.hdm_OtherScrollView_ScrollRect.onValueChanged.AddListener(OtherScorllValueChangedEvent);
+        view.hdm_SerachButton_Button.onClick.AddListener(SerachButtonEvent);
+        view.hdm_TransferInToggle_Toggle.onValueChanged.AddListener(TransferInToggleEvent);
+        view.hdm_TransferOutToggle_Toggle.onValueChanged.AddListener(TransferOutToggleEvent);
+        view.hdm_OtherDetailToggle_Toggle.onValueChanged.AddListener(OtherDetailToggleEvent);
 
         // Only one list is visible at a time; the other-records list is hidden until its tab is
         // chosen.
-        view.valvivo_OtherScrollView_ScrollRect.gameObject.SetActive(false);
+        view.hdm_OtherScrollView_ScrollRect.gameObject.SetActive(false);
 
         PostMsgGetDetailData();
         PostGetStatistics();
@@ -76,7 +76,7 @@ public class MyGoldNumViewScript : IUIDisplayLife
             {
                 if (msg.data[i].type == 1)
                 {
-                    view.valvivo_MyGoldNum_Text.text = msg.data[i].popularity.ToString();
+                    view.hdm_MyGoldNum_Text.text = msg.data[i].popularity.ToString();
                 }
             }
         }
@@ -123,10 +123,10 @@ public class MyGoldNumViewScript : IUIDisplayLife
         if (arg0)
         {
             CurSelIndex = 0;
-            view.valvivo_SerachImage_RectTransform.gameObject.SetActive(true);
-            view.valvivo_ScrollView_ScrollRect.gameObject.SetActive(true);
-            view.valvivo_OtherScrollView_ScrollRect.gameObject.SetActive(false);
-            view.valvivo_SerachInputField_InputField.text = "";
+            view.hdm_SerachImage_RectTransform.gameObject.SetActive(true);
+            view.hdm_ScrollView_ScrollRect.gameObject.SetActive(true);
+            view.hdm_OtherScrollView_ScrollRect.gameObject.SetActive(false);
+            view.hdm_SerachInputField_InputField.text = "";
             curPageNum = 1;
             curPageType = 1;
             IsDataNull = false;
@@ -144,10 +144,10 @@ public class MyGoldNumViewScript : IUIDisplayLife
         if (arg0)
         {
             CurSelIndex = 1;
-            view.valvivo_SerachImage_RectTransform.gameObject.SetActive(true);
-            view.valvivo_ScrollView_ScrollRect.gameObject.SetActive(true);
-            view.valvivo_OtherScrollView_ScrollRect.gameObject.SetActive(false);
-            view.valvivo_SerachInputField_InputField.text = "";
+            view.hdm_SerachImage_RectTransform.gameObject.SetActive(true);
+            view.hdm_ScrollView_ScrollRect.gameObject.SetActive(true);
+            view.hdm_OtherScrollView_ScrollRect.gameObject.SetActive(false);
+            view.hdm_SerachInputField_InputField.text = "";
             curPageNum = 1;
             curPageType = 0;
             IsDataNull = false;
@@ -165,9 +165,9 @@ public class MyGoldNumViewScript : IUIDisplayLife
         if (arg0)
         {
             CurSelIndex = 2;
-            view.valvivo_SerachImage_RectTransform.gameObject.SetActive(false);
-            view.valvivo_ScrollView_ScrollRect.gameObject.SetActive(false);
-            view.valvivo_OtherScrollView_ScrollRect.gameObject.SetActive(true);
+            view.hdm_SerachImage_RectTransform.gameObject.SetActive(false);
+            view.hdm_ScrollView_ScrollRect.gameObject.SetActive(false);
+            view.hdm_OtherScrollView_ScrollRect.gameObject.SetActive(true);
             curPageNum = 1;
             curPageType = 0;
             IsDataNull = false;
@@ -193,8 +193,8 @@ public class MyGoldNumViewScript : IUIDisplayLife
     /// </summary>
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_MyGoldNumView.Item1.CloseAE(() => {
-            UIAssets.Valvivo_MyGoldNumView.Item1.DestroyUI();
+        UIAssets.Hdm_MyGoldNumView.Item1.CloseAE(() => {
+            UIAssets.Hdm_MyGoldNumView.Item1.DestroyUI();
         });
     }
 
@@ -226,14 +226,14 @@ public class MyGoldNumViewScript : IUIDisplayLife
         string url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}", curPageNum, pageSize, curPageType);
         // An empty search box sends the plain page request; any text is sent as queryUserId to
         // filter by user.
-        if(view.valvivo_SerachInputField_InputField.text.Length <= 0)
+        if(view.hdm_SerachInputField_InputField.text.Length <= 0)
         {
             url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}", curPageNum, pageSize, curPageType);
         }
         else
         {
             //搜索
-            url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}&queryUserId={3}", curPageNum, pageSize, curPageType, view.valvivo_SerachInputField_InputField.text);
+            url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}&queryUserId={3}", curPageNum, pageSize, curPageType, view.hdm_SerachInputField_InputField.text);
         }
         HttpInformationManager.OnGetRequest<GetSendOutRecordData>(url, (result) =>
         {
@@ -271,7 +271,7 @@ public class MyGoldNumViewScript : IUIDisplayLife
             IsSend = false;
             // The search text is cleared after every reply, so the next page from scrolling is
             // requested without the filter.
-            view.valvivo_SerachInputField_InputField.text = "";
+            view.hdm_SerachInputField_InputField.text = "";
         });
     }
     private void SetItemCallback(Transform child, int index)
@@ -421,11 +421,11 @@ public class MyGoldNumViewScript : IUIDisplayLife
                     //type: 0入款 1出款
                     if (getData.data[i].type == 0)
                     {
-                        view.valvivo_TodayGet_Text.text = getData.data[i].popularity.ToString();
+                        view.hdm_TodayGet_Text.text = getData.data[i].popularity.ToString();
                     }
                     else if (getData.data[i].type == 1)
                     {
-                        view.valvivo_TodayOut_Text.text = getData.data[i].popularity.ToString();
+                        view.hdm_TodayOut_Text.text = getData.data[i].popularity.ToString();
                     }
                 }
             }

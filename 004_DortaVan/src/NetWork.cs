@@ -130,13 +130,15 @@ namespace DrateNia
         /// </summary>
         public void HandleEvent(string eventId, IEventArgs args)
         {
+            bool tipShown = UIFrameRuntime.Get.frameStore.allUIDict.ContainsKey("AutoConnectTip");
             if (webSocket != null && webSocket.State == WebSocketState.Open)
             {
-                UIAssets.Hdm_AutoConnectTip.Item1.DestroyUI();
+                if (tipShown)
+                    UIAssets.Hdm_AutoConnectTip.Item1.DestroyUI();
                 return;
             }
             StartCoroutine(ConnectAgain());
-            if (!UIFrameRuntime.Get.frameStore.allUIDict.ContainsKey("AutoConnectTip"))
+            if (!tipShown)
                 UIAssets.Hdm_AutoConnectTip.Item1.ShowUI();
         }
 

@@ -36,6 +36,7 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
 
         view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);               //返回按钮
         view.valvivo_ChangeNameButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_ChangeNamePopUp.Item1.ShowUI(); });  //修改名字
+        view.valvivo_HeadImage_Button.onClick.AddListener(HeadImageButtonEvent);
         view.valvivo_ShengWangDescButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
         view.valvivo_DescBgImageButton_Button.onClick.AddListener(ShengWangDescButtonEvent);
         view.valvivo_UserIdText_Button.onClick.AddListener(() => { ToolFunc.CopyStr(UserData.userData.userId.ToString()); });

@@ -34,8 +34,8 @@ public class OrderView : IUIDisplayLife
     public override void OnDisplay()
     {
         view = UIAssets.Hdm_OrderView.Item2;
-        view.hdm_CancelButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_OrderView.Item1.CloseAE(() => UIAssets.Hdm_OrderView.Item1.DestroyUI()); });
-        view.hdm_WantBuy_Toggle.onValueChanged.AddListener(delegate(bool bo)
+        view.valvivo_CancelButton_Button.onClick.AddListener(delegate { UIAssets.Hdm_OrderView.Item1.CloseAE(() => UIAssets.Hdm_OrderView.Item1.DestroyUI()); });
+        view.valvivo_WantBuy_Toggle.onValueChanged.AddListener(delegate(bool bo)
         {
             if (!bo) return;
 
@@ -45,14 +45,14 @@ public class OrderView : IUIDisplayLife
                 OneToggleEvent(0);
              
         });
-        view.hdm_WantSale_Toggle.onValueChanged.AddListener(delegate(bool bo)
+        view.valvivo_WantSale_Toggle.onValueChanged.AddListener(delegate(bool bo)
         {
             if (!bo) return;
             
             OneToggleEvent(1);
             
         });
-        view.hdm_Normal_Toggle.onValueChanged.AddListener(delegate(bool bo)
+        view.valvivo_Normal_Toggle.onValueChanged.AddListener(delegate(bool bo)
         {
             if (!bo) return;
 
@@ -64,8 +64,8 @@ public class OrderView : IUIDisplayLife
 
         // The first load uses curPage 1, so the toggle for type 1 is the one expected to start on;
         // selecting it again does not refetch.
-        list = new InfinityScrollList(view.hdm_ScrollView_ScrollRect);
-        view.hdm_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent);
+        list = new InfinityScrollList(view.valvivo_ScrollView_ScrollRect);
+        view.valvivo_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent);
         curPage = 1;
         // Server page numbers are 1-based; StartIndex is the next page to request, not a row
         // offset.
@@ -372,10 +372,10 @@ public class OrderView : IUIDisplayLife
         orderFormInfos.Clear();
         IsDataNull = false;
         if (list != null) list.ForceClearAll(); //先清除旧数据
-        list = new InfinityScrollList(view.hdm_ScrollView_ScrollRect);
-        // Adds one more listener on the same ScrollRect every time this runs. Handlers from
-        // earlier calls, including trade-mode handlers, stay attached.
-        view.hdm_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent);
+        // Drops the handlers of the earlier mode, so a scroll pages only this one.
+        view.valvivo_ScrollView_ScrollRect.onValueChanged.RemoveAllListeners();
+        list = new InfinityScrollList(view.valvivo_ScrollView_ScrollRect);
+        view.valvivo_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent);
         ForceUpdateView(curPage, StartIndex, TotalCount);
     }
 
@@ -390,8 +390,9 @@ public class OrderView : IUIDisplayLife
         normalOrder.Clear();
         IsDataNull = false;
         if (list != null) list.ForceClearAll(); //先清除旧数据
-        list = new InfinityScrollList(view.hdm_ScrollView_ScrollRect);
-        view.hdm_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent1);
+        view.valvivo_ScrollView_ScrollRect.onValueChanged.RemoveAllListeners();
+        list = new InfinityScrollList(view.valvivo_ScrollView_ScrollRect);
+        view.valvivo_ScrollView_ScrollRect.onValueChanged.AddListener(ScorllValueChangedEvent1);
         ForceUpdateView1(curPage, StartIndex, TotalCount);
     }
     

@@ -24,6 +24,7 @@ public class QuestDataTimeLimit{
     /// </summary>
     public enum QuestDataTimeLimitState{
         NotFinished,
+        InProgress = NotFinished, ConditonNotEnough = NotFinished,
         CanClaim,
         Claimed,
     }
@@ -45,6 +46,7 @@ public class QuestDataAchievement{
 
     public enum QuestDataAchievementState{
         NotFinished,
+        InProgress = NotFinished, ConditonNotEnough = NotFinished,
         CanClaim,
         Claimed,
     }
@@ -67,6 +69,7 @@ public class QuestDataWelfare{
 
     public enum QuestDataWelfareState{
         NotFinished,
+        InProgress = NotFinished, ConditonNotEnough = NotFinished,
         CanClaim,
         Claimed,
     }

@@ -10,7 +10,6 @@ using DG.Tweening;
 using UnityEngine.Events;
 using YooAsset;
 using Object = UnityEngine.Object;
-using OpenInstall;
 
 /// <summary>
 /// Quest screen with three tabs; each tab fetches its own list from the server when its toggle

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using MessageProtocol.Receive;
 using DortaVan.UIFrame;
 using TMPro;
-using Tools;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -39,36 +38,36 @@ public class RankView : IUIDisplayLife
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_RankView.Item2;
+        view = UIAssets.Hdm_RankView.Item2;
         //点击返回
-        view.valvivo_BackBtn_Button.onClick.AddListener(()=>
+        view.hdm_BackBtn_Button.onClick.AddListener(()=>
         {
-            UIAssets.Valvivo_RankView.Item1.DestroyUI();    
+            UIAssets.Hdm_RankView.Item1.DestroyUI();    
         });
         // Toggles fire for both on and off, so only the newly selected tab reloads; this stops a
         // switch from issuing two requests.
-        view.valvivo_InviteBtn_Toggle.onValueChanged.AddListener(bo =>
+        view.hdm_InviteBtn_Toggle.onValueChanged.AddListener(bo =>
         {
             if (bo)
             {
-                view.valvivo_DescText_Text.text = "*30天内，每成功邀请1名好友签到，有效人数+1，活动结束后发放奖励，数据30分钟更新1次。";
+                view.hdm_DescText_Text.text = "*30天内，每成功邀请1名好友签到，有效人数+1，活动结束后发放奖励，数据30分钟更新1次。";
                 ShowUIInfo();
             }
         });
-        view.valvivo_GetBtn_Toggle.onValueChanged.AddListener(bo =>
+        view.hdm_GetBtn_Toggle.onValueChanged.AddListener(bo =>
         {
             if (bo)
             {
-                view.valvivo_DescText_Text.text = "*30天内，好友经营收获，增加贡献，活动结束后发放奖励，数据30分钟更新1次。";
+                view.hdm_DescText_Text.text = "*30天内，好友经营收获，增加贡献，活动结束后发放奖励，数据30分钟更新1次。";
                 ShowUIInfo();
             }
         });
         
         // The scroll list must exist before the first ShowUIInfo call, which clears it and later
         // fills it from the response.
-        list = new InfinityScrollList(view.valvivo_ScrollView_ScrollRect);
+        list = new InfinityScrollList(view.hdm_ScrollView_ScrollRect);
         //获取初始图片
-        defaultSprite = view.valvivo_FirstIcon_Image.sprite;
+        defaultSprite = view.hdm_FirstIcon_Image.sprite;
         ShowUIInfo();
     }
 
@@ -81,8 +80,8 @@ public class RankView : IUIDisplayLife
         {
             list.ForceClearAll();
         }
-        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.valvivo_MyIcon_Image, UserData.userData.headImg));
-        view.valvivo_MyName_Text.text = UserData.userData.name;
+        StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_MyIcon_Image, UserData.userData.headImg));
+        view.hdm_MyName_Text.text = UserData.userData.name;
 
         // The request waits half a second after the clear, so the toggle state it reads is the one
         // left after the switch has settled.
@@ -97,9 +96,9 @@ public class RankView : IUIDisplayLife
     private void SetHttp()
     {
         //邀请排行
-        if (view.valvivo_InviteBtn_Toggle.isOn)
+        if (view.hdm_InviteBtn_Toggle.isOn)
         {
-            view.valvivo_DescText_Text.text = "*30天内，每成功邀请1名好友签到，有效人数+1，活动结束后发放奖励，数据30分钟更新1次。";
+            view.hdm_DescText_Text.text = "*30天内，每成功邀请1名好友签到，有效人数+1，活动结束后发放奖励，数据30分钟更新1次。";
             HttpInformationManager.OnGetRequest<CommonMsg<InviteRankInfo>>("/invite/invitationCharts",
                 result =>
                 {
@@ -107,19 +106,19 @@ public class RankView : IUIDisplayLife
                     if (Result.code == 200)
                     {
                         rankData.Clear();
-                        view.valvivo_Des3_Text.text = "邀请人数";
-                        view.valvivo_MyNum_Text.text ="邀请人数:" + Result.data.invitationCount.ToString();
+                        view.hdm_Des3_Text.text = "邀请人数";
+                        view.hdm_MyNum_Text.text ="邀请人数:" + Result.data.invitationCount.ToString();
                         // "--" means the user has no entries; "30+" means entries but off the
                         // list, and the loop below replaces it with the rank if the user's id is
                         // found.
-                        view.valvivo_MyRank_Text.text = Result.data.invitationCount <= 0 ? "--" : "30+";
+                        view.hdm_MyRank_Text.text = Result.data.invitationCount <= 0 ? "--" : "30+";
                         for (int i = 0; i < Result.data.starRankingPoList.Length; i++)
                         {
                             if (Result.data.starRankingPoList[i].userId == UserData.userData.userId)
                             {
                                 // Rank is the one-based list position, so the server list must
                                 // arrive already sorted.
-                                view.valvivo_MyRank_Text.text = (i + 1).ToString();
+                                view.hdm_MyRank_Text.text = (i + 1).ToString();
                             }
                         }
                         if (Result.data.starRankingPoList.Length != 0)
@@ -151,9 +150,9 @@ public class RankView : IUIDisplayLife
         }
 
         //贡献排行
-        else if (view.valvivo_GetBtn_Toggle.isOn)
+        else if (view.hdm_GetBtn_Toggle.isOn)
         {
-            view.valvivo_DescText_Text.text = "*30天内，好友经营收获，增加贡献，活动结束后发放奖励，数据30分钟更新1次。";
+            view.hdm_DescText_Text.text = "*30天内，好友经营收获，增加贡献，活动结束后发放奖励，数据30分钟更新1次。";
             HttpInformationManager.OnGetRequest<CommonMsg<IncomeRankInfo>>("/invite/incomeCharts",
                 result =>
                 {
@@ -161,16 +160,16 @@ public class RankView : IUIDisplayLife
                     if (Result.code == 200)
                     {
                         rankData.Clear();
-                        view.valvivo_Des3_Text.text = "累计贡献";
-                        view.valvivo_MyNum_Text.text = "累计贡献:" + Result.data.incomeCount.ToString();
+                        view.hdm_Des3_Text.text = "累计贡献";
+                        view.hdm_MyNum_Text.text = "累计贡献:" + Result.data.incomeCount.ToString();
                         // Same "--" / "30+" rule as the invite ranking, based on the user's
                         // contribution total.
-                        view.valvivo_MyRank_Text.text = Result.data.incomeCount <= 0 ? "--" : "30+";
+                        view.hdm_MyRank_Text.text = Result.data.incomeCount <= 0 ? "--" : "30+";
                         for (int i = 0; i < Result.data.incomeInfoChartsPos.Length; i++)
                         {
                             if (Result.data.incomeInfoChartsPos[i].userId == UserData.userData.userId)
                             {
-                                view.valvivo_MyRank_Text.text = (i + 1).ToString();
+                                view.hdm_MyRank_Text.text = (i + 1).ToString();
                             }
                         }
                         if (Result.data.incomeInfoChartsPos.Length != 0)
@@ -238,7 +237,7 @@ public class RankView : IUIDisplayLife
                 return;
             }
 
-            UIAssets.Valvivo_MerchatInfoView.Item1.ShowUI(rankData[index].userId);
+            UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(rankData[index].userId);
         });
     }
 }

@@ -31,6 +31,7 @@ public class SettingViewScript : IUIDisplayLife
         });
         view.hdm_YSSZButton_Button.onClick.AddListener(() =>
         {
+            UIAssets.Hdm_YSSZView.Item1.ShowUI();
         });
         view.hdm_BgAudioSlider_Slider.onValueChanged.AddListener(BgAudioSliderEvent);
         view.hdm_EffectAudioSlider_Slider.onValueChanged.AddListener(SoundAudioSliderEvent);

@@ -1,6 +1,4 @@
-using DortaVan.Core;
 using DortaVan.UIFrame;
-using DortaVan.UIFrame.UICompent;
 using MessageProtocol;
 using UnityEngine;
 using UnityEngine.Events;

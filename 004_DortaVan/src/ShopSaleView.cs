@@ -18,21 +18,19 @@ public class ShopSaleView : IUIDisplayLife
     private int sellNum
     {
         get => _sellNum;
-        // The clamps test the stored value, not the incoming one, so a new entry is only limited
-        // by the state before this set; each later clamp overrides the earlier ones.
         set
         {
-            if (sellNum < 0)
+            if (value < 0)
             {
                 value = 0;
             }
 
-            if (sellNum > maxNum)
+            if (value > maxNum)
             {
                 value = (int)maxNum;
             }
 
-            if (sellNum > canNum)
+            if (value > canNum)
             {
                 value = canNum;
             }

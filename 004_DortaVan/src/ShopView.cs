@@ -4,6 +4,7 @@ using DortaVan.UIFrame;
 using MessageProtocol;
 using MessageProtocol.Receive;
 using MessageProtocol.Send;
+using GetBackPackData = MessageProtocol.Receive.GetBackPackData;
 using UnityEngine;
 using UnityEngine.UI;
 

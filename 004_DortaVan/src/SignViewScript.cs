@@ -1,6 +1,5 @@
 using DortaVan.Hotfix;
 using DortaVan.UIFrame;
-using DortaVan.UIFrame.UICompent;
 using MessageProtocol;
 using MessageProtocol.Receive;
 using System;

@@ -26,6 +26,11 @@ public class TaxesViewScript : IUIDisplayLife
         view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
         view.hdm_LingQuButton_Button.onClick.AddListener(PostLingQuMsg);
     }
+    public override void OnInitData(params object[] initData)
+    {
+        view = UIAssets.Hdm_TaxesView.Item2;
+        OnUpdate(initData);
+    }
     /// <summary>
     /// updateData[0] must be a GetTaxesData; any other type throws on the cast.
     /// </summary>

@@ -31,35 +31,35 @@ public class TransferGiveAwaySureViewScript : IUIDisplayLife
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_TransferGiveAwaySureView.Item2;
-        view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-        view.valvivo_SureButton_Button.onClick.AddListener(SureButtonEvent);
+        view = UIAssets.Hdm_TransferGiveAwaySureView.Item2;
+        view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+        view.hdm_SureButton_Button.onClick.AddListener(SureButtonEvent);
         InitUI();
     }
 
     private void InitUI()
     {
         // int.Parse throws if the input field holds no valid integer.
-        id = int.Parse(UIAssets.Valvivo_TransferGiveAwayView.Item2.valvivo_IdInputField_InputField.text);
-        view.valvivo_UserIdText_Text.text = id.ToString() ;
+        id = int.Parse(UIAssets.Hdm_TransferGiveAwayView.Item2.hdm_IdInputField_InputField.text);
+        view.hdm_UserIdText_Text.text = id.ToString() ;
         ToolFunc.GetOtherUserInfoById(id, () => 
         {
-            view.valvivo_UserNameText_Text.text = GameGeneralData.OtherUserInfo[id].name;
+            view.hdm_UserNameText_Text.text = GameGeneralData.OtherUserInfo[id].name;
         });
-        num = int.Parse(UIAssets.Valvivo_TransferGiveAwayView.Item2.valvivo_NumInputField_InputField.text);
-        view.valvivo_NumText_Text.text = UIAssets.Valvivo_TransferGiveAwayView.Item2.valvivo_NumInputField_InputField.text;
+        num = int.Parse(UIAssets.Hdm_TransferGiveAwayView.Item2.hdm_NumInputField_InputField.text);
+        view.hdm_NumText_Text.text = UIAssets.Hdm_TransferGiveAwayView.Item2.hdm_NumInputField_InputField.text;
 
         // Guild levels 0, 1 and 2 pay no fee; everyone else pays 8% on top, for example 100 gold
         // gives a fee of 8 and a total of 108.
         if (UserData.userData.guildLevel == 0 || UserData.userData.guildLevel == 1 || UserData.userData.guildLevel == 2)
         {
-            view.valvivo_ShouXuFeiText_Text.text = "0";
-            view.valvivo_ZongJieText_Text.text = string.Format("共需支付{0}金锭", num);
+            view.hdm_ShouXuFeiText_Text.text = "0";
+            view.hdm_ZongJieText_Text.text = string.Format("共需支付{0}金锭", num);
         }
         else
         {
-            view.valvivo_ShouXuFeiText_Text.text = (num * 0.08f).ToString();
-            view.valvivo_ZongJieText_Text.text = string.Format("加上手续费，共需支付{0}金锭", num + num *0.08f);
+            view.hdm_ShouXuFeiText_Text.text = (num * 0.08f).ToString();
+            view.hdm_ZongJieText_Text.text = string.Format("加上手续费，共需支付{0}金锭", num + num *0.08f);
         }
     }
 
@@ -78,7 +78,7 @@ public class TransferGiveAwaySureViewScript : IUIDisplayLife
         PayOutInfo payOutInfo = new PayOutInfo();
         payOutInfo.forUserId = this.id;
         payOutInfo.transferCount = this.num;
-        payOutInfo.message = UIAssets.Valvivo_TransferGiveAwayView.Item2.valvivo_PersonSignField_InputField.text;
+        payOutInfo.message = UIAssets.Hdm_TransferGiveAwayView.Item2.hdm_PersonSignField_InputField.text;
         HttpInformationManager.OnPostRequest<GeneralMsg>("/product/transferGoldIngot", payOutInfo, (result) =>
         {
             GeneralMsg item = (GeneralMsg)result;
@@ -87,8 +87,8 @@ public class TransferGiveAwaySureViewScript : IUIDisplayLife
             // transfer screens and refreshes the gold screen.
             if (item.code != 200) return;
             BackButtonEvent();
-            UIAssets.Valvivo_TransferGiveAwayView.Item1.CloseAE(() => UIAssets.Valvivo_TransferGiveAwayView.Item1.DestroyUI());
-            UIAssets.Valvivo_MyGoldNumView.Item1.UpdateUI();
+            UIAssets.Hdm_TransferGiveAwayView.Item1.CloseAE(() => UIAssets.Hdm_TransferGiveAwayView.Item1.DestroyUI());
+            UIAssets.Hdm_MyGoldNumView.Item1.UpdateUI();
         });
     }
 
@@ -104,6 +104,6 @@ public class TransferGiveAwaySureViewScript : IUIDisplayLife
 
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_TransferGiveAwaySureView.Item1.CloseAE(() => UIAssets.Valvivo_TransferGiveAwaySureView.Item1.DestroyUI());
+        UIAssets.Hdm_TransferGiveAwaySureView.Item1.CloseAE(() => UIAssets.Hdm_TransferGiveAwaySureView.Item1.DestroyUI());
     }
 }

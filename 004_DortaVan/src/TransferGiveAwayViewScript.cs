@@ -10,27 +10,28 @@ public class TransferGiveAwayViewScript : IUIDisplayLife
 
     public override void OnCloseAE(System.Action action = null)
     {
-        view.valvivo_BgImage_Animator.Play("PopupFadeIn");
+        view.hdm_BgImage_Animator.Play("PopupFadeIn");
         ToolFunc.DelayFunc(0.25f, () => action(),0);
     }
 
     public override void OnDisplay()
     {
-        view = UIAssets.Valvivo_TransferGiveAwayView.Item2;
-        view.valvivo_BackButton_Button.onClick.AddListener(BackButtonEvent);
-        view.valvivo_SureButton_Button.onClick.AddListener(SureButtonEvent);
-        view.valvivo_PersonSignField_InputField.onValueChanged.AddListener(PersonSignFieldEvent);
+        view = UIAssets.Hdm_TransferGiveAwayView.Item2;
+        view.hdm_BackButton_Button.onClick.AddListener(BackButtonEvent);
+        view.hdm_SureButton_Button.onClick.AddListener(SureButtonEvent);
+        view.hdm_PersonSignField_InputField.onValueChanged.AddListener(PersonSignFieldEvent);
 
         // Levels 0 to 2 pay no fee, so the fee text is hidden for them, matching the confirm
         // screen.
         if (UserData.userData.guildLevel == 0 || UserData.userData.guildLevel == 1 || UserData.userData.guildLevel == 2)
         {
-            view.valvivo_ShouXuFeiText_RectTransform.gameObject.SetActive(false);
+            view.hdm_ShouXuFeiText_RectTransform.gameObject.SetActive(false);
         }
         else
         {
-            view.valvivo_ShouXuFeiText_RectTransform.gameObject.SetActive(true);
+            view.hdm_ShouXuFeiText_RectTransform.gameObject.SetActive(true);
         }
+        PostGetIsFirstTransFer();
     }
     /// <summary>
     /// 是否首次转账
@@ -42,50 +43,50 @@ public class TransferGiveAwayViewScript : IUIDisplayLife
             var item = result as GeneralBoolDataMsg;
             if (item.data)
             {
-                view.valvivo_NumInputField_InputField.placeholder.GetComponent<Text>().text = "首次享5金锭起";
+                view.hdm_NumInputField_InputField.placeholder.GetComponent<Text>().text = "首次享5金锭起";
             }
             else
             {
-                view.valvivo_NumInputField_InputField.placeholder.GetComponent<Text>().text = "100金锭起";
+                view.hdm_NumInputField_InputField.placeholder.GetComponent<Text>().text = "100金锭起";
             }
         });
     }
 
     private void SureButtonEvent()
     {
-         if (view.valvivo_IdInputField_InputField.text.Length <= 0)
+         if (view.hdm_IdInputField_InputField.text.Length <= 0)
         {
             ToolFunc.ShowSmartTip("请输入收件人ID");
             return;
         }
-        if (view.valvivo_NumInputField_InputField.text.Length <= 0)
+        if (view.hdm_NumInputField_InputField.text.Length <= 0)
         {
             ToolFunc.ShowSmartTip("请输入正确数量");
             return;
         }
         // Messages are limited to 16 characters, the same limit shown by the counter in
         // PersonSignFieldEvent.
-        if (view.valvivo_PersonSignField_InputField.text.Length >16)
+        if (view.hdm_PersonSignField_InputField.text.Length >16)
         {
             ToolFunc.ShowSmartTip("留言过长");
             return;
         }
         //先查id是否正确
-        ToolFunc.GetOtherUserInfoById(int.Parse(view.valvivo_IdInputField_InputField.text), () => 
+        ToolFunc.GetOtherUserInfoById(int.Parse(view.hdm_IdInputField_InputField.text), () => 
         {
-            UIAssets.Valvivo_TransferGiveAwaySureView.Item1.ShowUI();
+            UIAssets.Hdm_TransferGiveAwaySureView.Item1.ShowUI();
         });
     }
 
 
     private void BackButtonEvent()
     {
-        UIAssets.Valvivo_TransferGiveAwayView.Item1.CloseAE(() => UIAssets.Valvivo_TransferGiveAwayView.Item1.DestroyUI());
+        UIAssets.Hdm_TransferGiveAwayView.Item1.CloseAE(() => UIAssets.Hdm_TransferGiveAwayView.Item1.DestroyUI());
     }
 
 
     private void PersonSignFieldEvent(string value)
     {
-        view.valvivo_FontNumText_Text.text = string.Format("（{0}/16）", value.Length);
+        view.hdm_FontNumText_Text.text = string.Format("（{0}/16）", value.Length);
     }
 }

@@ -19,24 +19,24 @@ public class WallpaperBigView : IUIDisplayLife
     {
         if (initData == null || initData.Length == 0) return;
         id = (int)initData[0];
-        view = UIAssets.Valvivo_WallpaperBigView.Item2;
-        view.valvivo_Icon_Image.sprite = VALVIVOAssetsLoad.LoadAssets<Sprite>(imageStr[id]);
+        view = UIAssets.Hdm_WallpaperBigView.Item2;
+        view.hdm_Icon_Image.sprite = VALVIVOAssetsLoad.LoadAssets<Sprite>(imageStr[id]);
         // A flag of 1 means collected and shows the button yellow.
-        view.valvivo_CollectBtn_Image.color = GameGeneralData.wallpaperCollectInfo[id] == 1 ? Color.yellow : Color.white;
-        view.valvivo_CloseBtn_Button.onClick.AddListener(() => UIAssets.Valvivo_WallpaperBigView.Item1.DestroyUI());
-        view.valvivo_CollectBtn_Button.onClick.AddListener(() => 
+        view.hdm_CollectBtn_Image.color = GameGeneralData.wallpaperCollectInfo[id] == 1 ? Color.yellow : Color.white;
+        view.hdm_CloseBtn_Button.onClick.AddListener(() => UIAssets.Hdm_WallpaperBigView.Item1.DestroyUI());
+        view.hdm_CollectBtn_Button.onClick.AddListener(() => 
         {
             if(GameGeneralData.wallpaperCollectInfo[id] == 1)
             {
                 GameGeneralData.wallpaperCollectInfo[id] = 0;
                 ToolFunc.ShowSmartTip("取消收藏");
-                view.valvivo_CollectBtn_Image.color = Color.white;
+                view.hdm_CollectBtn_Image.color = Color.white;
             }
             else if (GameGeneralData.wallpaperCollectInfo[id] == 0)
             {
                 GameGeneralData.wallpaperCollectInfo[id] = 1;
                 ToolFunc.ShowSmartTip("收藏成功");
-                view.valvivo_CollectBtn_Image.color = Color.yellow;
+                view.hdm_CollectBtn_Image.color = Color.yellow;
             }
             // Every flag is saved as a comma-separated list with a trailing comma, for example
             // "1,0,1,".
@@ -48,11 +48,11 @@ public class WallpaperBigView : IUIDisplayLife
             PlayerPrefs.SetString("WallpaperCollect", s);
             // Refreshes the list screen so an uncollected wallpaper disappears from the favourites
             // view.
-            UIAssets.Valvivo_WallpaperInfoView.Item1.UpdateUI();
+            UIAssets.Hdm_WallpaperInfoView.Item1.UpdateUI();
         });
-        view.valvivo_SaveBtn_Button.onClick.AddListener(() =>
+        view.hdm_SaveBtn_Button.onClick.AddListener(() =>
         {
-            ToolFunc.SaveImage(view.valvivo_Icon_Image);//保存图片
+            ToolFunc.SaveImage(view.hdm_Icon_Image);//保存图片
             // A wallpaper is marked as saved once and never cleared here; saving it again only
             // writes the same flags again.
             if(GameGeneralData.wallpaperSaveInfo[id] == 0)

@@ -8,7 +8,7 @@ public class WallpaperPrivacyView : IUIDisplayLife
     public override void OnDisplay()
     {
         // Closing destroys the screen.
-        UIAssets.Valvivo_WallpaperPrivacyView.Item2.valvivo_CloseBtn_Button.onClick.AddListener(() => UIAssets.Valvivo_WallpaperPrivacyView.Item1.DestroyUI());
+        UIAssets.Hdm_WallpaperPrivacyView.Item2.hdm_CloseBtn_Button.onClick.AddListener(() => UIAssets.Hdm_WallpaperPrivacyView.Item1.DestroyUI());
     }
 
 }

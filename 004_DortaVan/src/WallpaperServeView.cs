@@ -8,6 +8,6 @@ public class WallpaperServeView : IUIDisplayLife
     public override void OnDisplay()
     {
         // Closing destroys the screen.
-        UIAssets.Valvivo_WallpaperServeView.Item2.valvivo_CloseBtn_Button.onClick.AddListener(() => UIAssets.Valvivo_WallpaperServeView.Item1.DestroyUI());
+        UIAssets.Hdm_WallpaperServeView.Item2.hdm_CloseBtn_Button.onClick.AddListener(() => UIAssets.Hdm_WallpaperServeView.Item1.DestroyUI());
     }
 }

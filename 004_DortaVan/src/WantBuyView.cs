@@ -2,6 +2,7 @@ using DortaVan.UIFrame;
 using MessageProtocol;
 using MessageProtocol.Receive;
 using MessageProtocol.Send;
+using GetBackPackData = MessageProtocol.Receive.GetBackPackData;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;

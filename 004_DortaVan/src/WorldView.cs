@@ -65,7 +65,7 @@ public class WorldView : IUIDisplayLife, IEventListener
         InactivateAllBuildings();
         OpenNewHuds();
         MessageSend.SendGetMachineDefs();
-        mapCamera.ChangeMap(worldIdx);
+        mapCamera?.ChangeMap(worldIdx);
         SendGetMachineDataWorld();
         UpdateUI();
     }

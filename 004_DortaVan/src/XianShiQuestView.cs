@@ -6,14 +6,11 @@ using DG.Tweening;
 using DortaVan.UIFrame;
 using MessageProtocol;
 using Newtonsoft.Json.Linq;
-using ResoucesLoadManager;
-using Thinksquirrel.CShatp.EventSystem;
-using ToolLib.Utility;
 using Unity.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using static MessageProtocol.Receive;
+using MessageProtocol.Receive;
 
 public class XianShiQuestView : IUIDisplayLife, IEventListener
 {
@@ -90,7 +87,9 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
         // handlers on the same buttons.
         view.hdm_Btn_back_Button.onClick.RemoveAllListeners();
         view.hdm_Btn_back_Button.onClick.AddListener(() => CloseSelf(true));
+        listTabA = new InfinityScrollList(view.hdm_Svc_tab_a_ScrollRect);
         listTabB = new InfinityScrollList(view.hdm_Svc_tab_b_ScrollRect);
+        listTabC = new InfinityScrollList(view.hdm_Svc_tab_c_ScrollRect);
         view.hdm_Btn_shi_wan_Button.onClick.RemoveAllListeners();
         view.hdm_Btn_shi_wan_Button.onClick.AddListener(ShiWan);
         view.hdm_Tab_a_Toggle.onValueChanged.RemoveAllListeners();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DortaVan.Config;
 using DortaVan.UIFrame;
 using MessageProtocol.Receive;
 using UnityEngine;

@@ -71,6 +71,7 @@ namespace BestHTTP
                 else if (message.Content != null && binaries.Count == 0)
                     message.Content.Headers.ContentType = MediaTypeHeaderValue.Parse(value);
             }
+            int generation = UnityEngine.EngineLoop.Generation;
             UnityEngine.EngineLoop.AddBusy(1);
             Task.Run(async () =>
             {
@@ -83,11 +84,9 @@ namespace BestHTTP
                 {
                     Exception = e;
                 }
-                UnityEngine.EngineLoop.Post(() =>
-                {
+                UnityEngine.EngineLoop.Post(() => Callback?.Invoke(this, Response));
+                if (generation == UnityEngine.EngineLoop.Generation)
                     UnityEngine.EngineLoop.AddBusy(-1);
-                    Callback?.Invoke(this, Response);
-                });
             });
             return this;
         }

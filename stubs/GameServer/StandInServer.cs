@@ -69,7 +69,7 @@ namespace GameServer
         {
             var l = listener;
             listener = null;
-            l?.Close();
+            try { l?.Close(); } catch (ObjectDisposedException) { }
             DropSockets();
         }
 

@@ -68,12 +68,21 @@ namespace UnityEngine.InputSystem
     public class Touchscreen
     {
         public static Touchscreen current = new Touchscreen();
+
+        /// <summary>A fresh device, with every action disabled (the host's scene was torn down).</summary>
+        public static void Reset()
+        {
+            foreach (var action in InputAction.enabledActions.ToArray()) action.Disable();
+            current = new Touchscreen();
+        }
         internal readonly Vector2[] position = new Vector2[10];
         internal readonly bool[] pressed = new bool[10];
 
+        /// <summary>Puts the finger down at pos; a finger already down just moves there.</summary>
         public void Press(int finger, Vector2 pos)
         {
             position[finger] = pos;
+            if (pressed[finger]) return;
             pressed[finger] = true;
             foreach (var action in InputAction.enabledActions.ToArray()) action.PressChanged(finger, true);
         }

@@ -1,7 +1,8 @@
 // Stand-in for NativeGallery, the device's photo gallery: SaveImageToGallery writes the image into
 // <Folder>/<album>/<file name> (Folder defaults to Application.persistentDataPath/Gallery) and calls
 // back with success and the saved path, as the device does once the image is stored.
-// GetImageFromGallery hands the callback the image the user picks: PickedPath (null = cancelled).
+// GetImageFromGallery hands the callback the image the user picks: the newest image in the gallery
+// folder, or null (cancelled) when there is none.
 using System;
 using System.IO;
 using UnityEngine;
@@ -11,12 +12,14 @@ public static class NativeGallery
     public delegate void MediaSaveCallback(bool success, string path);
     public delegate void MediaPickCallback(string path);
 
-    public static string PickedPath;
-
     public static void GetImageFromGallery(MediaPickCallback callback, string title = "", string mime = "image/*")
     {
-        Debug.Log($"[Gallery] {title} ({mime}): {PickedPath ?? "cancelled"}");
-        callback?.Invoke(PickedPath);
+        string dir = Folder ?? Path.Combine(Application.persistentDataPath, "Gallery"), path = null;
+        if (Directory.Exists(dir))
+            foreach (var f in new DirectoryInfo(dir).GetFiles("*", SearchOption.AllDirectories))
+                if (path == null || f.LastWriteTimeUtc > File.GetLastWriteTimeUtc(path)) path = f.FullName;
+        Debug.Log($"[Gallery] {title} ({mime}): {path ?? "cancelled"}");
+        callback?.Invoke(path);
     }
 
     public static Texture2D LoadImageAtPath(string imagePath, int maxSize = -1, bool markTextureNonReadable = true, bool generateMipmaps = true, bool linearColorSpace = false)

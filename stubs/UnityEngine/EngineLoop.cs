@@ -24,6 +24,8 @@ namespace UnityEngine
         public static event Action FrameEnded;
         // Host-side work in flight (sockets, downloads): while it is above zero RunUntil also waits in real time.
         public static void AddBusy(int delta) => Interlocked.Add(ref busy, delta);
+        // Counts the Resets, so that work begun before one does not take back its busy count after it.
+        public static int Generation { get; private set; }
         public static bool Busy => busy > 0 || !posted.IsEmpty;
         public static void Post(Action action) => posted.Enqueue(action);
         internal static void AtEndOfFrame(Action a) => endOfFrame.Add(a);
@@ -76,6 +78,7 @@ namespace UnityEngine
             roots.Clear(); behaviours.Clear(); ops.Clear(); coroutines.Clear(); pendingDestroy.Clear(); endOfFrame.Clear();
             while (posted.TryDequeue(out _)) { }
             busy = 0;
+            Generation++;
             Time.ResetClock();
             Input.Reset();
             Application.ResetState();

@@ -39,28 +39,39 @@ namespace UnityEngine
     public static class PrefabReader
     {
         public static Func<string, Object> AssetResolver { get; set; }
-        static readonly Dictionary<string, Type> types = new();
+        static readonly Dictionary<string, List<Type>> types = new();
         static int seenAssemblies;
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         public static Type FindType(string name)
         {
+            List<Type> found;
             lock (types)
             {
                 var asms = AppDomain.CurrentDomain.GetAssemblies();
                 if (asms.Length != seenAssemblies) { types.Clear(); seenAssemblies = asms.Length; }
-                if (types.TryGetValue(name, out var t)) return t;
-                var engine = typeof(Object).Assembly;
-                t = new[] { "UnityEngine.", "UnityEngine.UI.", "UnityEngine.EventSystems.", "UnityEngine.U2D." }.Select(ns => engine.GetType(ns + name)).FirstOrDefault(x => x != null);
-                for (int i = asms.Length - 1; t == null && i >= 0; i--) t = asms[i].GetType(name);
-                for (int i = asms.Length - 1; t == null && i >= 0; i--)
+                if (!types.TryGetValue(name, out found))
                 {
-                    try { t = asms[i].GetTypes().FirstOrDefault(x => x.Name == name && typeof(Object).IsAssignableFrom(x)); }
-                    catch (ReflectionTypeLoadException e) { t = e.Types.FirstOrDefault(x => x != null && x.Name == name); }
+                    var engine = typeof(Object).Assembly;
+                    found = new[] { "UnityEngine.", "UnityEngine.UI.", "UnityEngine.EventSystems.", "UnityEngine.U2D." }.Select(ns => engine.GetType(ns + name)).Where(x => x != null).Take(1).ToList();
+                    if (found.Count == 0) found.AddRange(asms.Reverse().Select(a => a.GetType(name)).Where(x => x != null));
+                    if (found.Count == 0)
+                        foreach (var a in asms.Reverse())
+                        {
+                            Type t;
+                            try { t = a.GetTypes().FirstOrDefault(x => x.Name == name && typeof(Object).IsAssignableFrom(x)); }
+                            catch (ReflectionTypeLoadException e) { t = e.Types.FirstOrDefault(x => x != null && x.Name == name); }
+                            if (t != null) found.Add(t);
+                        }
+                    types[name] = found;
                 }
-                if (t != null) types[name] = t;
-                return t;
             }
+            if (found.Count < 2) return found.FirstOrDefault();
+            // One assembly loaded more than once (a hot-update assembly from bytes beside a built-in
+            // copy): take the copy whose code runs this load, else the built-in one that other code
+            // binds to, else the newest.
+            var running = new System.Diagnostics.StackTrace().GetFrames().Select(f => f.GetMethod()?.DeclaringType?.Assembly).Where(a => a != null).ToHashSet();
+            return found.FirstOrDefault(t => running.Contains(t.Assembly)) ?? found.FirstOrDefault(t => t.Assembly.Location != "") ?? found[0];
         }
 
         public static GameObject Read(string text)

@@ -205,6 +205,7 @@ namespace UnityEngine.UI
         public bool readOnly;
         public EndEditEvent onEndEdit = new();
         public OnChangeEvent onValueChanged = new();
+        public Graphic placeholder;
         [NonSerialized] public OnValidateInput onValidateInput;
         public bool isFocused { get; private set; }
         public string text { get => m_Text; set => SetText(value); }

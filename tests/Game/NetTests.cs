@@ -8,7 +8,6 @@ using DortaVan.Hotfix;
 using DortaVan.UIFrame;
 using DrateNia;
 using GameServer;
-using Tests.UIFrame;
 using UnityEngine;
 using Xunit;
 using YooAsset;
@@ -17,6 +16,15 @@ using Send = MessageProtocol.Send;
 
 namespace Tests.Game
 {
+    public class NetPanelView : UIFrameComponent { public void SetComponents() { } }
+
+    public class NetPanelLife : IUIDisplayLife
+    {
+        public static List<string> Calls = new();
+        public override void OnDisplay() => Calls.Add(name + ".Display");
+        public override void OnMessage(UIFrameMessageStruct message) => Calls.Add(name + ".Message " + message.uiMessageID);
+    }
+
     [Collection("Engine")]
     public class NetTests : IDisposable, IEventListener
     {
@@ -26,25 +34,26 @@ namespace Tests.Game
         readonly List<UIFrameMessageStruct> messages = new();
         readonly List<string> errors = new();
 
-        static ResourcePackage package;
+        static ResourcePackage package, gamePackage;
 
-        /// <summary>The scene as the Player makes it, a package with a test panel and the reconnect tip, a fresh EventManager.</summary>
+        /// <summary>The scene as the Player makes it, a package with a test panel, a fresh EventManager, the server stand-in.</summary>
         public NetTests()
         {
             EngineLoop.Reset();
             new GameObject("Canvas").AddComponent<Canvas>();
+            new GameObject("Main Camera").AddComponent<Camera>();
+            Assert.NotNull(HDMUI.UI);
             if (package == null)
             {
                 string dir = Directory.CreateTempSubdirectory("net-prefabs").FullName;
-                foreach (var name in new[] { "NetPanel", "AutoConnectTip" })
-                    File.WriteAllText(Path.Combine(dir, name + ".prefab"), $"{name} : DortaVan.UIFrame.UIDisplay Tests.UIFrame.TestPanelLife\n  components = []\n");
+                File.WriteAllText(Path.Combine(dir, "NetPanel.prefab"), "NetPanel : DortaVan.UIFrame.UIDisplay Tests.Game.NetPanelLife\n  components = []\n");
                 YooAssets.SimulateFolders["net-tests"] = new() { dir };
                 package = YooAssets.CreatePackage("net-tests");
                 package.InitializeAsync(EPlayMode.EditorSimulateMode);
             }
             VALVIVOAssetsLoad.assetsPackage = package;
             UIFrameMessage.Get.uiMessageAction = null;
-            TestPanelLife.Calls.Clear();
+            NetPanelLife.Calls.Clear();
             typeof(EventManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             server = new StandInServer(replies, null);
             server.Start();
@@ -58,7 +67,7 @@ namespace Tests.Game
         public void Dispose()
         {
             Debug.LogWritten -= OnLog;
-            Object.DestroyImmediate(NetWork.Get.gameObject);
+            UnityEngine.Object.DestroyImmediate(NetWork.Get.gameObject);
             server.Dispose();
             Directory.Delete(replies, true);
         }
@@ -74,13 +83,29 @@ namespace Tests.Game
             File.WriteAllText(path, json);
         }
 
+        /// <summary>The game's own prefabs (PopUp, AutoConnectTip, StartView) in place of the test package.</summary>
+        static void UseGamePrefabs()
+        {
+            if (gamePackage == null)
+            {
+                string dir = AppContext.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "004_DortaVan"))) dir = Path.GetDirectoryName(dir);
+                YooAssets.SimulateFolders["net-game"] = new() { Path.Combine(dir, "004_DortaVan", "Prefabs") };
+                gamePackage = YooAssets.CreatePackage("net-game");
+                gamePackage.InitializeAsync(EPlayMode.EditorSimulateMode);
+            }
+            VALVIVOAssetsLoad.assetsPackage = gamePackage;
+        }
+
+        static bool Shown(string panel) => UIFrameRuntime.Get.frameStore.allUIDict.ContainsKey(panel);
+
         void Connect()
         {
             Reply("ws/" + MsgEnum.WebsocketLogin + ".json", "{\"code\":200}");
             bool open = false;
             NetWork.Get.UserToken = "tk";
             NetWork.Get.CreatConnect(true, () => open = true);
-            Assert.True(EngineLoop.RunUntil(() => open));
+            Assert.True(EngineLoop.RunUntil(() => open && messages.Any(m => m.uiMessageID == MsgEnum.WebsocketLogin)));
         }
 
         [Fact]
@@ -106,28 +131,27 @@ namespace Tests.Game
         {
             bool called = false;
             HttpInformationManager.OnGetRequest<Receive.GeneralMsg>("/no/such", r => called = true);
-            Assert.True(EngineLoop.RunUntil(() => errors.Count == 1));
+            Assert.True(EngineLoop.RunUntil(() => errors.Any(e => e.Contains("/no/such failed: 404"))));
 
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             HttpInformationManager.address = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             HttpInformationManager.OnPostRequest<Receive.GeneralMsg>(MsgEnum.GetUserInfo, null, r => called = true);
-            Assert.True(EngineLoop.RunUntil(() => errors.Count == 2));
+            Assert.True(EngineLoop.RunUntil(() => errors.Any(e => e.Contains(MsgEnum.GetUserInfo + " failed"))));
             Assert.False(called);
-            Assert.Contains("404", errors[0]);
         }
 
         [Fact]
         public void ASocketRequestsReplyReachesTheShownPanel()
         {
             Reply("ws/" + MsgEnum.GetBackPackData + ".json", "{\"code\":200,\"data\":[{\"type\":1,\"popularity\":5.5}]}");
-            AutoTestPanel view = null;
+            NetPanelView view = null;
             HDMUI.UI.BindUIBehavior(ref view, "NetPanel").displayBehavior.ShowUI();
             Connect();
             MessageSend.SendBackPackData();
 
-            Assert.True(EngineLoop.RunUntil(() => TestPanelLife.Calls.Contains("NetPanel.Message " + MsgEnum.GetBackPackData)));
+            Assert.True(EngineLoop.RunUntil(() => NetPanelLife.Calls.Contains("NetPanel.Message " + MsgEnum.GetBackPackData)));
             var reply = messages.First(m => m.uiMessageID == MsgEnum.GetBackPackData).ReadToJson<Receive.GetBackPackData>();
             Assert.Equal(5.5, reply.data[0].popularity);
             var sent = server.Requests.Where(r => r.Method == "WS").ToList();
@@ -137,18 +161,45 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void ADropNotStartedByTheClientShowsTheTipAndConnectsAgain()
+        public void ADropNotStartedByTheClientShowsTheTipUntilLoggedInAgain()
         {
+            UseGamePrefabs();
             Connect();
+            events.Clear();
             server.DropSockets();
             Assert.True(EngineLoop.RunUntil(() => events.Contains(LocalMsgEnum.AutoConnectAgain)));
-            Assert.Contains("AutoConnectTip.Display", TestPanelLife.Calls);
-            Assert.True(EngineLoop.RunUntil(() => server.Requests.Count(r => r.Path == MsgEnum.WebsocketLogin) == 2));
+            Assert.True(Shown("AutoConnectTip"));
+            Assert.True(EngineLoop.RunUntil(() => !Shown("AutoConnectTip")));
+            Assert.Equal(2, server.Requests.Count(r => r.Path == MsgEnum.WebsocketLogin));
 
             int heard = events.Count;
             NetWork.Get.CloseWebSocket();
             EngineLoop.Run(1);
             Assert.Equal(heard, events.Count);
+        }
+
+        [Fact]
+        public void ServerPushesReachGeneralMessage()
+        {
+            UseGamePrefabs();
+            Connect();
+            server.Push(MsgEnum.ErrorInfo, "{\"code\":500,\"msg\":\"busy\"}");
+            Assert.True(EngineLoop.RunUntil(() => Shown("PopUp")));
+            Assert.Equal("busy", UIAssets.Hdm_PopUp.Item2.valvivo_DescText_Text.text);
+
+            UserData.userLoginData = new Receive.UserLoginData();
+            server.Push(MsgEnum.LoginOut, "{}");
+            Assert.True(EngineLoop.RunUntil(() => UserData.userLoginData == null));
+            Assert.True(NetWork.Get.isMyClose);
+        }
+
+        [Fact]
+        public void ASocketLoginRefusedGoesBackToTheStartView()
+        {
+            UseGamePrefabs();
+            Reply("ws/" + MsgEnum.WebsocketLogin + ".json", "{\"code\":401}");
+            NetWork.Get.CreatConnect(true, null);
+            Assert.True(EngineLoop.RunUntil(() => Shown("StartView")));
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the NativeWebSocket package's socket class: a client over
 // System.Net.WebSockets.ClientWebSocket. Its events are queued on the socket's threads and raised
 // by DispatchMessageQueue(), which the owner calls each frame (so they run on the frame loop).
-// While a socket is connecting or open it counts as host-side work (EngineLoop.AddBusy).
+// From Connect until the connection ends a socket counts as host-side work (EngineLoop.AddBusy).
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -59,6 +59,7 @@ namespace NativeWebSocket
         public async Task Connect()
         {
             socket = new System.Net.WebSockets.ClientWebSocket();
+            int generation = UnityEngine.EngineLoop.Generation;
             UnityEngine.EngineLoop.AddBusy(1);
             var code = WebSocketCloseCode.Abnormal;
             try
@@ -91,7 +92,8 @@ namespace NativeWebSocket
                 events.Enqueue(() => OnError?.Invoke(e.Message));
             }
             events.Enqueue(() => OnClose?.Invoke(code));
-            UnityEngine.EngineLoop.Post(() => UnityEngine.EngineLoop.AddBusy(-1));
+            if (generation == UnityEngine.EngineLoop.Generation)
+                UnityEngine.EngineLoop.AddBusy(-1);
         }
 
         public Task SendText(string message) => Send(Encoding.UTF8.GetBytes(message));

@@ -1,0 +1,464 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameServer;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.Game
+{
+    /// <summary>
+    /// The account screens, reached as a player reaches them: the Player boots the game, the start
+    /// screen logs in, the main view leads on; the server stand-in answers with replies written here.
+    /// </summary>
+    [Collection("Engine")]
+    public class AccountTests : IDisposable
+    {
+        static readonly string Repo = FindRepo();
+        readonly string root = Directory.CreateTempSubdirectory("account").FullName;
+        readonly StandInServer server;
+        const string Start = "FullScreen/StartView/", Login = "FullScreen/LoginView/", Info = "FullScreen/NewPersonalInfoView/", Set = "UIDialog/SettingView/";
+
+        public AccountTests()
+        {
+            EngineLoop.Reset();
+            Directory.CreateDirectory(Path.Combine(root, "scripts"));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
+            server = new StandInServer(Path.Combine(root, "replies"), null);
+            server.Start();
+            Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"2.0.0\",\"remarkAndroid\":\"1.0.0\"}}");
+            Reply("user/login", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":7}}");
+            Reply("user/registerOrLoginByWx", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":7}}");
+            User("\"isSign\":1");
+            Reply("../ws/1101", "{\"code\":200}");
+            foreach (var path in new[] { "common/sendSms", "user/register", "user/forgetPassword", "user/updateUserInfo", "user/delUserInfo", "user/bindingUserTel", "common/realNameAli" })
+                Reply(path, "{\"code\":200,\"msg\":\"好\"}");
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            EngineLoop.Reset();
+            WeChat.WXLogin.Answer = null;
+            Directory.Delete(root, true);
+        }
+
+        static string FindRepo()
+        {
+            var dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Program.slnx"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        void Reply(string path, string json)
+        {
+            string file = Path.Combine(root, "replies", "http", path + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, json);
+        }
+
+        void User(string fields) => Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"name\":\"老王\",\"userId\":7,\"userTel\":\"13800000000\",\"zfbNumber\":\"\",\"wxNumber\":\"wx7\",\"qqNumber\":\"77\",\"identity\":1," + fields + "}}");
+
+        void Boot(string netRoot = "{}")
+        {
+            var settings = new JObject
+            {
+                ["appVersion"] = "1.0.0",
+                ["server"] = new JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
+                ["playMode"] = "EditorSimulateMode",
+                ["assetsPackageName"] = "AccountAssets",
+                ["scriptPackageName"] = "AccountScripts",
+                ["packageFolders"] = new JObject
+                {
+                    ["AccountAssets"] = new JArray(Path.Combine(Repo, "004_DortaVan", "Prefabs")),
+                    ["AccountScripts"] = new JArray(Path.Combine(root, "scripts")),
+                },
+                ["hotfoxDate"] = new JArray("DortaVan.dll.bytes"),
+                ["dataFolder"] = Path.Combine(root, "data"),
+                ["NetRoot"] = JObject.Parse(netRoot),
+            };
+            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
+            Player.Boot(Path.Combine(root, "settings.json"), false);
+        }
+
+        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
+        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
+        static string Text(string path) => At(path).GetComponent<Text>().text;
+        static void Do(params string[] commands) { foreach (var c in commands) Player.Command(c); }
+        static void Until(string path) => Assert.True(EngineLoop.RunUntil(() => Shown(path)), path);
+        List<LoggedRequest> Sent(string path) => server.Requests.Where(r => r.Path == path).ToList();
+
+        /// <summary>The remark version's start screen, the agreement ticked, the phone login screen.</summary>
+        void OpenLogin(string netRoot = "{}")
+        {
+            Boot(netRoot);
+            Until(Start + "PhoneLoginButton");
+            Do("tap " + Start + "IAgreeToggle", "tap " + Start + "PhoneLoginButton");
+            Until(Login + "LoginButton");
+        }
+
+        void LogIn(string netRoot = "{}")
+        {
+            OpenLogin(netRoot);
+            Do("type " + Login + "IdInputField 13800000000", "type " + Login + "PasswardInputField pw", "tap " + Login + "LoginButton");
+            Until("FullScreen/MainView");
+        }
+
+        void OpenProfile(string netRoot = "{}")
+        {
+            LogIn(netRoot);
+            Do("tap FullScreen/MainView/NameBg");
+            Until(Info + "UserNameText");
+            Assert.True(EngineLoop.RunUntil(() => Text(Info + "UserIdText") != ""));
+        }
+
+        void OpenSettings(string netRoot = "{}")
+        {
+            OpenProfile(netRoot);
+            Do("tap " + Info + "SettingButton");
+            Until(Set + "BackButton");
+        }
+
+        /// <summary>Opens a panel that nothing in the game opens, through the game's own UIAssets.</summary>
+        static void Open(string panel)
+        {
+            var game = AppDomain.CurrentDomain.GetAssemblies().Last(a => a.GetName().Name == "DortaVan" && a.Location == "");
+            var pair = game.GetType("DortaVan.UIFrame.UIAssets").GetProperty("Hdm_" + panel).GetValue(null);
+            ((DortaVan.UIFrame.UIDisplayBehavior)pair.GetType().GetField("Item1").GetValue(pair)).ShowUI();
+        }
+
+        [Fact]
+        public void PhoneAndPasswordLoginLoadsTheProfileConnectsAndOpensTheMainView()
+        {
+            LogIn();
+            Assert.Null(At("FullScreen/LoginView"));
+            Assert.Contains("\"passWord\":\"pw\",", Sent("/user/login").Single().Body);
+            Assert.Contains("\"userTel\":\"13800000000\"", Sent("/user/login").Single().Body);
+            Assert.Single(Sent("/user/getUserInfo"));
+            Assert.True(EngineLoop.RunUntil(() => Sent("1101").Count == 1));
+            Assert.Equal("{\"token\":\"tk\"}", Sent("1101")[0].Body);
+            Assert.Equal("老王", Text("FullScreen/MainView/NameBg/Name"));
+            Assert.False(Shown("UIDialog/RealNameAuthentication"));
+        }
+
+        [Fact]
+        public void TheTestBuildLogsInWithNetRootsPhoneAndPassword()
+        {
+            Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"1.0.0\"}}");
+            Boot("{\"isTest\":true,\"isNeiCe\":true,\"phoneNum\":\"13900000009\",\"Passward\":\"t9\"}");
+            Until(Start + "PhoneLoginButton");
+            Do("tap " + Start + "IAgreeToggle", "tap " + Start + "PhoneLoginButton");
+            Until("FullScreen/MainView");
+            Assert.Contains("\"passWord\":\"t9\",\"payPassword\":null,\"userTel\":\"13900000009\"", Sent("/user/login").Single().Body);
+            Assert.Null(At("FullScreen/StartView"));
+        }
+
+        [Fact]
+        public void LoginNeedsBothFieldsAndShowsTheServersRefusal()
+        {
+            OpenLogin();
+            Do("tap " + Login + "LoginButton");
+            Assert.Contains("账号为空，请输入", Player.Show());
+            Do("type " + Login + "IdInputField 13800000000", "tap " + Login + "LoginButton");
+            Assert.Contains("密码为空，请输入", Player.Show());
+            Assert.Empty(Sent("/user/login"));
+
+            Reply("user/login", "{\"code\":500,\"msg\":\"密码错误\"}");
+            Do("type " + Login + "PasswardInputField x", "tap " + Login + "LoginButton");
+            Assert.True(EngineLoop.RunUntil(() => Player.Show().Contains("密码错误")));
+            Assert.True(Shown(Login + "LoginButton"));
+            Assert.Empty(Sent("/user/getUserInfo"));
+        }
+
+        [Fact]
+        public void TheSmsCodeIsSentOnceAndCountsDown()
+        {
+            OpenLogin();
+            Do("type " + Login + "IdInputField 13800000001", "tap " + Login + "VerifyBtn");
+            Assert.True(EngineLoop.RunUntil(() => Text(Login + "VerifyBtn/Text") != "获取验证码"));
+            Do("tap " + Login + "VerifyBtn", "wait 1.2");
+            Assert.Equal("?userTel=13800000001", Sent("/common/sendSms").Single().Query);
+            Assert.StartsWith("获取验证码(5", Text(Login + "VerifyBtn/Text"));
+        }
+
+        [Fact]
+        public void AnUnverifiedPlayerSubmitsNameAndIdNumber()
+        {
+            User("\"isSign\":0");
+            Reply("user/getRealNameInfo", "{\"code\":200,\"data\":{\"isSign\":1}}");
+            LogIn();
+            const string Form = "UIDialog/RealNameAuthentication/";
+            Until(Form + "SureButton");
+            Assert.False(Shown(Form + "BackButton"));
+            Do("tap " + Form + "SureButton");
+            Assert.Contains("请输入姓名", Player.Show());
+            Do("type " + Form + "NameInputField 张三", "type " + Form + "IdInputField 110101", "tap " + Form + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => At("UIDialog/RealNameAuthentication") == null));
+            Assert.Equal("?idCardName=%E5%BC%A0%E4%B8%89&idCardNumber=110101&type=0", Sent("/common/realNameAli").Single().Query);
+            Assert.True(EngineLoop.RunUntil(() => Sent("/user/getRealNameInfo").Count == 1 && Sent("1124").Count == 1));
+        }
+
+        [Fact]
+        public void ARefusedRealNameKeepsTheForm()
+        {
+            User("\"isSign\":0");
+            Reply("common/realNameAli", "{\"code\":400,\"msg\":\"身份证号有误\"}");
+            LogIn();
+            const string Form = "UIDialog/RealNameAuthentication/";
+            Until(Form + "SureButton");
+            Do("type " + Form + "NameInputField 张三", "type " + Form + "IdInputField 1", "tap " + Form + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown("UIDialog/PopUp")));
+            Assert.Equal("身份证号有误", Text("UIDialog/PopUp/DescText"));
+            Assert.True(Shown(Form + "SureButton"));
+            Assert.Empty(Sent("/user/getRealNameInfo"));
+        }
+
+        [Fact]
+        public void RegisterWithPhoneCodeAndPassword()
+        {
+            OpenLogin();
+            const string Reg = "FullScreen/RegisterAccountView/";
+            Do("tap " + Login + "RegisterButton");
+            Do("type " + Reg + "PhoneNumberInputField 1380000000", "tap " + Reg + "VerifyBtn");
+            Assert.Contains("请输入正确的手机号", Player.Show());
+            Do("type " + Reg + "PhoneNumberInputField 13800000002", "tap " + Reg + "VerifyBtn");
+            Do("type " + Reg + "PasswordInputField pw2", "type " + Reg + "VerifyInputField 1234", "tap " + Reg + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown("UIDialog/PopUp")));
+            Assert.Equal("注册成功", Text("UIDialog/PopUp/DescText"));
+            Assert.Contains("\"passWord\":\"pw2\",\"payPassword\":null,\"userTel\":\"13800000002\",\"verificationCode\":\"1234\"", Sent("/user/register").Single().Body);
+            Assert.Single(Sent("/common/sendSms"));
+            Do("tap UIDialog/PopUp/SureButton", "wait 0.5");
+            Assert.Null(At("FullScreen/RegisterAccountView"));
+            Assert.True(Shown(Login + "LoginButton"));
+        }
+
+        [Fact]
+        public void ResetThePasswordAndSeeARefusal()
+        {
+            OpenLogin();
+            const string Fix = "FullScreen/FixPasswordView/";
+            Do("tap " + Login + "FixPasswardButton");
+            Do("type " + Fix + "PhoneNumberInputField 13800000003", "tap " + Fix + "SureButton");
+            Assert.Equal("新密码为空，请输入", Text("UIDialog/PopUp/DescText"));
+            Do("tap UIDialog/PopUp/SureButton", "wait 0.5");
+
+            Reply("user/forgetPassword", "{\"code\":400,\"msg\":\"验证码错误\"}");
+            Do("type " + Fix + "PasswordInputField np", "type " + Fix + "VerifyInputField 9", "tap " + Fix + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown("UIDialog/PopUp")));
+            Assert.Equal("验证码错误", Text("UIDialog/PopUp/DescText"));
+            Do("tap UIDialog/PopUp/SureButton", "wait 0.5");
+            Assert.True(Shown(Fix + "SureButton"));
+
+            Reply("user/forgetPassword", "{\"code\":200,\"msg\":\"修改成功\"}");
+            Do("tap " + Fix + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown("UIDialog/PopUp")));
+            Do("tap UIDialog/PopUp/SureButton", "wait 0.5");
+            Assert.Null(At("FullScreen/FixPasswordView"));
+            Assert.Equal("{\"passWord\":\"np\",\"userTel\":\"13800000003\",\"verificationCode\":\"9\",\"payPassword\":null}", Sent("/user/forgetPassword").Last().Body);
+        }
+
+        [Fact]
+        public void WeChatLoginWithoutAPhoneAsksToBindOneWithTheInviteCode()
+        {
+            Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"1.0.0\"}}");
+            User("\"isSign\":1,\"userTel\":\"\"");
+            Boot();
+            Until(Start + "WXLoginButton");
+            Do("tap " + Start + "IAgreeToggle", "tap " + Start + "WXLoginButton");
+            const string Bind = "UIDialog/BindPhoneView/";
+            Until(Bind + "SureButton");
+            Assert.True(Shown("FullScreen/MainView"));
+            Assert.Equal("123456", At(Bind + "InviteInput").GetComponent<InputField>().text);
+            Do("type " + Bind + "PhoneInput 13900000002", "tap " + Bind + "VerifyBtn", "type " + Bind + "VerifyInputField 5678", "tap " + Bind + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => At("UIDialog/BindPhoneView") == null));
+            Assert.Equal("{\"userTel\":\"13900000002\",\"verificationCode\":\"5678\",\"invitationUserId\":\"123456\"}", Sent("/user/bindingUserTel").Single().Body);
+            Assert.Contains("绑定成功", Player.Show());
+        }
+
+        [Fact]
+        public void AWeChatRefusalLetsThePlayerTryAgain()
+        {
+            Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"1.0.0\"}}");
+            WeChat.WXLogin.Answer = "用户取消";
+            Boot();
+            Until(Start + "WXLoginButton");
+            Do("tap " + Start + "WXLoginButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown("UIDialog/PopUp")));
+            Assert.Equal("微信登录失败，用户取消", Text("UIDialog/PopUp/DescText"));
+            Assert.True(At(Start + "WXLoginButton").GetComponent<Button>().enabled);
+            Assert.Empty(Sent("/user/registerOrLoginByWx"));
+        }
+
+        [Fact]
+        public void TheProfileShowsThePlayerAndCopiesTheId()
+        {
+            OpenProfile();
+            Assert.Equal("ID：7", Text(Info + "UserIdText"));
+            Assert.Equal("声望：店小二", Text(Info + "ShengWangText"));
+            Do("tap " + Info + "UserIdText");
+            Assert.Equal("7", GUIUtility.systemCopyBuffer);
+            Do("tap " + Info + "ShengWangDescButton");
+            Assert.True(Shown(Info + "DescBgImageButton"));
+        }
+
+        [Fact]
+        public void TheNicknameTakesOneToSixCharacters()
+        {
+            OpenProfile();
+            Do("tap " + Info + "ChangeNameButton");
+            Do("type UIDialog/ChangeNamePopUp/NameInputField 一二三四五六七", "tap UIDialog/ChangeNamePopUp/SureButton");
+            Assert.Contains("请输入正确的昵称", Player.Show());
+            Do("type UIDialog/ChangeNamePopUp/NameInputField 新名字", "tap UIDialog/ChangeNamePopUp/SureButton");
+            Assert.True(EngineLoop.RunUntil(() => Text(Info + "UserNameText") == "新名字"));
+            Assert.Equal("新名字", Text("FullScreen/MainView/NameBg/Name"));
+            Assert.StartsWith("{\"name\":\"新名字\"", Sent("/user/updateUserInfo").Single().Body);
+        }
+
+        [Fact]
+        public void TheAvatarIsUploadedFromTheGallery()
+        {
+            OpenProfile();
+            Directory.CreateDirectory(Path.Combine(root, "data", "Gallery"));
+            File.WriteAllBytes(Path.Combine(root, "data", "Gallery", "me.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
+            Reply("common/fileUpload", "{\"code\":200,\"msg\":\"http://127.0.0.1/me.png\"}");
+            Do("tap " + Info + "HeadImage");
+            Assert.True(EngineLoop.RunUntil(() => Sent("/user/updateUserInfo").Count == 1));
+            Assert.Contains("filename=fileName.png", Sent("/common/fileUpload").Single().Body);
+            Assert.Contains("\"headImg\":\"http://127.0.0.1/me.png\"", Sent("/user/updateUserInfo")[0].Body);
+        }
+
+        [Fact]
+        public void SettingsKeepTheVolumesAndOpenThePhoneAndPrivacyPages()
+        {
+            User("\"isSign\":1,\"inviterVisible\":1");
+            OpenSettings();
+            At(Set + "BgAudioSlider").GetComponent<Slider>().value = 0.25f;
+            Assert.Equal(0.25f, PlayerPrefs.GetFloat("BgAudio"));
+            Assert.False(Shown(Set + "BindWXRow"));
+            Do("tap " + Set + "BindPhoneButton");
+            Assert.Equal("13800000000", Text("UIDialog/PhoneInfoView/PhoneText"));
+            Do("tap UIDialog/PhoneInfoView/BackButton", "wait 0.5", "tap " + Set + "YSSZButton");
+            Assert.True(Shown("UIDialog/YSSZView/WDYQRToggle/CloseImage"));
+            Assert.False(Shown("UIDialog/YSSZView/WDHYToggle/CloseImage"));
+            Do("tap UIDialog/YSSZView/BackButton", "wait 0.5", "tap " + Set + "GZPTButton", "tap UIDialog/GongZhongHaoView/BackButton", "wait 0.5");
+            Assert.Null(At("UIDialog/GongZhongHaoView"));
+            Do("tap " + Set + "AboutButton", "tap UIDialog/AboutUsView/YSZCButton");
+            Assert.True(Shown("UIDialog/PrivacyAgreementPopUp"));
+            Do("tap UIDialog/PrivacyAgreementPopUp/BackButton", "tap UIDialog/AboutUsView/BackButton", "tap " + Set + "BackButton", "wait 0.5");
+            Assert.Null(At("UIDialog/SettingView"));
+            Assert.Equal(1, PlayerPrefs.GetInt("IsSetAudio"));
+        }
+
+        [Fact]
+        public void BindAnAlipayAccountAndSeeIt()
+        {
+            Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"1.0.0\"}}");
+            OpenSettings("{\"isNeiCe\":true}");
+            Do("tap " + Set + "BindWXRow/BindWXButton");
+            Assert.Equal("去绑定", Text("UIDialog/WXInfoView/ZFBBindStateText"));
+            Do("tap UIDialog/WXInfoView/BindZFBButton", "tap UIDialog/BindZFBView/SureButton");
+            Assert.Empty(Sent("/user/updateUserInfo"));
+            Do("type UIDialog/BindZFBView/NameInputField 王五", "type UIDialog/BindZFBView/ZFBInputField w5", "tap UIDialog/BindZFBView/SureButton");
+            Assert.True(EngineLoop.RunUntil(() => At("UIDialog/BindZFBView") == null));
+            Assert.Equal("王五(w5)", Text("UIDialog/WXInfoView/ZFBBindStateText"));
+            Assert.EndsWith("\"zfbNumber\":\"w5\",\"zfbName\":\"王五\"}", Sent("/user/updateUserInfo").Single().Body);
+            Do("tap UIDialog/WXInfoView/BindZFBButton");
+            Assert.Contains("已绑定", Player.Show());
+        }
+
+        [Fact]
+        public void EditWeChatQqAndSignature()
+        {
+            OpenSettings();
+            const string Sj = "UIDialog/SJXXInfoView/";
+            Do("tap " + Set + "SJXXButton");
+            Assert.Equal("77", At(Sj + "QQInputField").GetComponent<InputField>().text);
+            Do("type " + Sj + "PersonSignField " + new string('长', 51), "tap " + Sj + "SureButton");
+            Assert.Equal("（51/50）", Text(Sj + "FontNumText"));
+            Assert.Contains("个性签名过长", Player.Show());
+            Do("type " + Sj + "PersonSignField 你好", "type " + Sj + "WXInputField ", "tap " + Sj + "SureButton");
+            Assert.True(EngineLoop.RunUntil(() => At("UIDialog/SJXXInfoView") == null));
+            Assert.Contains("\"qqNumber\":\"77\",\"wxNumber\":null,\"personalizedSignature\":\"你好\"", Sent("/user/updateUserInfo").Single().Body);
+        }
+
+        [Fact]
+        public void DeletingTheAccountAsksFirstAndReturnsToTheStartScreen()
+        {
+            OpenSettings();
+            Reply("user/delUserInfo", "{\"code\":500,\"msg\":\"稍后再试\"}");
+            Do("tap " + Set + "ZXZHButton", "tap UIDialog/LoginOutView/SureButton");
+            Assert.Equal("您确定要注销账号吗？", Text("UIDialog/PopUp/DescText"));
+            Do("tap UIDialog/PopUp/SureButton");
+            Assert.True(EngineLoop.RunUntil(() => Player.Show().Contains("稍后再试")));
+            Assert.True(Shown("UIDialog/LoginOutView"));
+
+            Reply("user/delUserInfo", "{\"code\":200}");
+            Do("wait 0.5", "tap UIDialog/LoginOutView/SureButton", "tap UIDialog/PopUp/SureButton");
+            Until("FullScreen/StartView");
+            Assert.Null(At("FullScreen/MainView"));
+            Assert.Equal(2, Sent("/user/delUserInfo").Count);
+        }
+
+        [Fact]
+        public void LoggingOutReturnsToTheStartScreen()
+        {
+            OpenSettings();
+            Do("tap " + Set + "QuitLoginButton");
+            Until("FullScreen/StartView");
+            Assert.Null(At("FullScreen/MainView"));
+            Assert.Null(At("UIDialog/SettingView"));
+        }
+
+        [Fact]
+        public void TheOldProfileShowsCurrenciesAndExchangesMedals()
+        {
+            Reply("../ws/1103", "{\"code\":200,\"data\":[{\"type\":0,\"popularity\":15},{\"type\":1,\"popularity\":3}]}");
+            Reply("../ws/1112", "{\"code\":200,\"data\":{\"userProsperity\":2500,\"maxUnlockLevel\":1,\"userMedalMessage\":{\"destroyedNot\":4}}}");
+            Reply("../ws/1113", "{\"code\":200,\"msg\":\"兑换成功\"}");
+            LogIn();
+            Open("PersonalInfoView");
+            const string Old = "FullScreen/PersonalInfoView/";
+            Assert.True(EngineLoop.RunUntil(() => Text(Old + "ShuiShouNum") == "数量：4" && Text(Old + "GoldNum") == "3"));
+            Assert.Equal("繁荣度：2500", Text(Old + "FangRongDuText"));
+            Assert.Equal("15", Text(Old + "SilverNum"));
+            Do("tap " + Old + "DuiHuanButton");
+            Assert.True(EngineLoop.RunUntil(() => Player.Show().Contains("兑换成功")));
+            Assert.Equal("{\"count\":2}", Sent("1113").Single().Body);
+        }
+
+        [Fact]
+        public void CustomerServiceCopiesTheQqAndPhoneNumbers()
+        {
+            Boot();
+            Until(Start + "PhoneLoginButton");
+            Open("SetCustomerServiceView");
+            const string Cs = "UIDialog/SetCustomerServiceView/";
+            Do("tap " + Cs + "QQCopyButton2");
+            Assert.Equal(Text(Cs + "QQText2"), GUIUtility.systemCopyBuffer);
+            Do("tap " + Cs + "TelCopyButton");
+            Assert.Equal(Text(Cs + "TelText"), GUIUtility.systemCopyBuffer);
+            Assert.Contains("复制成功", Player.Show());
+            Do("tap " + Cs + "BackButton", "wait 0.5");
+            Assert.Null(At("UIDialog/SetCustomerServiceView"));
+        }
+
+        [Fact]
+        public void TheFeedbackAndAccountDeletionPagesOnlyClose()
+        {
+            Boot();
+            Until(Start + "PhoneLoginButton");
+            Open("FeedbackView");
+            Do("type UIDialog/FeedbackView/InputField 卡了", "tap UIDialog/FeedbackView/SureButton", "wait 0.5");
+            Assert.Null(At("UIDialog/FeedbackView"));
+            Open("AccountDelView");
+            Do("tap UIDialog/AccountDelView/SureBtn");
+            Assert.True(Shown("UIDialog/AccountDelView"));
+            Do("tap UIDialog/AccountDelView/ReturnBtn", "wait 0.5");
+            Assert.Null(At("UIDialog/AccountDelView"));
+            Assert.DoesNotContain(server.Requests, r => r.Method == "POST");
+        }
+    }
+}

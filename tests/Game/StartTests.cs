@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameServer;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using YooAsset;
+
+namespace Tests.Game
+{
+    /// <summary>
+    /// The program's start as the Player runs it: settings, first objects, the start class, the game
+    /// from the script package, the start screen; against the server stand-in with replies written here.
+    /// </summary>
+    [Collection("Engine")]
+    public class StartTests : IDisposable
+    {
+        static readonly string Repo = FindRepo();
+        readonly string root = Directory.CreateTempSubdirectory("start").FullName;
+        readonly StandInServer server;
+        readonly List<string> log = new();
+        const string StartView = "FullScreen/StartView/";
+
+        public StartTests()
+        {
+            EngineLoop.Reset();
+            Directory.CreateDirectory(Path.Combine(root, "scripts"));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
+            server = new StandInServer(Path.Combine(root, "replies"), Path.Combine(root, "files"));
+            server.Start();
+            Debug.LogWritten += OnLog;
+        }
+
+        public void Dispose()
+        {
+            Debug.LogWritten -= OnLog;
+            server.Dispose();
+            EngineLoop.Reset();
+            Directory.Delete(root, true);
+        }
+
+        void OnLog(LogType type, string message) { lock (log) log.Add(message); }
+
+        bool Logged(string part) { lock (log) return log.Any(l => l.Contains(part)); }
+
+        static string FindRepo()
+        {
+            var dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Program.slnx"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        void Reply(string path, string json)
+        {
+            string file = Path.Combine(root, "replies", "http", path + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, json);
+        }
+
+        void Version(string current, string remark) => Reply("appVersion/getLast",
+            $"{{\"code\":200,\"data\":{{\"appVersionAndroid\":\"{current}\",\"remarkAndroid\":\"{remark}\",\"updateUrl\":\"http://127.0.0.1/new.apk\"}}}}");
+
+        /// <summary>Boots as the Player does, with settings written for this test.</summary>
+        void Boot(string netRoot = "{}", string playMode = "EditorSimulateMode")
+        {
+            var settings = new JObject
+            {
+                ["appVersion"] = "1.0.0",
+                ["server"] = new JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
+                ["playMode"] = playMode,
+                ["assetsPackageName"] = "StartAssets",
+                ["scriptPackageName"] = "StartScripts",
+                ["packageFolders"] = new JObject
+                {
+                    ["StartAssets"] = new JArray(Path.Combine(Repo, "004_DortaVan", "Prefabs")),
+                    ["StartScripts"] = new JArray(Path.Combine(root, "scripts")),
+                },
+                ["buildinFolder"] = Path.Combine(root, "buildin"),
+                ["hotfoxDate"] = new JArray("DortaVan.dll.bytes"),
+                ["dataFolder"] = Path.Combine(root, "data"),
+                ["NetRoot"] = JObject.Parse(netRoot),
+            };
+            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
+            Player.Boot(Path.Combine(root, "settings.json"), false);
+        }
+
+        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
+        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
+        static void Do(string command) => Player.Command(command);
+        int VersionChecks => server.Requests.Count(r => r.Path == "/appVersion/getLast");
+
+        [Fact]
+        public void TheCurrentVersionOffersWeChatLogin()
+        {
+            Version("1.0.0", "0.9");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            Assert.True(Logged("[Start] packages are up to date") && Logged("entering the game: GameManager"));
+            Assert.True(Shown(StartView + "IAgreeToggle"));
+            Assert.False(Shown(StartView + "PhoneLoginButton"));
+            Do("wait 1");
+            Assert.True(Logged("[Sound] music LoginBGM"));
+        }
+
+        [Fact]
+        public void TheRemarkVersionOffersPhoneLogin()
+        {
+            Version("2.0.0", "1.0.0");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "PhoneLoginButton")));
+            Assert.True(Shown(StartView + "IAgreeToggle"));
+            Assert.False(Shown(StartView + "WXLoginButton"));
+        }
+
+        [Fact]
+        public void AnyOtherVersionIsSentToTheUpdate()
+        {
+            Version("2.0.0", "1.9.0");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown("UIDialog/PopUp")));
+            Assert.Equal("版本已更新，请前往下载最新版本", At("UIDialog/PopUp/DescText").GetComponent<Text>().text);
+            Do("tap UIDialog/PopUp/SureButton");
+            Assert.True(Logged("Application.OpenURL: http://127.0.0.1/new.apk"));
+            Do("wait 0.5");
+            Assert.Null(At("UIDialog/PopUp"));
+            Assert.False(Shown(StartView + "WXLoginButton") || Shown(StartView + "PhoneLoginButton"));
+        }
+
+        [Fact]
+        public void TheVersionCheckIsSentEvery3SecondsUntilAReply()
+        {
+            Boot();
+            Do("wait 2.5");
+            Assert.Equal(1, VersionChecks);
+            Do("wait 1");
+            Assert.True(EngineLoop.RunUntil(() => VersionChecks == 2, 1));
+            Version("1.0.0", "");
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton"), 5));
+            Do("wait 4");
+            Assert.Equal(3, VersionChecks);
+        }
+
+        [Fact]
+        public void TheAgreementToggleIsKeptInPlayerPrefs()
+        {
+            Version("2.0.0", "1.0.0");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "IAgreeToggle")));
+            Do("tap " + StartView + "IAgreeToggle");
+            Assert.Equal(1, PlayerPrefs.GetInt("IAgree"));
+
+            EngineLoop.Reset();
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "IAgreeToggle")));
+            Assert.True(At(StartView + "IAgreeToggle").GetComponent<Toggle>().isOn);
+            Do("tap " + StartView + "IAgreeToggle");
+            Assert.Equal(0, PlayerPrefs.GetInt("IAgree"));
+        }
+
+        [Fact]
+        public void PhoneLoginWaitsForTheAgreement()
+        {
+            Version("2.0.0", "1.0.0");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "PhoneLoginButton")));
+            Do("tap " + StartView + "PhoneLoginButton");
+            Assert.Contains("\"请先勾选同意用户服务协议\"", Player.Show());
+            Assert.False(Shown("FullScreen/LoginView"));
+
+            Do("tap " + StartView + "IAgreeToggle");
+            Do("tap " + StartView + "PhoneLoginButton");
+            Assert.True(Shown("FullScreen/LoginView"));
+            Assert.Null(At("FullScreen/StartView"));
+            Do("wait 2");
+            Assert.DoesNotContain("请先勾选同意用户服务协议", Player.Show());
+        }
+
+        [Fact]
+        public void TheAgreementsOpenAndClose()
+        {
+            Version("1.0.0", "");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            foreach (var (button, popup) in new[] { ("PrivacyAgreementButton", "PrivacyAgreementPopUp"), ("AgreementButton", "UserAgreementPopUp") })
+            {
+                Do("tap " + StartView + button);
+                Assert.True(Shown("UIDialog/" + popup));
+                Do("tap UIDialog/" + popup + "/BackButton");
+                Do("wait 0.5");
+                Assert.Null(At("UIDialog/" + popup));
+            }
+        }
+
+        [Fact]
+        public void WeChatLoginSendsTheCodeTheDeviceGives()
+        {
+            Version("1.0.0", "");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            Do("tap " + StartView + "WXLoginButton");
+            Assert.False(At(StartView + "WXLoginButton").GetComponent<Button>().enabled);
+            string code = WeChat.WXLogin.Codes.Last();
+            Assert.True(EngineLoop.RunUntil(() => server.Requests.Any(r => r.Path == "/user/registerOrLoginByWx")));
+            Assert.Contains($"\"code\":\"{code}\"", server.Requests.First(r => r.Path == "/user/registerOrLoginByWx").Body);
+        }
+
+        [Fact]
+        public void ACancelledWeChatSignInIsToldAndTheButtonComesBack()
+        {
+            Version("1.0.0", "");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            WeChat.WXLogin.Answer = "用户取消";
+            try { Do("tap " + StartView + "WXLoginButton"); }
+            finally { WeChat.WXLogin.Answer = null; }
+            Do("wait 0.1");
+            Assert.Equal("微信登录失败，用户取消", At("UIDialog/PopUp/DescText").GetComponent<Text>().text);
+            Assert.True(At(StartView + "WXLoginButton").GetComponent<Button>().enabled);
+        }
+
+        [Fact]
+        public void TheMainViewsQuestDotsShowWhatCanBeClaimed()
+        {
+            Version("1.0.0", "");
+            Reply("user/registerOrLoginByWx", "{\"code\":200,\"data\":{\"token\":\"t\",\"userId\":1}}");
+            Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"isSign\":1,\"userId\":1,\"userTel\":\"13800000000\"}}");
+            Reply("task/achievement", "{\"code\":200,\"data\":[{\"id\":1,\"isReceive\":2},{\"id\":2,\"isReceive\":1}]}");
+            Reply("task/timeLimited", "{\"code\":200,\"data\":{\"timeLimitedPos\":[{\"id\":3,\"isReceive\":2}]}}");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            Do("tap " + StartView + "WXLoginButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown("FullScreen/MainView/TaskBtn1/QuestChengJiuRedDotImage")));
+            Do("wait 1");
+            Assert.False(Shown("FullScreen/MainView/TaskBtn3/QuestXianShiRedDotImage"));
+            Assert.Contains(server.Requests, r => r.Path == "/task/timeLimited");
+        }
+
+        [Fact]
+        public void ALostConnectionShowsTheReconnectingTipWithMovingDots()
+        {
+            Version("1.0.0", "");
+            Reply("user/registerOrLoginByWx", "{\"code\":200,\"data\":{\"token\":\"t\",\"userId\":1}}");
+            Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"isSign\":1,\"userId\":1,\"userTel\":\"13800000000\"}}");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            Do("tap " + StartView + "WXLoginButton");
+            Assert.True(EngineLoop.RunUntil(() => server.Requests.Any(r => r.Method == "WS")));
+            server.DropSockets();
+            server.Stop();
+            Assert.True(EngineLoop.RunUntil(() => Shown("Inform/AutoConnectTip")));
+            var texts = new HashSet<string>();
+            for (int i = 0; i < 100 && Shown("Inform/AutoConnectTip"); i++)
+            {
+                Do("wait 0.1");
+                texts.Add(At("Inform/AutoConnectTip/TipText").GetComponent<Text>().text);
+            }
+            Assert.Equal(new[] { "网络中断，正在重连.", "网络中断，正在重连..", "网络中断，正在重连..." }, texts.OrderBy(t => t.Length));
+        }
+
+        [Fact]
+        public void ATouchSparksOnce()
+        {
+            Version("1.0.0", "");
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
+            var award = At("Award");
+            Assert.Equal(1, Enumerable.Range(0, award.childCount).Count(i => award.GetChild(i).name == "ClickEffectView"));
+            Do("tap " + StartView + "AgreementButton");
+            Assert.Equal(1, At("Award/ClickEffectView").childCount);
+            Assert.True(Logged("[Sound] click"));
+            Do("wait 0.5");
+            Assert.Equal(0, At("Award/ClickEffectView").childCount);
+        }
+
+        [Fact]
+        public void ReviewModeOpensTheWallpaperView()
+        {
+            Version("1.0.0", "");
+            Boot("{\"isAndroidShenHe\": true}");
+            Assert.True(EngineLoop.RunUntil(() => Shown("FullScreen/WallpaperView")));
+            Do("wait 1");
+            Assert.Null(At("FullScreen/StartView"));
+            Assert.Equal(0, VersionChecks);
+        }
+
+        [Fact]
+        public void HostModeDownloadsThePackagesBeforeTheGame()
+        {
+            Version("1.0.0", "");
+            foreach (var (name, from) in new[] { ("StartAssets", Path.Combine(Repo, "004_DortaVan", "Prefabs")), ("StartScripts", Path.Combine(root, "scripts")) })
+            {
+                string to = Path.Combine(root, "files", name);
+                Directory.CreateDirectory(to);
+                foreach (var f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+                YooAssets.BuildPackage(to, "2");
+            }
+            Boot(playMode: "HostPlayMode");
+            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton"), 60));
+            Assert.True(Logged("to download") && Logged("[Start] download of "));
+            Assert.False(Logged("packages are up to date"));
+        }
+    }
+}
