@@ -7,8 +7,12 @@
 //   wait SECONDS      runs the frame loop for that much game time
 //   touch FINGER X Y  puts the finger (0, 1) down on the touchscreen at screen point X Y, or moves it
 //   lift FINGER       lifts it (the world map's pan and pinch zoom read these)
-//   show              prints every active object under the Canvas: PATH, kind of control, text
-//   quit              quits (so does the end of the input)
+//   drag PATH DX DY   drags the list (ScrollRect) at PATH by DX DY pixels (paging, pull to refresh)
+//   push ID JSON      (with --server) the server pushes message ID with data JSON to every socket
+//   drop              (with --server) the server cuts every socket off
+//   show              prints every active object under the Canvas: PATH, kind of control, text; the
+//                     2nd, 3rd... of same-named siblings end in #2, #3... ("Item(Clone)#3")
+//   quit              quits (so does the end of the input, or the game's Application.Quit)
 // Options: --settings FILE (default Player/settings.json), --server (starts the server stand-in in
 // this process with the replies folder of the settings), --replies FOLDER (another replies folder;
 // starts the server too).
@@ -31,6 +35,7 @@ public static class Player
 {
     const float FrameTime = 1f / 30f;
     static Transform canvas;
+    static GameServer.StandInServer server;
 
     public static int Main(string[] args)
     {
@@ -81,6 +86,7 @@ public static class Player
             standIn.Start();
             Debug.Log($"[Player] server stand-in on {standIn.BaseUrl}, replies from {standIn.RepliesFolder}");
         }
+        Player.server = standIn;
 
         var camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
@@ -122,7 +128,7 @@ public static class Player
         }) { IsBackground = true };
         reader.Start();
         var clock = System.Diagnostics.Stopwatch.StartNew();
-        while (true)
+        while (!Application.isQuitting)
         {
             int rest = Math.Max(0, (int)(FrameTime * 1000 - clock.ElapsedMilliseconds));
             if (lines.TryTake(out var line, rest))
@@ -171,8 +177,21 @@ public static class Player
                 string[] pt = rest.Split(' ', 2);
                 Type(pt[0], pt.Length > 1 ? pt[1] : "");
                 break;
+            case "drag":
+                string[] pd = rest.Split(' ');
+                var dragged = Find(pd[0]);
+                if (dragged != null && !EngineLoop.Drag(dragged, new Vector2(float.Parse(pd[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(pd[2], System.Globalization.CultureInfo.InvariantCulture))))
+                    Console.WriteLine($"nothing at {pd[0]} takes a drag");
+                break;
+            case "push" when server != null:
+                string[] pp = rest.Split(' ', 2);
+                server.Push(pp[0], pp.Length > 1 ? pp[1] : "{}");
+                break;
+            case "drop" when server != null:
+                server.DropSockets();
+                break;
             default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | touch FINGER X Y | lift FINGER | wait SECONDS | show | quit");
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | drag PATH DX DY | touch FINGER X Y | lift FINGER | wait SECONDS | show | quit" + (server != null ? " | push ID JSON | drop" : ""));
                 return true;
         }
         EngineLoop.Frame(FrameTime);
@@ -186,7 +205,7 @@ public static class Player
     /// </summary>
     public static void Wait(float seconds)
     {
-        for (float t = 0; t < seconds - FrameTime / 2; t += FrameTime)
+        for (float t = 0; t < seconds - FrameTime / 2 && !Application.isQuitting; t += FrameTime)
         {
             EngineLoop.Frame(FrameTime);
             if (EngineLoop.Busy) Thread.Sleep((int)(FrameTime * 1000));
@@ -195,7 +214,13 @@ public static class Player
 
     static GameObject Find(string path)
     {
-        var t = canvas.Find(path);
+        var t = canvas;
+        foreach (var part in path.Split('/'))
+        {
+            int hash = part.LastIndexOf('#'), n = 1;
+            string name = hash > 0 && int.TryParse(part[(hash + 1)..], out n) ? part[..hash] : part;
+            t = t == null ? null : Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.name == name).Skip(n - 1).FirstOrDefault();
+        }
         if (t == null || !t.gameObject.activeInHierarchy)
         {
             Console.WriteLine($"no active object at {path}");
@@ -241,7 +266,8 @@ public static class Player
             {
                 var child = t.GetChild(i);
                 if (!child.gameObject.activeSelf) continue;
-                string p = path == "" ? child.name : path + "/" + child.name;
+                int same = Enumerable.Range(0, i).Count(j => t.GetChild(j).name == child.name);
+                string p = (path == "" ? "" : path + "/") + child.name + (same > 0 ? "#" + (same + 1) : "");
                 sb.Append(p);
                 foreach (var c in child.GetComponents<Component>())
                 {

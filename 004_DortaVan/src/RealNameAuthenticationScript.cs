@@ -45,10 +45,11 @@ public class RealNameAuthenticationScript : IUIDisplayLife
 
     private void BackButtonEvent()
     {
-        MessageSend.SendMessagePack("1124", new GetBackPackData { type = 0 });
         UIAssets.Hdm_RealNameAuthentication.Item1.CloseAE(() =>
         {
             UIAssets.Hdm_RealNameAuthentication.Item1.DestroyUI();
+            // Asked once the view is gone, so that MainView's guide, which waits while it is open, runs.
+            MessageSend.SendMessagePack("1124", new GetBackPackData { type = 0 });
         });
     }
 

@@ -29,12 +29,6 @@ namespace DortaVan.Hotfix
         {
             foreach (var info in downloadInfo)
                 Debug.Log($"[Start] {info.packageName} {info.packageVersion}: {info.totalDownloadCount} files ({info.totalDownloadBytes} bytes) to download");
-            // The flow sets AssetsPackage after this returns, so the download starts a frame later.
-            StartCoroutine(Download(downloadInfo));
-        }
-        System.Collections.IEnumerator Download(VALVIVOPackageHotfixDate.AssetsDownloadInfo[] downloadInfo)
-        {
-            yield return null;
             if (downloadInfo.Length == 1) PackageDownload(downloadInfo[0].packageName);
             else PackageDownload(downloadInfo[0].packageName, downloadInfo[1].packageName);
         }

@@ -17,7 +17,7 @@ namespace UnityEngine.Events
     {
         [NonSerialized] readonly List<Delegate> calls = new();
         protected void Add(Delegate d) { if (d != null) calls.Add(d); }
-        protected void Remove(Delegate d) { int i = calls.LastIndexOf(d); if (i >= 0) calls.RemoveAt(i); }
+        protected void Remove(Delegate d) => calls.RemoveAll(c => c.Equals(d));
         protected IEnumerable<T> Calls<T>() => calls.ToArray().Cast<T>();
         public void RemoveAllListeners() => calls.Clear();
     }

@@ -54,6 +54,7 @@ namespace UnityEngine.Networking
         {
             var op = new UnityWebRequestAsyncOperation(this);
             if (!Uri.TryCreate(UrlRewriter?.Invoke(url) ?? url, UriKind.Absolute, out var u) || !u.IsLoopback) { Finish(Result.ConnectionError, "Cannot resolve destination host", 0, null); return op; }
+            int generation = EngineLoop.Generation;
             EngineLoop.AddBusy(1);
             Task.Run(async () =>
             {
@@ -74,7 +75,7 @@ namespace UnityEngine.Networking
                     EngineLoop.Post(() => Finish(code >= 400 ? Result.ProtocolError : Result.Success, code >= 400 ? $"HTTP/1.1 {code} {resp.ReasonPhrase}" : null, code, body));
                 }
                 catch (Exception e) { EngineLoop.Post(() => Finish(Result.ConnectionError, e is TaskCanceledException ? "Request timeout" : "Cannot connect to destination host", 0, null)); }
-                finally { EngineLoop.AddBusy(-1); }
+                finally { if (generation == EngineLoop.Generation) EngineLoop.AddBusy(-1); }
             });
             return op;
         }

@@ -68,10 +68,11 @@ namespace UnityEngine
             }
             if (found.Count < 2) return found.FirstOrDefault();
             // One assembly loaded more than once (a hot-update assembly from bytes beside a built-in
-            // copy): take the copy whose code runs this load, else the built-in one that other code
-            // binds to, else the newest.
+            // copy): take the copy whose code runs this load, else the only copy with behaviours in the
+            // scene, else the built-in one that other code binds to, else the newest.
             var running = new System.Diagnostics.StackTrace().GetFrames().Select(f => f.GetMethod()?.DeclaringType?.Assembly).Where(a => a != null).ToHashSet();
-            return found.FirstOrDefault(t => running.Contains(t.Assembly)) ?? found.FirstOrDefault(t => t.Assembly.Location != "") ?? found[0];
+            var live = found.Where(t => EngineLoop.behaviours.Any(b => b.GetType().Assembly == t.Assembly)).ToList();
+            return found.FirstOrDefault(t => running.Contains(t.Assembly)) ?? (live.Count == 1 ? live[0] : null) ?? found.FirstOrDefault(t => t.Assembly.Location != "") ?? found[0];
         }
 
         public static GameObject Read(string text)

@@ -179,14 +179,16 @@ namespace YooAsset
                 catch (Exception e) { handle.LoadError = $"{location} of {PackageName}: {e.Message}"; }
             }
             handle.Begin();
+            handle.UpdateOperation();
             return handle;
         }
 
-        static UnityEngine.Object CreateAsset(Type type, string path)
+        /// <summary>A prefab's references to other assets resolve in this package first.</summary>
+        UnityEngine.Object CreateAsset(Type type, string path)
         {
             if (type == typeof(GameObject))
             {
-                PrefabReader.AssetResolver = YooAssets.Resolve;
+                PrefabReader.AssetResolver = location => Contains(location) ? LoadAssetSync<UnityEngine.Object>(location).AssetObject : YooAssets.Resolve(location);
                 return PrefabReader.Read(File.ReadAllText(path));
             }
             // Art is a blank placeholder of the asked type.

@@ -13,7 +13,7 @@
 //                       <hostServer>/<packageName>/ (version.txt, files.txt, files). A remote version
 //                       other than the local one fetches the remote list (kept in the cache); files whose
 //                       md5 differs from every local copy are downloaded into the cache.
-// Operations complete on the engine's frame loop (polled at each frame's end) and can be yielded.
+// Operations complete only on the engine's frame loop (polled at each frame's end; LoadAssetSync at once) and can be yielded.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -138,13 +138,12 @@ namespace YooAsset
         public string Error { get; protected set; }
         public bool IsDone => Status == EOperationStatus.Succeed || Status == EOperationStatus.Failed;
 
-        /// <summary>Runs the operation's routine up to its first wait, then lets the frame loop finish it.</summary>
+        /// <summary>Hands the operation's routine to the frame loop, which runs it from the end of this frame.</summary>
         internal void Begin()
         {
             Status = EOperationStatus.Processing;
             routine.Push(Run());
-            UpdateOperation();
-            if (!IsDone) YooAssets.Track(this);
+            YooAssets.Track(this);
         }
 
         /// <summary>The operation's work: yield null waits a frame, a yielded IEnumerator runs nested.</summary>
@@ -173,11 +172,7 @@ namespace YooAsset
 
         protected virtual void OnCompleted() { }
 
-        bool IEnumerator.MoveNext()
-        {
-            UpdateOperation();
-            return !IsDone;
-        }
+        bool IEnumerator.MoveNext() => !IsDone;
         object IEnumerator.Current => null;
         void IEnumerator.Reset() { }
     }

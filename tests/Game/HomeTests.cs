@@ -122,6 +122,22 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void TheHomeButtonsOpenTheirScreensAndTheDistrictList()
+        {
+            OpenMain();
+            foreach (var (button, panel) in new[] { ("MailBtn", "GetOtherTransferView"), ("BagBtn", "BagView"), ("ShopBtn", "StoreView") })
+            {
+                Tap(Main + button);
+                Until(() => Panel(panel) != null);
+            }
+            Tap(Main + "GameBtn");
+            Assert.Equal("暂未开放", Tip());
+            Tap(Main + "WorldBtn");
+            EngineLoop.Run(0.3f);
+            Assert.Equal(1, Panel("MainView").Find("DownList").localScale.x);
+        }
+
+        [Fact]
         public void TheLuckChestOpensAtAHundredAndSaysWhatItGave()
         {
             OpenMain();

@@ -286,6 +286,8 @@ namespace Tests.Game
             Transform[] Rows() => At(Content).Cast<Transform>().Where(r => r.gameObject.activeSelf).ToArray();
             Until(() => Rows().Length == 3 && Rows()[1].GetComponent<Image>().color == Color.white);
             Assert.Equal(new[] { Color.grey, Color.white, Color.grey }, Rows().Select(r => r.GetComponent<Image>().color));
+            Do("tap " + Content + "/BookViewItem(Clone)#2");
+            Until(() => Shown("UIDialog/BookInfoView"));
             int asked = Asked(MsgEnum.MachineQuery);
 
             Do("tap FullScreen/BookView/ShangPuBtn");

@@ -32,10 +32,10 @@ namespace Tests.Game
                 YooAssets.SimulateFolders["quests-tests"] = new() { Path.Combine(dir, "004_DortaVan/Prefabs") };
                 package = YooAssets.CreatePackage("quests-tests");
                 package.InitializeAsync(EPlayMode.EditorSimulateMode);
+                EngineLoop.Frame();
             }
             VALVIVOAssetsLoad.assetsPackage = package;
             UIFrameMessage.Get.uiMessageAction = null;
-            ItemData.InitItemData();
             server = new StandInServer(replies, null);
             server.Start();
             HttpInformationManager.address = server.BaseUrl.TrimEnd('/');

@@ -82,6 +82,7 @@ namespace Tests.UIFrame
                 YooAssets.SimulateFolders["uiframe-tests"] = new() { dir };
                 package = YooAssets.CreatePackage("uiframe-tests");
                 package.InitializeAsync(EPlayMode.EditorSimulateMode);
+                EngineLoop.Frame();
             }
             VALVIVOAssetsLoad.assetsPackage = package;
             UIFrameMessage.Get.uiMessageAction = null;
