@@ -23,6 +23,7 @@ public class Building_HUDBinding : MonoBehaviour
 
     private void OnDisable()
     {
-        tween?.Kill();
+        // Kill is called without a null check, so this throws if HintPopUp never ran.
+        tween.Kill();
     }
 }

@@ -17,6 +17,7 @@ using UnityEngine.Rendering;
 using Newtonsoft.Json;
 using Random = UnityEngine.Random;
 using Object = System.Object;
+using BestHTTP;
 
 //AutoInject WithdrawRecordsView
 public class WithdrawRecordsView : IUIDisplayLife, IEventListener

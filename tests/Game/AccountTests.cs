@@ -305,6 +305,20 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void AVerifiedPlayerSeesTheRealNameAndIdNumber()
+        {
+            Reply("user/getRealNameInfo", "{\"code\":200,\"data\":{\"isSign\":1,\"idCardName\":\"张三\",\"idCardNumber\":\"110101\"}}");
+            OpenProfile();
+            const string Rn = "UIDialog/RealNameInfoView/";
+            Do("tap " + Info + "RealNameButton");
+            Assert.True(EngineLoop.RunUntil(() => Shown(Rn + "NameText") && Text(Rn + "NameText") == "张三"));
+            Assert.Equal("110101", Text(Rn + "IDCardText"));
+            Assert.Null(At("UIDialog/RealNameAuthentication"));
+            Do("tap " + Rn + "BackButton", "wait 0.5");
+            Assert.Null(At("UIDialog/RealNameInfoView"));
+        }
+
+        [Fact]
         public void TheNicknameTakesOneToSixCharacters()
         {
             OpenProfile();

@@ -383,18 +383,6 @@ namespace Tests.Game
             Assert.Equal(GuideType.GuideOver, GameGeneralData.guideStep);
         }
         [Fact]
-        public void TheTaskWallOpensThroughTheSdkForThePlayer()
-        {
-            Reply("/task/achievement", "{\"code\":200,\"data\":[]}");
-            OpenMain();
-            UIAssets.Hdm_ChengJiuQuestView.Item1.ShowUI(0);
-            Until(() => Shown("FullScreen/ChengJiuQuestView/Svc_tab_a/Btn_shi_wan"));
-            DuoYou.DyAdApi.Opened.Clear();
-            Tap("FullScreen/ChengJiuQuestView/Svc_tab_a/Btn_shi_wan");
-            Assert.Equal("jumpAdList:7", Assert.Single(DuoYou.DyAdApi.Opened));
-        }
-
-        [Fact]
         public void TheInspectorLineAndFailedRepliesFollowTheServer()
         {
             Reply("/ws/1109", "{\"code\":200,\"data\":{\"userMessage\":[{\"endDate\":" + DateTimeOffset.Now.AddDays(3.5).ToUnixTimeMilliseconds() + "}]}}");

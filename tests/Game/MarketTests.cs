@@ -246,6 +246,34 @@ namespace Tests.Game
             Assert.Equal(0, Panel("ShopView").Find("ShopScroll/Content").childCount);
         }
 
+        [Fact]
+        public void PullingTheListDownReloadsIt()
+        {
+            var shop = OpenShop(Orders());
+            Reply("/wantBuyOrSellForMaterials/purchaseConsignmentList", Orders(Order("o2", 2, 1, 3, 0)));
+            Assert.True(EngineLoop.Drag(shop.Find("ShopScroll").gameObject, new Vector2(0, -100)));
+            EngineLoop.Run(0.5f);
+            Assert.Equal(1, Asked("/wantBuyOrSellForMaterials/purchaseConsignmentList"));
+            Assert.True(EngineLoop.Drag(shop.Find("ShopScroll").gameObject, new Vector2(0, -300)));
+            Until(() => shop.Find("ShopScroll/Content").childCount == 1);
+            Assert.Equal("?type=1&parentId=-1&pageNum=1&pageSize=9999999", Last("/wantBuyOrSellForMaterials/purchaseConsignmentList").Query);
+        }
+
+        [Fact]
+        public void ATipShrinksRisesAndGoesAfterItsTime()
+        {
+            _ = HDMUI.UI;
+            ToolFunc.ShowSmartTip("好");
+            var tip = GameObject.Find("Canvas").GetComponentsInChildren<SmartTip>().Single().transform;
+            float y = tip.localPosition.y;
+            EngineLoop.Run(1.1f);
+            Assert.Equal(("好", Vector3.one), (Tip(), tip.localScale));
+            EngineLoop.Run(0.25f);
+            Assert.True(tip.localScale.x < 1 && tip.localPosition.y > y);
+            EngineLoop.Run(0.3f);
+            Assert.Null(Tip());
+        }
+
         static string Mine(int n, int status) => Orders(Enumerable.Range(0, n).Select(i =>
             $"{{\"id\":\"m{i}\",\"categoryId\":2,\"price\":1,\"totalCount\":5,\"purchasedCount\":1,\"status\":{status},\"createTime\":\"t{i}\"}}").ToArray());
 

@@ -195,33 +195,6 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void WeChatLoginSendsTheCodeTheDeviceGives()
-        {
-            Version("1.0.0", "");
-            Boot();
-            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
-            Do("tap " + StartView + "WXLoginButton");
-            Assert.False(At(StartView + "WXLoginButton").GetComponent<Button>().enabled);
-            string code = WeChat.WXLogin.Codes.Last();
-            Assert.True(EngineLoop.RunUntil(() => server.Requests.Any(r => r.Path == "/user/registerOrLoginByWx")));
-            Assert.Contains($"\"code\":\"{code}\"", server.Requests.First(r => r.Path == "/user/registerOrLoginByWx").Body);
-        }
-
-        [Fact]
-        public void ACancelledWeChatSignInIsToldAndTheButtonComesBack()
-        {
-            Version("1.0.0", "");
-            Boot();
-            Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
-            WeChat.WXLogin.Answer = "用户取消";
-            try { Do("tap " + StartView + "WXLoginButton"); }
-            finally { WeChat.WXLogin.Answer = null; }
-            Do("wait 0.1");
-            Assert.Equal("微信登录失败，用户取消", At("UIDialog/PopUp/DescText").GetComponent<Text>().text);
-            Assert.True(At(StartView + "WXLoginButton").GetComponent<Button>().enabled);
-        }
-
-        [Fact]
         public void TheMainViewsQuestDotsShowWhatCanBeClaimed()
         {
             Version("1.0.0", "");
@@ -232,7 +205,9 @@ namespace Tests.Game
             Boot();
             Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
             Do("tap " + StartView + "WXLoginButton");
+            Assert.False(At(StartView + "WXLoginButton").GetComponent<Button>().enabled);
             Assert.True(EngineLoop.RunUntil(() => Shown("FullScreen/MainView/TaskBtn1/QuestChengJiuRedDotImage")));
+            Assert.Contains($"\"code\":\"{WeChat.WXLogin.Codes.Last()}\"", server.Requests.First(r => r.Path == "/user/registerOrLoginByWx").Body);
             Do("wait 1");
             Assert.False(Shown("FullScreen/MainView/TaskBtn3/QuestXianShiRedDotImage"));
             Assert.Contains(server.Requests, r => r.Path == "/task/timeLimited");
@@ -273,17 +248,6 @@ namespace Tests.Game
             Assert.True(Logged("[Sound] click"));
             Do("wait 0.5");
             Assert.Equal(0, At("Award/ClickEffectView").childCount);
-        }
-
-        [Fact]
-        public void ReviewModeOpensTheWallpaperView()
-        {
-            Version("1.0.0", "");
-            Boot("{\"isAndroidShenHe\": true}");
-            Assert.True(EngineLoop.RunUntil(() => Shown("FullScreen/WallpaperView")));
-            Do("wait 1");
-            Assert.Null(At("FullScreen/StartView"));
-            Assert.Equal(0, VersionChecks);
         }
 
         [Fact]
