@@ -99,7 +99,11 @@ namespace UnityEngine
                 case null: return null;
                 case Object o: return map.TryGetValue(o, out var m) ? m : o;
                 case string or Delegate: return v is Delegate ? Skip : v;
-                case Events.UnityEventBase: return New(v.GetType());
+                case Events.UnityEventBase ev:
+                    // Runtime listeners stay behind; the editor-set ones are copied, their targets remapped.
+                    var ne = (Events.UnityEventBase)New(v.GetType());
+                    ne.persistentCalls = (List<Events.PersistentCall>)CloneValue(ev.persistentCalls, map, depth + 1);
+                    return ne;
             }
             var t = v.GetType();
             if (t.IsPrimitive || t.IsEnum || (t.IsValueType && t.Assembly == engine)) return v;

@@ -12,13 +12,29 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
     public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
+    // A listener set in the editor (a prefab's "persistentCalls = [{target: @Page, method: SetActive}]"):
+    // the target's public method by name, given the event's arguments that it takes.
+    [Serializable]
+    public class PersistentCall
+    {
+        public Object target;
+        public string method;
+        internal void Invoke(object[] args)
+        {
+            var m = target ? target.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= args.Length) : null;
+            m?.Invoke(target, args.Take(m.GetParameters().Length).ToArray());
+        }
+    }
+
     [Serializable]
     public abstract class UnityEventBase
     {
         [NonSerialized] readonly List<Delegate> calls = new();
+        // Editor-set listeners run before the runtime ones, and RemoveAllListeners keeps them, as in Unity.
+        public List<PersistentCall> persistentCalls = new();
         protected void Add(Delegate d) { if (d != null) calls.Add(d); }
         protected void Remove(Delegate d) => calls.RemoveAll(c => c.Equals(d));
-        protected IEnumerable<T> Calls<T>() => calls.ToArray().Cast<T>();
+        protected IEnumerable<T> Calls<T>(params object[] args) { foreach (var p in persistentCalls.ToArray()) p.Invoke(args); return calls.ToArray().Cast<T>(); }
         public void RemoveAllListeners() => calls.Clear();
     }
     [Serializable]
@@ -33,28 +49,28 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
         public void RemoveListener(UnityAction<T0> call) => Remove(call);
-        public void Invoke(T0 a0) { foreach (var d in Calls<UnityAction<T0>>()) d(a0); }
+        public void Invoke(T0 a0) { foreach (var d in Calls<UnityAction<T0>>(a0)) d(a0); }
     }
     [Serializable]
     public class UnityEvent<T0, T1> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1> call) => Add(call);
         public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-        public void Invoke(T0 a0, T1 a1) { foreach (var d in Calls<UnityAction<T0, T1>>()) d(a0, a1); }
+        public void Invoke(T0 a0, T1 a1) { foreach (var d in Calls<UnityAction<T0, T1>>(a0, a1)) d(a0, a1); }
     }
     [Serializable]
     public class UnityEvent<T0, T1, T2> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1, T2> call) => Add(call);
         public void RemoveListener(UnityAction<T0, T1, T2> call) => Remove(call);
-        public void Invoke(T0 a0, T1 a1, T2 a2) { foreach (var d in Calls<UnityAction<T0, T1, T2>>()) d(a0, a1, a2); }
+        public void Invoke(T0 a0, T1 a1, T2 a2) { foreach (var d in Calls<UnityAction<T0, T1, T2>>(a0, a1, a2)) d(a0, a1, a2); }
     }
     [Serializable]
     public class UnityEvent<T0, T1, T2, T3> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1, T2, T3> call) => Add(call);
         public void RemoveListener(UnityAction<T0, T1, T2, T3> call) => Remove(call);
-        public void Invoke(T0 a0, T1 a1, T2 a2, T3 a3) { foreach (var d in Calls<UnityAction<T0, T1, T2, T3>>()) d(a0, a1, a2, a3); }
+        public void Invoke(T0 a0, T1 a1, T2 a2, T3 a3) { foreach (var d in Calls<UnityAction<T0, T1, T2, T3>>(a0, a1, a2, a3)) d(a0, a1, a2, a3); }
     }
 }
 

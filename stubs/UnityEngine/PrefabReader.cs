@@ -23,6 +23,9 @@
 //                                    the member's type), or its component of Type; "@" alone is the root
 //   $name                            another asset, from PrefabReader.AssetResolver(name); a component-typed member
 //                                    takes that prefab's component of its type
+// An editor-set listener of a control's event (kept by RemoveAllListeners, as in Unity):
+//   Tab : Toggle
+//     onValueChanged = {persistentCalls: [{target: @Page, method: SetActive}]}
 // Example, a panel with one button:
 //   Panel : DortaVan.UIFrame.UIDisplay MyPanelLife
 //     components = [{target: @Close, componentList: [@Close:Button]}]

@@ -132,6 +132,7 @@ namespace Tests.Game
             Assert.Equal("每日领+0.5", Text(rowsC.GetChild(0), "icon_reward/info_reward"));
             Assert.True(rowsC.GetChild(0).Find("state_claimed").gameObject.activeSelf);
             Assert.Equal("已点亮图鉴：2/40", Text(view, "Tab_c/Info_deck_collection_tab_c"));
+            Assert.Equal((false, false, true), (view.Find("Svc_tab_a").gameObject.activeSelf, view.Find("Tab_b").gameObject.activeSelf, view.Find("Tab_c").gameObject.activeSelf));
         }
 
         [Fact]
