@@ -1,7 +1,7 @@
 // Stand-in for the DuoYou ad-task wall SDK, the Java class com.duoyou.task.openapi.DyAdApi that the
 // game reaches through the engine's Android bridge: getDyAdApi gives the api object, init keeps the
 // media settings, jumpAdList and jumpMine "open" the task wall or its withdraw page for a user
-// (logged, and kept in Opened). Install() puts it in front of the bridge's handler.
+// (logged, and kept in Opened). Install() registers it with the bridge.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,37 +13,26 @@ namespace DuoYou
         public static string MediaId { get; private set; }
         public static readonly List<string> Opened = new List<string>();
 
-        public static void Install()
-        {
-            var next = AndroidJavaObject.Handler;
-            if (next != null && next.Target is Chain) return;
-            AndroidJavaObject.Handler = new Chain { next = next }.Handle;
-        }
+        public static void Install() => AndroidJavaObject.Classes[ClassName] = Handle;
 
-        class Chain
+        static object Handle(string method, object[] args)
         {
-            public System.Func<string, string, object[], object> next;
-
-            public object Handle(string className, string method, object[] args)
+            switch (method)
             {
-                if (className != ClassName) return next?.Invoke(className, method, args);
-                switch (method)
-                {
-                    case "getDyAdApi":
-                        return new AndroidJavaObject(ClassName);
-                    case "init":
-                        MediaId = (string)args[1];
-                        Debug.Log($"[DuoYou] init media {MediaId}, channel {args[3]}");
-                        return null;
-                    case "jumpAdList":
-                    case "jumpMine":
-                        if (MediaId == null) { Debug.LogError("[DuoYou] not initialised"); return null; }
-                        Opened.Add($"{method}:{args[1]}");
-                        Debug.Log($"[DuoYou] {(method == "jumpAdList" ? "task wall" : "withdraw page")} opened for user {args[1]}");
-                        return null;
-                }
-                return null;
+                case "getDyAdApi":
+                    return new AndroidJavaObject(ClassName);
+                case "init":
+                    MediaId = (string)args[1];
+                    Debug.Log($"[DuoYou] init media {MediaId}, channel {args[3]}");
+                    return null;
+                case "jumpAdList":
+                case "jumpMine":
+                    if (MediaId == null) { Debug.LogError("[DuoYou] not initialised"); return null; }
+                    Opened.Add($"{method}:{args[1]}");
+                    Debug.Log($"[DuoYou] {(method == "jumpAdList" ? "task wall" : "withdraw page")} opened for user {args[1]}");
+                    return null;
             }
+            return null;
         }
     }
 }

@@ -147,15 +147,14 @@ namespace UnityEngine
         public static string systemCopyBuffer { get; set; } = "";
     }
 
-    // The Android bridge does nothing and answers default unless a host stand-in sets Handler(className, method, args);
-    // fields come as "get:<name>"/"set:<name>", a new object as "<init>". Stand-ins chain: keep the old Handler and call it
-    // for what they do not answer.
+    // The Android bridge does nothing and answers default unless a host stand-in registers its Java class in
+    // Classes: className -> (method, args); fields come as "get:<name>"/"set:<name>", a new object as "<init>".
     public class AndroidJavaObject : IDisposable
     {
-        public static Func<string, string, object[], object> Handler { get; set; }
+        public static readonly Dictionary<string, Func<string, object[], object>> Classes = new();
         public string ClassName { get; }
-        public AndroidJavaObject(string className, params object[] args) { ClassName = className; Handler?.Invoke(className, "<init>", args); }
-        T Ask<T>(string method, object[] args) => Handler?.Invoke(ClassName, method, args) is T t ? t : default;
+        public AndroidJavaObject(string className, params object[] args) { ClassName = className; Ask<object>("<init>", args); }
+        T Ask<T>(string method, object[] args) => Classes.TryGetValue(ClassName, out var c) && c(method, args) is T t ? t : default;
         public void Call(string methodName, params object[] args) => Ask<object>(methodName, args);
         public T Call<T>(string methodName, params object[] args) => Ask<T>(methodName, args);
         public void CallStatic(string methodName, params object[] args) => Ask<object>(methodName, args);

@@ -2,7 +2,7 @@
 // bridge: com.unity3d.player.UnityPlayer's currentActivity takes RegisterApp(appId) and Login().
 // Login, as the device would after the player's choice in WeChat, answers on the next frame by
 // sending WXLoginCallBack to the object WXLoginObject: a new auth code, or Answer when set (e.g.
-// "用户取消"), or "其他错误" when no app was registered. Install() puts it in front of the bridge.
+// "用户取消"), or "其他错误" when no app was registered. Install() registers it with the bridge.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,37 +19,28 @@ namespace WeChat
 
         public static void Install()
         {
-            var next = AndroidJavaObject.Handler;
-            if (next != null && next.Target is Chain) return;
-            AndroidJavaObject.Handler = new Chain { next = next }.Handle;
+            AndroidJavaObject.Classes[UnityPlayer] = (method, args) => method == "get:currentActivity" ? new AndroidJavaObject(Activity) : null;
+            AndroidJavaObject.Classes[Activity] = Handle;
         }
 
-        class Chain
+        static object Handle(string method, object[] args)
         {
-            public System.Func<string, string, object[], object> next;
-
-            public object Handle(string className, string method, object[] args)
+            if (method == "RegisterApp")
             {
-                if (className == UnityPlayer && method == "get:currentActivity")
-                    return new AndroidJavaObject(Activity);
-                if (className != Activity || (method != "RegisterApp" && method != "Login"))
-                    return next?.Invoke(className, method, args);
-                if (method == "RegisterApp")
-                {
-                    AppId = (string)args[0];
-                    Debug.Log($"[WeChat] app {AppId} registered");
-                    return null;
-                }
-                string reply = AppId == null ? "其他错误" : Answer;
-                if (reply == null)
-                {
-                    reply = "wx" + System.Guid.NewGuid().ToString("N").Substring(0, 16);
-                    Codes.Add(reply);
-                }
-                Debug.Log($"[WeChat] sign-in answers {reply}");
-                EngineLoop.Post(() => GameObject.Find("WXLoginObject")?.SendMessage("WXLoginCallBack", reply));
+                AppId = (string)args[0];
+                Debug.Log($"[WeChat] app {AppId} registered");
                 return null;
             }
+            if (method != "Login") return null;
+            string reply = AppId == null ? "其他错误" : Answer;
+            if (reply == null)
+            {
+                reply = "wx" + System.Guid.NewGuid().ToString("N").Substring(0, 16);
+                Codes.Add(reply);
+            }
+            Debug.Log($"[WeChat] sign-in answers {reply}");
+            EngineLoop.Post(() => GameObject.Find("WXLoginObject")?.SendMessage("WXLoginCallBack", reply));
+            return null;
         }
     }
 }
