@@ -15,20 +15,12 @@ namespace Tests.Game
     /// screen logs in, the main view leads on; the server stand-in answers with replies written here.
     /// </summary>
     [Collection("Engine")]
-    public class AccountTests : IDisposable
+    public class AccountTests : PlayerGameTests
     {
-        static readonly string Repo = FindRepo();
-        readonly string root = Directory.CreateTempSubdirectory("account").FullName;
-        readonly StandInServer server;
         const string Start = "FullScreen/StartView/", Login = "FullScreen/LoginView/", Info = "FullScreen/NewPersonalInfoView/", Set = "UIDialog/SettingView/";
 
-        public AccountTests()
+        public AccountTests() : base("account")
         {
-            EngineLoop.Reset();
-            Directory.CreateDirectory(Path.Combine(root, "scripts"));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
-            server = new StandInServer(Path.Combine(root, "replies"), null);
-            server.Start();
             Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"2.0.0\",\"remarkAndroid\":\"1.0.0\"}}");
             Reply("user/login", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":7}}");
             Reply("user/registerOrLoginByWx", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":7}}");
@@ -38,74 +30,13 @@ namespace Tests.Game
                 Reply(path, "{\"code\":200,\"msg\":\"好\"}");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            server.Dispose();
-            EngineLoop.Reset();
+            base.Dispose();
             WeChat.WXLogin.Answer = null;
-            Directory.Delete(root, true);
-        }
-
-        static string FindRepo()
-        {
-            var dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Program.slnx"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
-
-        void Reply(string path, string json)
-        {
-            string file = Path.Combine(root, "replies", "http", path + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, json);
         }
 
         void User(string fields) => Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"name\":\"老王\",\"userId\":7,\"userTel\":\"13800000000\",\"zfbNumber\":\"\",\"wxNumber\":\"wx7\",\"qqNumber\":\"77\",\"identity\":1," + fields + "}}");
-
-        void Boot(string netRoot = "{}")
-        {
-            var settings = new JObject
-            {
-                ["appVersion"] = "1.0.0",
-                ["server"] = new JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
-                ["playMode"] = "EditorSimulateMode",
-                ["assetsPackageName"] = "AccountAssets",
-                ["scriptPackageName"] = "AccountScripts",
-                ["packageFolders"] = new JObject
-                {
-                    ["AccountAssets"] = new JArray(Path.Combine(Repo, "004_DortaVan", "Prefabs")),
-                    ["AccountScripts"] = new JArray(Path.Combine(root, "scripts")),
-                },
-                ["hotfoxDate"] = new JArray("DortaVan.dll.bytes"),
-                ["dataFolder"] = Path.Combine(root, "data"),
-                ["NetRoot"] = JObject.Parse(netRoot),
-            };
-            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
-            Player.Boot(Path.Combine(root, "settings.json"), false);
-        }
-
-        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
-        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
-        static string Text(string path) => At(path).GetComponent<Text>().text;
-        static void Do(params string[] commands) { foreach (var c in commands) Player.Command(c); }
-        static void Until(string path) => Assert.True(EngineLoop.RunUntil(() => Shown(path)), path);
-        List<LoggedRequest> Sent(string path) => server.Requests.Where(r => r.Path == path).ToList();
-
-        /// <summary>The remark version's start screen, the agreement ticked, the phone login screen.</summary>
-        void OpenLogin(string netRoot = "{}")
-        {
-            Boot(netRoot);
-            Until(Start + "PhoneLoginButton");
-            Do("tap " + Start + "IAgreeToggle", "tap " + Start + "PhoneLoginButton");
-            Until(Login + "LoginButton");
-        }
-
-        void LogIn(string netRoot = "{}")
-        {
-            OpenLogin(netRoot);
-            Do("type " + Login + "IdInputField 13800000000", "type " + Login + "PasswardInputField pw", "tap " + Login + "LoginButton");
-            Until("FullScreen/MainView");
-        }
 
         void OpenProfile(string netRoot = "{}")
         {

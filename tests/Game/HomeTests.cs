@@ -15,28 +15,11 @@ namespace Tests.Game
 {
     /// <summary>The main view, the world map and its buildings, the guide and the ads; on the game's prefabs and a stand-in server.</summary>
     [Collection("Engine")]
-    public class HomeTests : IDisposable
+    public class HomeTests : InProcessGameTests
     {
-        readonly string replies = Directory.CreateTempSubdirectory("home").FullName;
-        readonly StandInServer server;
-        static ResourcePackage package;
-
-        public HomeTests()
+        public HomeTests() : base("home")
         {
-            EngineLoop.Reset();
             Touchscreen.Reset();
-            new GameObject("Canvas").AddComponent<Canvas>();
-            new GameObject("Main Camera").AddComponent<Camera>();
-            if (package == null)
-            {
-                string dir = AppContext.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "004_DortaVan/Prefabs"))) dir = Path.GetDirectoryName(dir);
-                YooAssets.SimulateFolders["home-tests"] = new() { Path.Combine(dir, "004_DortaVan/Prefabs") };
-                package = YooAssets.CreatePackage("home-tests");
-                package.InitializeAsync(EPlayMode.EditorSimulateMode);
-            }
-            VALVIVOAssetsLoad.assetsPackage = package;
-            UIFrameMessage.Get.uiMessageAction = null;
             DuoYou.DyAdApi.Install();
             typeof(MainView).GetField("currentWorldIndustryLevel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, -1);
             MainView.worldSceneLoaded = false;
@@ -45,44 +28,22 @@ namespace Tests.Game
             GameGeneralData.IosIsFix = 1;
             UserData.userData = new MessageProtocol.Receive.UserData { name = "Li", userId = 7, isSign = 1 };
             new GameObject("Game").AddComponent<GameManager>().enabled = false;
-            server = new StandInServer(replies, null);
-            server.Start();
-            HttpInformationManager.address = server.BaseUrl.TrimEnd('/');
-            Reply("/ws/" + MsgEnum.WebsocketLogin, "{\"code\":200}");
             Reply("/ws/" + MsgEnum.GetBackPackData, "{\"code\":200,\"data\":[{\"type\":0,\"popularity\":1234},{\"type\":1,\"popularity\":56}]}");
             Reply("/ws/" + MsgEnum.MachineQuery, "{\"code\":200,\"msg\":\"1\",\"data\":[{\"id\":11,\"type\":1,\"referenceCount\":1,\"outputRatio\":3600,\"outputCount\":5}]}");
             Luck(60);
             Reply("/zero/lastTime", "{\"code\":200,\"data\":0,\"timestamp\":1700000000000}");
-            bool open = false;
-            NetWork.Get.UserToken = "tk";
-            NetWork.Get.CreatConnect(true, () => open = true);
-            Until(() => open);
+            Connect();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             UIAssets.Hdm_Building_HUD.Item1.CloseAllHuds();
-            UnityEngine.Object.DestroyImmediate(NetWork.Get.gameObject);
-            server.Dispose();
-            Directory.Delete(replies, true);
-        }
-
-        void Reply(string path, string json)
-        {
-            path = Path.Combine(replies, (path.StartsWith("/ws/") ? "" : "http/") + path.TrimStart('/') + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, json);
+            base.Dispose();
         }
 
         void Luck(int luck) => Reply("/zero/queryLuck", $"{{\"code\":200,\"msg\":\"0\",\"data\":{luck}}}");
-        static Transform Panel(string name) => GameObject.Find("Canvas").GetComponentsInChildren<UIDisplay>().LastOrDefault(d => d.name == name)?.transform;
-        static string Text(string path) => GameObject.Find("Canvas").transform.Find(path).GetComponent<Text>().text;
         static bool Shown(string path) => GameObject.Find("Canvas").transform.Find(path)?.gameObject.activeInHierarchy == true;
-        static void Tap(string path) => Assert.True(EngineLoop.Click(GameObject.Find("Canvas").transform.Find(path).gameObject));
         static void Step(string path) { Tap(path); EngineLoop.Run(1.5f); }
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
-        static string Tip() => GameObject.Find("Canvas").GetComponentsInChildren<SmartTip>().LastOrDefault()?.transform.GetChild(0).GetComponent<Text>().text;
-        int Asked(string path) => server.Requests.Count(r => r.Path == path);
         const string Main = "FullScreen/MainView/";
 
         void OpenMain()

@@ -14,66 +14,21 @@ namespace Tests.Game
 {
     /// <summary>The market: order lists, buy and sell into orders, posting orders, my orders; on the game's prefabs and a stand-in server.</summary>
     [Collection("Engine")]
-    public class MarketTests : IDisposable
+    public class MarketTests : InProcessGameTests
     {
-        readonly string replies = Directory.CreateTempSubdirectory("market").FullName;
-        readonly StandInServer server;
-        static ResourcePackage package;
-
         const string Materials = "{\"code\":200,\"data\":{\"list\":[{\"type\":0,\"num\":0},{\"type\":2,\"num\":0,\"lowerLimit\":1,\"upperLimit\":5},{\"type\":99}]}}";
         const string Backpack = "{\"code\":200,\"data\":[{\"type\":0,\"popularity\":100},{\"type\":1,\"popularity\":3},{\"type\":2,\"popularity\":7}]}";
 
-        public MarketTests()
+        public MarketTests() : base("market")
         {
-            EngineLoop.Reset();
-            new GameObject("Canvas").AddComponent<Canvas>();
-            new GameObject("Main Camera").AddComponent<Camera>();
-            if (package == null)
-            {
-                string dir = AppContext.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "004_DortaVan/Prefabs"))) dir = Path.GetDirectoryName(dir);
-                YooAssets.SimulateFolders["market-tests"] = new() { Path.Combine(dir, "004_DortaVan/Prefabs") };
-                package = YooAssets.CreatePackage("market-tests");
-                package.InitializeAsync(EPlayMode.EditorSimulateMode);
-            }
-            VALVIVOAssetsLoad.assetsPackage = package;
-            UIFrameMessage.Get.uiMessageAction = null;
             ItemData.InitItemData();
-            server = new StandInServer(replies, null);
-            server.Start();
-            HttpInformationManager.address = server.BaseUrl.TrimEnd('/');
             Reply("/product/farmItemList", Materials);
             Reply("/wantBuyOrSellForMaterials/getRate", "{\"code\":200,\"msg\":\"0.1\"}");
-            Reply("/ws/" + MsgEnum.WebsocketLogin, "{\"code\":200}");
             Reply("/ws/" + MsgEnum.GetBackPackData, Backpack);
-            bool open = false;
-            NetWork.Get.UserToken = "tk";
-            NetWork.Get.CreatConnect(true, () => open = true);
-            Until(() => open);
+            Connect();
         }
 
-        public void Dispose()
-        {
-            UnityEngine.Object.DestroyImmediate(NetWork.Get.gameObject);
-            server.Dispose();
-            Directory.Delete(replies, true);
-        }
-
-        void Reply(string path, string json)
-        {
-            path = Path.Combine(replies, (path.StartsWith("/ws/") ? "" : "http/") + path.TrimStart('/') + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, json);
-        }
-
-        static Transform Panel(string name) => GameObject.Find("Canvas").GetComponentsInChildren<UIDisplay>().LastOrDefault(d => d.name == name)?.transform;
-        static string Text(Transform t, string path) => t.Find(path).GetComponent<Text>().text;
-        static void Tap(Transform t, string path) => Assert.True(EngineLoop.Click(t.Find(path).gameObject));
         static void Type(Transform t, string path, string text) { var f = t.Find(path).GetComponent<InputField>(); f.text = ""; f.TypeText(text); }
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
-        static string Tip() => GameObject.Find("Canvas").GetComponentsInChildren<SmartTip>().LastOrDefault()?.transform.GetChild(0).GetComponent<Text>().text;
-        LoggedRequest Last(string path) => server.Requests.LastOrDefault(r => r.Path == path);
-        int Asked(string path) => server.Requests.Count(r => r.Path == path);
 
         static string Orders(params string[] rows) => "{\"code\":200,\"data\":{\"list\":[" + string.Join(",", rows) + "]}}";
         static string Order(string id, int item, double price, int total, int bought) =>

@@ -16,54 +16,17 @@ namespace Tests.Game
 {
     /// <summary>Production: shop units, workers and the workshop, opened as the buildings open them; on the game's prefabs and a stand-in server.</summary>
     [Collection("Engine")]
-    public class ProductionTests : IDisposable
+    public class ProductionTests : InProcessGameTests
     {
-        readonly string replies = Directory.CreateTempSubdirectory("production").FullName;
-        readonly StandInServer server;
-        static ResourcePackage package;
         readonly List<string> heard = new();
 
-        public ProductionTests()
+        public ProductionTests() : base("production")
         {
-            EngineLoop.Reset();
-            new GameObject("Canvas").AddComponent<Canvas>();
-            new GameObject("Main Camera").AddComponent<Camera>();
-            if (package == null)
-            {
-                string dir = AppContext.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "004_DortaVan/Prefabs"))) dir = Path.GetDirectoryName(dir);
-                YooAssets.SimulateFolders["production-tests"] = new() { Path.Combine(dir, "004_DortaVan/Prefabs") };
-                package = YooAssets.CreatePackage("production-tests");
-                package.InitializeAsync(EPlayMode.EditorSimulateMode);
-            }
-            VALVIVOAssetsLoad.assetsPackage = package;
-            UIFrameMessage.Get.uiMessageAction = null;
             UIFrameMessage.Get.uiMessageAction += m => heard.Add(m.uiMessageID);
             ItemData.InitItemData();
-            server = new StandInServer(replies, null);
-            server.Start();
-            HttpInformationManager.address = server.BaseUrl.TrimEnd('/');
-            Reply("/ws/" + MsgEnum.WebsocketLogin, "{\"code\":200}");
             Reply("/ws/" + MsgEnum.GetBackPackData, "{\"code\":200,\"data\":[{\"type\":0,\"popularity\":1050},{\"type\":1,\"popularity\":7},{\"type\":5,\"popularity\":4}]}");
             Reply("/ws/" + MsgEnum.MachineAddStamina, "{\"code\":200,\"msg\":\"added\"}");
-            bool open = false;
-            NetWork.Get.UserToken = "tk";
-            NetWork.Get.CreatConnect(true, () => open = true);
-            Until(() => open);
-        }
-
-        public void Dispose()
-        {
-            UnityEngine.Object.DestroyImmediate(NetWork.Get.gameObject);
-            server.Dispose();
-            Directory.Delete(replies, true);
-        }
-
-        void Reply(string path, string json)
-        {
-            path = Path.Combine(replies, (path.StartsWith("/ws/") ? "" : "http/") + path.TrimStart('/') + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, json);
+            Connect();
         }
 
         /// <summary>Defs of (type, landType 0..2) and a machine query reply for type.</summary>
@@ -75,14 +38,7 @@ namespace Tests.Game
             Reply("/ws/" + MsgEnum.MachineQuery, $"{{\"code\":200,\"msg\":\"{type}\",\"data\":[{rows}]}}");
         }
 
-        static Transform Panel(string name) => GameObject.Find("Canvas").GetComponentsInChildren<UIDisplay>().LastOrDefault(d => d.name == name)?.transform;
-        static string Text(Transform t, string path) => t.Find(path).GetComponent<Text>().text;
-        static void Tap(Transform t, string path) => Assert.True(EngineLoop.Click(t.Find(path).gameObject));
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
-        static string Tip() => GameObject.Find("Canvas").GetComponentsInChildren<SmartTip>().LastOrDefault()?.transform.GetChild(0).GetComponent<Text>().text;
         int Heard(string id) => heard.Count(h => h == id);
-        LoggedRequest Last(string path) => server.Requests.LastOrDefault(r => r.Path == path);
-        int Asked(string path) => server.Requests.Count(r => r.Path == path);
         static Transform[] Rows(Transform panel, string content) => panel.Find(content).Cast<Transform>().Where(r => r.gameObject.activeSelf).ToArray();
 
         [Fact]
@@ -198,71 +154,27 @@ namespace Tests.Game
 
     /// <summary>The foundry and the book, reached as a player reaches them: the Player boots the game, logs in, taps the main view's button.</summary>
     [Collection("Engine")]
-    public class ProductionPlayerTests : IDisposable
+    public class ProductionPlayerTests : PlayerGameTests
     {
-        readonly string root = Directory.CreateTempSubdirectory("foundry").FullName;
-        readonly StandInServer server;
         const string Foundry = "FullScreen/CastingHouseView/", Deposit = "UIDialog/CastDepositView/";
 
-        public ProductionPlayerTests()
+        public ProductionPlayerTests() : base("foundry")
         {
-            EngineLoop.Reset();
-            string repo = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(repo, "Program.slnx"))) repo = Path.GetDirectoryName(repo);
-            Directory.CreateDirectory(Path.Combine(root, "scripts"));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
-            server = new StandInServer(Path.Combine(root, "replies"), null);
-            server.Start();
             Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"1.0.0\"}}");
             Reply("user/registerOrLoginByWx", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":7}}");
             Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"name\":\"老王\",\"userId\":7,\"isSign\":1}}");
             Reply("../ws/" + MsgEnum.WebsocketLogin, "{\"code\":200}");
             Reply("../ws/" + MsgEnum.GetBackPackData, "{\"code\":200,\"data\":[{\"type\":0,\"popularity\":1050},{\"type\":1,\"popularity\":7}]}");
-            var settings = new Newtonsoft.Json.Linq.JObject
-            {
-                ["appVersion"] = "1.0.0",
-                ["server"] = new Newtonsoft.Json.Linq.JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
-                ["playMode"] = "EditorSimulateMode",
-                ["assetsPackageName"] = "FoundryAssets",
-                ["scriptPackageName"] = "FoundryScripts",
-                ["packageFolders"] = Newtonsoft.Json.Linq.JObject.FromObject(new Dictionary<string, string[]>
-                {
-                    ["FoundryAssets"] = new[] { Path.Combine(repo, "004_DortaVan", "Prefabs") },
-                    ["FoundryScripts"] = new[] { Path.Combine(root, "scripts") },
-                }),
-                ["hotfoxDate"] = new Newtonsoft.Json.Linq.JArray("DortaVan.dll.bytes"),
-                ["dataFolder"] = Path.Combine(root, "data"),
-                ["NetRoot"] = new Newtonsoft.Json.Linq.JObject(),
-            };
-            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
         }
 
-        public void Dispose()
-        {
-            server.Dispose();
-            EngineLoop.Reset();
-            Directory.Delete(root, true);
-        }
-
-        void Reply(string path, string json)
-        {
-            string file = Path.Combine(root, "replies", "http", path + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, json);
-        }
-
-        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
-        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
-        static string Text(string path) => At(path).GetComponent<Text>().text;
-        static void Do(params string[] commands) { foreach (var c in commands) Assert.True(Player.Command(c)); }
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
+        new static void Do(params string[] commands) { foreach (var c in commands) Assert.True(Player.Command(c)); }
         static string Tip() => GameObject.Find("Canvas").GetComponentsInChildren<Component>().LastOrDefault(c => c.GetType().Name == "SmartTip")?.transform.GetChild(0).GetComponent<Text>().text;
         LoggedRequest Last(string path) => server.Requests.LastOrDefault(r => r.Path == path);
         int Asked(string path) => server.Requests.Count(r => r.Path == path);
 
         void Open(string button)
         {
-            Player.Boot(Path.Combine(root, "settings.json"), false);
+            Boot();
             Until(() => Shown("FullScreen/StartView/WXLoginButton"));
             Do("tap FullScreen/StartView/IAgreeToggle", "tap FullScreen/StartView/WXLoginButton");
             Until(() => Shown("FullScreen/MainView/" + button));

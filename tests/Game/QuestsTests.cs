@@ -14,56 +14,15 @@ namespace Tests.Game
 {
     /// <summary>Quests, sign-in, dispatch rewards, the reward popup, ranking and taxes, on the game's prefabs and a stand-in server.</summary>
     [Collection("Engine")]
-    public class QuestsTests : IDisposable
+    public class QuestsTests : InProcessGameTests
     {
-        readonly string replies = Directory.CreateTempSubdirectory("quests").FullName;
-        readonly StandInServer server;
-        static ResourcePackage package;
-
-        public QuestsTests()
+        public QuestsTests() : base("quests", settle: true)
         {
-            EngineLoop.Reset();
-            new GameObject("Canvas").AddComponent<Canvas>();
-            new GameObject("Main Camera").AddComponent<Camera>();
-            if (package == null)
-            {
-                string dir = AppContext.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "004_DortaVan/Prefabs"))) dir = Path.GetDirectoryName(dir);
-                YooAssets.SimulateFolders["quests-tests"] = new() { Path.Combine(dir, "004_DortaVan/Prefabs") };
-                package = YooAssets.CreatePackage("quests-tests");
-                package.InitializeAsync(EPlayMode.EditorSimulateMode);
-                EngineLoop.Frame();
-            }
-            VALVIVOAssetsLoad.assetsPackage = package;
-            UIFrameMessage.Get.uiMessageAction = null;
-            server = new StandInServer(replies, null);
-            server.Start();
-            HttpInformationManager.address = server.BaseUrl.TrimEnd('/');
             UserData.userData = new Receive.UserData { userId = 7, name = "Me", headImg = "" };
             var boot = new GameObject("boot");
             boot.SetActive(false);
             GameManager.instance = boot.AddComponent<GameManager>();
         }
-
-        public void Dispose()
-        {
-            server.Dispose();
-            Directory.Delete(replies, true);
-        }
-
-        void Reply(string path, string json)
-        {
-            path = Path.Combine(replies, "http" + path + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, json);
-        }
-
-        static Transform Panel(string name) => GameObject.Find("Canvas").GetComponentsInChildren<UIDisplay>().LastOrDefault(d => d.name == name)?.transform;
-        static string Text(Transform t, string path) => t.Find(path).GetComponent<Text>().text;
-        static void Tap(Transform t, string path) => Assert.True(EngineLoop.Click(t.Find(path).gameObject));
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
-        int Asked(string path) => server.Requests.Count(r => r.Path == path);
-        static string Tip() => GameObject.Find("Canvas").GetComponentsInChildren<SmartTip>().LastOrDefault()?.transform.GetChild(0).GetComponent<Text>().text;
 
         const string Achievements = "{\"code\":200,\"data\":[{\"id\":5,\"taskName\":\"Invite 3\",\"finishCount\":3,\"conditionOne\":3,\"count\":2.5,\"typeId\":12,\"isReceive\":1}," +
             "{\"id\":6,\"taskName\":\"Invite 9\",\"finishCount\":1,\"conditionOne\":9,\"count\":8,\"typeId\":1,\"isReceive\":0}]}";

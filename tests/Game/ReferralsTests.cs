@@ -15,22 +15,14 @@ namespace Tests.Game
     /// the game and logs in (the full version, phone login), the main view leads on; the server stand-in answers.
     /// </summary>
     [Collection("Engine")]
-    public class ReferralsTests : IDisposable
+    public class ReferralsTests : PlayerGameTests
     {
-        static readonly string Repo = FindRepo();
-        readonly string root = Directory.CreateTempSubdirectory("referrals").FullName;
-        readonly StandInServer server;
         const string Hub = "FullScreen/FriendView/", DiZi = "UIDialog/MyDiZiView/", Row = "ScrollView/Content/MyDiZiItem(Clone)/",
             Detail = "UIDialog/DiZiDetailView/", Rank = "FullScreen/MerchatView/", Firm = "FullScreen/MerchatManageView/",
             Member = "ScrollView/Content/MerchatManageItem(Clone)/", Add = "UIDialog/MerchatAddView/";
 
-        public ReferralsTests()
+        public ReferralsTests() : base("referrals")
         {
-            EngineLoop.Reset();
-            Directory.CreateDirectory(Path.Combine(root, "scripts"));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
-            server = new StandInServer(Path.Combine(root, "replies"), null);
-            server.Start();
             Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"1.0.0\",\"remarkAndroid\":\"0.9\"}}");
             Reply("user/login", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":1}}");
             User(-1, 2);
@@ -51,67 +43,20 @@ namespace Tests.Game
                 Reply(path, "{\"code\":200,\"msg\":\"好\"}");
         }
 
-        public void Dispose()
-        {
-            server.Dispose();
-            EngineLoop.Reset();
-            Directory.Delete(root, true);
-        }
-
-        static string FindRepo()
-        {
-            var dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Program.slnx"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
-
-        void Reply(string path, string json)
-        {
-            string file = Path.Combine(root, "replies", "http", path + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, json);
-        }
-
         void User(int guildId, int guildLevel) => Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"name\":\"Player\",\"userId\":1,\"isSign\":1,\"parentId\":5,\"wxNumber\":\"\",\"qqNumber\":\"\"," +
             $"\"guildId\":{guildId},\"guildLevel\":{guildLevel}}}}}");
 
         void Friends(int isChannel) => Reply("invite/disciple", $"{{\"code\":200,\"data\":{{\"isChannel\":{isChannel},\"channelBalance\":1250,\"channelTotalCount\":9,\"myBalance\":12.5,\"todayNewAdd\":2,\"totalCount\":3,\"todayRmb\":1.5,\"trialProfit\":7,\"advertisingReward\":3,\"channelReward\":2}}}}");
 
+        /// <summary>The full version (isNeiCe), logged in by phone, the main view's buttons up.</summary>
         void LogIn()
         {
-            var settings = new JObject
-            {
-                ["appVersion"] = "1.0.0",
-                ["server"] = new JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
-                ["playMode"] = "EditorSimulateMode",
-                ["assetsPackageName"] = "ReferralAssets",
-                ["scriptPackageName"] = "ReferralScripts",
-                ["packageFolders"] = new JObject
-                {
-                    ["ReferralAssets"] = new JArray(Path.Combine(Repo, "004_DortaVan", "Prefabs")),
-                    ["ReferralScripts"] = new JArray(Path.Combine(root, "scripts")),
-                },
-                ["hotfoxDate"] = new JArray("DortaVan.dll.bytes"),
-                ["dataFolder"] = Path.Combine(root, "data"),
-                ["NetRoot"] = new JObject { ["isNeiCe"] = true },
-            };
-            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
-            Player.Boot(Path.Combine(root, "settings.json"), false);
-            Until("FullScreen/StartView/PhoneLoginButton");
-            Do("tap FullScreen/StartView/IAgreeToggle", "tap FullScreen/StartView/PhoneLoginButton");
-            Until("FullScreen/LoginView/LoginButton");
-            Do("type FullScreen/LoginView/IdInputField 13800000000", "type FullScreen/LoginView/PasswardInputField pw", "tap FullScreen/LoginView/LoginButton");
+            LogIn("{\"isNeiCe\":true}");
             Until("FullScreen/MainView/ChildBtn");
         }
 
-        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
-        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
-        static string Text(string path) => At(path)?.GetComponent<Text>().text;
-        static void Do(params string[] commands) { foreach (var c in commands) Player.Command(c); }
-        static void Until(string path) => Assert.True(EngineLoop.RunUntil(() => Shown(path)), path);
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
+        new static string Text(string path) => At(path)?.GetComponent<Text>().text;
         static void Tip(string text) => Until(() => Player.Show().Contains("SmartTip(Clone)/Text  \"" + text + "\""));
-        List<LoggedRequest> Sent(string path) => server.Requests.Where(r => r.Path == path).ToList();
 
         void OpenHub()
         {

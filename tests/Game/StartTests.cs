@@ -16,80 +16,38 @@ namespace Tests.Game
     /// from the script package, the start screen; against the server stand-in with replies written here.
     /// </summary>
     [Collection("Engine")]
-    public class StartTests : IDisposable
+    public class StartTests : PlayerGameTests
     {
-        static readonly string Repo = FindRepo();
-        readonly string root = Directory.CreateTempSubdirectory("start").FullName;
-        readonly StandInServer server;
         readonly List<string> log = new();
         const string StartView = "FullScreen/StartView/";
 
-        public StartTests()
+        public StartTests() : base("start", "files")
         {
-            EngineLoop.Reset();
-            Directory.CreateDirectory(Path.Combine(root, "scripts"));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
-            server = new StandInServer(Path.Combine(root, "replies"), Path.Combine(root, "files"));
-            server.Start();
             Debug.LogWritten += OnLog;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             Debug.LogWritten -= OnLog;
-            server.Dispose();
-            EngineLoop.Reset();
-            Directory.Delete(root, true);
+            base.Dispose();
         }
 
         void OnLog(LogType type, string message) { lock (log) log.Add(message); }
 
         bool Logged(string part) { lock (log) return log.Any(l => l.Contains(part)); }
 
-        static string FindRepo()
-        {
-            var dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Program.slnx"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
-
-        void Reply(string path, string json)
-        {
-            string file = Path.Combine(root, "replies", "http", path + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, json);
-        }
-
         void Version(string current, string remark) => Reply("appVersion/getLast",
             $"{{\"code\":200,\"data\":{{\"appVersionAndroid\":\"{current}\",\"remarkAndroid\":\"{remark}\",\"updateUrl\":\"http://127.0.0.1/new.apk\"}}}}");
 
-        /// <summary>Boots as the Player does, with settings written for this test.</summary>
+        /// <summary>Boots as the Player does, in the given play mode, with a build-in folder.</summary>
         void Boot(string netRoot = "{}", string playMode = "EditorSimulateMode")
         {
-            var settings = new JObject
-            {
-                ["appVersion"] = "1.0.0",
-                ["server"] = new JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
-                ["playMode"] = playMode,
-                ["assetsPackageName"] = "StartAssets",
-                ["scriptPackageName"] = "StartScripts",
-                ["packageFolders"] = new JObject
-                {
-                    ["StartAssets"] = new JArray(Path.Combine(Repo, "004_DortaVan", "Prefabs")),
-                    ["StartScripts"] = new JArray(Path.Combine(root, "scripts")),
-                },
-                ["buildinFolder"] = Path.Combine(root, "buildin"),
-                ["hotfoxDate"] = new JArray("DortaVan.dll.bytes"),
-                ["dataFolder"] = Path.Combine(root, "data"),
-                ["NetRoot"] = JObject.Parse(netRoot),
-            };
-            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
-            Player.Boot(Path.Combine(root, "settings.json"), false);
+            var settings = Settings(netRoot);
+            settings["playMode"] = playMode;
+            settings["buildinFolder"] = Path.Combine(root, "buildin");
+            Boot(settings);
         }
 
-        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
-        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
-        static void Do(string command) => Player.Command(command);
         int VersionChecks => server.Requests.Count(r => r.Path == "/appVersion/getLast");
 
         [Fact]

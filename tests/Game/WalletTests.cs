@@ -15,21 +15,13 @@ namespace Tests.Game
     /// view's gold and silver buttons and the dispatch rewards lead on; the server stand-in answers.
     /// </summary>
     [Collection("Engine")]
-    public class WalletTests : IDisposable
+    public class WalletTests : PlayerGameTests
     {
-        static readonly string Repo = FindRepo();
-        readonly string root = Directory.CreateTempSubdirectory("wallet").FullName;
-        readonly StandInServer server;
         const string Gold = "FullScreen/MyGoldNumView/", Row = "/Content/GoldRecordItem(Clone)/", Gift = "UIDialog/TransferGiveAwayView/",
             Sure = "UIDialog/TransferGiveAwaySureView/", Cash = "FullScreen/WithdrawView/", Offer = Cash + "Svc_exchange/Content_exchange/WithdrawViewItemA(Clone)/";
 
-        public WalletTests()
+        public WalletTests() : base("wallet")
         {
-            EngineLoop.Reset();
-            Directory.CreateDirectory(Path.Combine(root, "scripts"));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "DortaVan.dll"), Path.Combine(root, "scripts", "DortaVan.dll.bytes"));
-            server = new StandInServer(Path.Combine(root, "replies"), null);
-            server.Start();
             Reply("appVersion/getLast", "{\"code\":200,\"data\":{\"appVersionAndroid\":\"2.0.0\",\"remarkAndroid\":\"1.0.0\"}}");
             Reply("user/login", "{\"code\":200,\"data\":{\"token\":\"tk\",\"userId\":7}}");
             User("");
@@ -41,66 +33,12 @@ namespace Tests.Game
             Reply("balance/queryList", "{\"code\":200,\"data\":{\"balance\":12.5,\"balanceExchanges\":[{\"id\":3,\"count\":100,\"balance\":1}]}}");
         }
 
-        public void Dispose()
-        {
-            server.Dispose();
-            EngineLoop.Reset();
-            Directory.Delete(root, true);
-        }
-
-        static string FindRepo()
-        {
-            var dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Program.slnx"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
-
-        void Reply(string path, string json)
-        {
-            string file = Path.Combine(root, "replies", "http", path + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, json);
-        }
-
         void User(string fields) => Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"name\":\"老王\",\"userId\":7,\"isSign\":1" + fields + "}}");
 
         static string Details(bool last, int rows) => "{\"code\":200,\"data\":{\"pageInfo\":{\"isLastPage\":" + (last ? "true" : "false") + ",\"list\":[" +
             string.Join(",", Enumerable.Range(0, rows).Select(i => $"{{\"popularity\":2.5,\"reason\":\"商店\",\"type\":{i % 2},\"targetId\":{20000 + i}}}")) + "]}}}";
 
-        void LogIn()
-        {
-            var settings = new JObject
-            {
-                ["appVersion"] = "1.0.0",
-                ["server"] = new JObject { ["address"] = "127.0.0.1", ["port"] = server.Port, ["filesPath"] = "" },
-                ["playMode"] = "EditorSimulateMode",
-                ["assetsPackageName"] = "WalletAssets",
-                ["scriptPackageName"] = "WalletScripts",
-                ["packageFolders"] = new JObject
-                {
-                    ["WalletAssets"] = new JArray(Path.Combine(Repo, "004_DortaVan", "Prefabs")),
-                    ["WalletScripts"] = new JArray(Path.Combine(root, "scripts")),
-                },
-                ["hotfoxDate"] = new JArray("DortaVan.dll.bytes"),
-                ["dataFolder"] = Path.Combine(root, "data"),
-            };
-            File.WriteAllText(Path.Combine(root, "settings.json"), settings.ToString());
-            Player.Boot(Path.Combine(root, "settings.json"), false);
-            Until("FullScreen/StartView/PhoneLoginButton");
-            Do("tap FullScreen/StartView/IAgreeToggle", "tap FullScreen/StartView/PhoneLoginButton");
-            Until("FullScreen/LoginView/LoginButton");
-            Do("type FullScreen/LoginView/IdInputField 13800000000", "type FullScreen/LoginView/PasswardInputField pw", "tap FullScreen/LoginView/LoginButton");
-            Until("FullScreen/MainView");
-        }
-
-        static Transform At(string path) => GameObject.Find("Canvas").transform.Find(path);
-        static bool Shown(string path) => At(path) is Transform t && t.gameObject.activeInHierarchy;
-        static string Text(string path) => At(path).GetComponent<Text>().text;
-        static void Do(params string[] commands) { foreach (var c in commands) Player.Command(c); }
-        static void Until(string path) => Assert.True(EngineLoop.RunUntil(() => Shown(path)), path);
-        static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
         static void Tip(string text) => Until(() => Player.Show().Contains(text));
-        List<LoggedRequest> Sent(string path) => server.Requests.Where(r => r.Path == path).ToList();
 
         void OpenGold()
         {
