@@ -69,7 +69,8 @@ namespace GameServer
         {
             var l = listener;
             listener = null;
-            try { l?.Close(); } catch (ObjectDisposedException) { }
+            // Closing cuts connections that may still be writing a reply; their errors end with the server.
+            try { l?.Close(); } catch (Exception e) when (e is ObjectDisposedException or NotSupportedException or IOException or InvalidOperationException) { }
             DropSockets();
         }
 
