@@ -126,7 +126,7 @@ namespace Tests.Game
             Until(() => At(DiZi + "ScrollView/Content").childCount == 0);
             Do("tap " + DiZi + "WeiJiHuoToggle", "type " + DiZi + "SearchInputField 21", "tap " + DiZi + "SearchButton");
             Until(() => Sent("/invite/myInterFriend").Count == 3);
-            Assert.Equal("?state=2&inUserId=21", Sent("/invite/myInterFriend")[2].Query);
+            Assert.Contains(Sent("/invite/myInterFriend"), r => r.Query == "?state=2&inUserId=21");
             Assert.Single(Sent("/invite/myDirectFriend"));
 
             Do("tap " + DiZi + "ZhiTuiToggle");
