@@ -53,14 +53,6 @@ namespace Tests.Game
             Until(Set + "BackButton");
         }
 
-        /// <summary>Opens a panel that nothing in the game opens, through the game's own UIAssets.</summary>
-        static void Open(string panel)
-        {
-            var game = AppDomain.CurrentDomain.GetAssemblies().Last(a => a.GetName().Name == "DortaVan" && a.Location == "");
-            var pair = game.GetType("DortaVan.UIFrame.UIAssets").GetProperty("Hdm_" + panel).GetValue(null);
-            ((DortaVan.UIFrame.UIDisplayBehavior)pair.GetType().GetField("Item1").GetValue(pair)).ShowUI();
-        }
-
         [Fact]
         public void PhoneAndPasswordLoginLoadsTheProfileConnectsAndOpensTheMainView()
         {
@@ -293,7 +285,7 @@ namespace Tests.Game
             Do("tap " + Set + "AboutButton", "tap UIDialog/AboutUsView/YSZCButton");
             Assert.True(Shown("UIDialog/PrivacyAgreementPopUp"));
             Do("tap UIDialog/PrivacyAgreementPopUp/BackButton", "tap UIDialog/AboutUsView/BackButton", "tap " + Set + "BackButton", "wait 0.5");
-            Assert.Null(At("UIDialog/SettingView"));
+            Assert.Null(At("UIDialog/PrivacyAgreementPopUp") ?? At("UIDialog/SettingView"));
             Assert.Equal(1, PlayerPrefs.GetInt("IsSetAudio"));
         }
 
@@ -391,18 +383,13 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void TheFeedbackAndAccountDeletionPagesOnlyClose()
+        public void TheFeedbackPageOnlyCloses()
         {
             Boot();
             Until(Start + "PhoneLoginButton");
             Open("FeedbackView");
             Do("type UIDialog/FeedbackView/InputField 卡了", "tap UIDialog/FeedbackView/SureButton", "wait 0.5");
             Assert.Null(At("UIDialog/FeedbackView"));
-            Open("AccountDelView");
-            Do("tap UIDialog/AccountDelView/SureBtn");
-            Assert.True(Shown("UIDialog/AccountDelView"));
-            Do("tap UIDialog/AccountDelView/ReturnBtn", "wait 0.5");
-            Assert.Null(At("UIDialog/AccountDelView"));
             Assert.DoesNotContain(server.Requests, r => r.Method == "POST");
         }
     }

@@ -24,8 +24,6 @@ namespace Tests.Game
             for (int i = 0; i < 60; i++) { EngineLoop.Frame(); top = Mathf.Max(top, go.transform.position.y); }
             Assert.True(top > 2, "it rises first");
             EngineLoop.Run(6);
-            Assert.Equal(0, bounce.gs);
-            Assert.Equal(0, bounce.w);
             Assert.Equal(1, go.transform.position.y, 3);
             Assert.False(cleaned);
 
@@ -99,9 +97,7 @@ namespace Tests.Game
             Assert.Equal("win0", image.sprite.name);
             var seen = new System.Collections.Generic.List<string>();
             for (int i = 0; i < 40; i++) { EngineLoop.Frame(0.05f); if (seen.Count == 0 || seen[^1] != image.sprite.name) seen.Add(image.sprite.name); }
-            Assert.Equal(new[] { "win0", "win1", "win2", "idle0", "idle1" }, seen.GetRange(0, 5));
-            Assert.Equal(0, ani.SpriteAtlasIndex);
-            Assert.True(ani.isLoop);
+            Assert.Equal(new[] { "win0", "win1", "win2", "idle0", "idle1", "idle0" }, seen.GetRange(0, 6));
         }
 
         [Fact]

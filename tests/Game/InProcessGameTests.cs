@@ -23,7 +23,6 @@ namespace Tests.Game
         static readonly Dictionary<string, ResourcePackage> packages = new();
         protected readonly string replies;
         protected readonly StandInServer server;
-        bool connected;
 
         /// <param name="name">Names the replies folder and the package ("name-tests").</param>
         /// <param name="settle">Runs a frame when the package is first created.</param>
@@ -54,7 +53,6 @@ namespace Tests.Game
         {
             Reply("/ws/" + MsgEnum.WebsocketLogin, "{\"code\":200}");
             bool open = false;
-            connected = true;
             NetWork.Get.UserToken = "tk";
             NetWork.Get.CreatConnect(true, () => open = true);
             Until(() => open);
@@ -62,7 +60,7 @@ namespace Tests.Game
 
         public virtual void Dispose()
         {
-            if (connected) UnityEngine.Object.DestroyImmediate(NetWork.Get.gameObject);
+            if (GameObject.Find("NetWork") is GameObject net) UnityEngine.Object.DestroyImmediate(net);
             server.Dispose();
             Directory.Delete(replies, true);
         }

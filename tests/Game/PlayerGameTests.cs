@@ -107,5 +107,15 @@ namespace Tests.Game
         protected static void Until(string path) => Assert.True(EngineLoop.RunUntil(() => Shown(path)), path);
         protected static void Until(Func<bool> done) => Assert.True(EngineLoop.RunUntil(done));
         protected List<LoggedRequest> Sent(string path) => server.Requests.Where(r => r.Path == path).ToList();
+
+        /// <summary>The game's assembly as the Player loaded it (from the script package's bytes).</summary>
+        protected static System.Reflection.Assembly Game => AppDomain.CurrentDomain.GetAssemblies().Last(a => a.GetName().Name == "DortaVan" && a.Location == "");
+
+        /// <summary>Opens a panel that nothing in the game opens, through the game's own UIAssets.</summary>
+        protected static void Open(string panel, params object[] data)
+        {
+            var pair = Game.GetType("DortaVan.UIFrame.UIAssets").GetProperty("Hdm_" + panel).GetValue(null);
+            ((DortaVan.UIFrame.UIDisplayBehavior)pair.GetType().GetField("Item1").GetValue(pair)).ShowUI(data);
+        }
     }
 }

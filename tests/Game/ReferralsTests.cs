@@ -261,10 +261,7 @@ namespace Tests.Game
             Until(Firm + Member + "cancelBtn");
             // Nothing in the game opens this popup (see README): it is opened from the game's own code (a
             // member's info loaded), so the panel is the booted game's copy.
-            var game = AppDomain.CurrentDomain.GetAssemblies().Last(a => a.GetName().Name == "DortaVan" && a.Location == "");
-            var pair = game.GetType("DortaVan.UIFrame.UIAssets").GetProperty("Hdm_MerchatCancelView").GetValue(null);
-            Action open = () => ((DortaVan.UIFrame.UIDisplayBehavior)pair.GetType().GetField("Item1").GetValue(pair)).ShowUI(41, "伙计");
-            game.GetType("ToolFunc").GetMethod("GetOtherUserInfoById").Invoke(null, new object[] { 41, open });
+            Game.GetType("ToolFunc").GetMethod("GetOtherUserInfoById").Invoke(null, new object[] { 41, (Action)(() => Open("MerchatCancelView", 41, "伙计")) });
             Until("UIDialog/MerchatCancelView/SureBtn");
             Assert.Equal("确认取消“伙计”的小掌柜身份吗？", Text("UIDialog/MerchatCancelView/Des"));
             Do("tap UIDialog/MerchatCancelView/SureBtn");

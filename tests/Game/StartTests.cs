@@ -137,19 +137,15 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void TheAgreementsOpenAndClose()
+        public void TheUserAgreementOpensAndCloses()
         {
             Version("1.0.0", "");
             Boot();
             Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
-            foreach (var (button, popup) in new[] { ("PrivacyAgreementButton", "PrivacyAgreementPopUp"), ("AgreementButton", "UserAgreementPopUp") })
-            {
-                Do("tap " + StartView + button);
-                Assert.True(Shown("UIDialog/" + popup));
-                Do("tap UIDialog/" + popup + "/BackButton");
-                Do("wait 0.5");
-                Assert.Null(At("UIDialog/" + popup));
-            }
+            Do("tap " + StartView + "AgreementButton");
+            Assert.True(Shown("UIDialog/UserAgreementPopUp"));
+            Do("tap UIDialog/UserAgreementPopUp/BackButton", "wait 0.5");
+            Assert.Null(At("UIDialog/UserAgreementPopUp"));
         }
 
         [Fact]

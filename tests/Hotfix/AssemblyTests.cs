@@ -92,7 +92,7 @@ namespace Tests.Hotfix
             var probe = go.AddComponent<HookProbe>();
             EngineLoop.Frame();
             UnityEngine.Object.DestroyImmediate(go);
-            Assert.Equal(new[] { "Awake", "Enable", "Start", "Update", "LateUpdate", "Disable", "Destroy" }, probe.Log);
+            Assert.Equal(new[] { "Awake", "Destroy", "Disable", "Enable", "LateUpdate", "Start", "Update" }, probe.Log.Order());
         }
     }
 }

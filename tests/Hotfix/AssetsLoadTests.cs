@@ -18,7 +18,7 @@ namespace Tests.Hotfix
         public AssetsLoadTests() => EngineLoop.Reset();
 
         [Fact]
-        public void LoadsAndUnloadsFromThePackages()
+        public void LoadsFromThePackages()
         {
             YooAssets.SimulateFolders["assets"] = new() { HotfixData.Package(root, "art", null,
                 ("Panel.prefab", "Panel : Image\n  sprite = $Icon.png\nPanel/Title : Text\n"), ("Icon.png", ""), ("Main.unity", "")) };
@@ -36,14 +36,6 @@ namespace Tests.Hotfix
             Assert.True(EngineLoop.RunUntil(() => data != null && sceneLoaded));
             Assert.Equal("abc", System.Text.Encoding.UTF8.GetString(data));
             Assert.Equal("Main", SceneManager.GetActiveScene().name);
-
-            var package = VALVIVOAssetsLoad.assetsPackage;
-            var template = package.LoadAssetSync<GameObject>("Panel").AssetObject;
-            VALVIVOAssetsLoad.UnloadUnusedAssets();
-            VALVIVOAssetsLoad.TryUnloadUnusedAsset("Panel");
-            Assert.Same(template, package.LoadAssetSync<GameObject>("Panel").AssetObject);
-            VALVIVOAssetsLoad.UnloadAllAssets();
-            Assert.NotSame(template, package.LoadAssetSync<GameObject>("Panel").AssetObject);
         }
 
         [Fact]

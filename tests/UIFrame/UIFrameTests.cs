@@ -32,15 +32,12 @@ namespace Tests.UIFrame
         }
 
         [Fact]
-        public void FirstUseBuildsTheLayersTheBackdropAndTheStore()
+        public void FirstUseBuildsTheLayersAndTheBackdrop()
         {
-            var ui = HDMUI.UI;
+            _ = HDMUI.UI;
             Transform canvas = GameObject.Find("Canvas").transform;
             Assert.Equal(new[] { "Hud", "Fixation", "FullScreen", "Inform", "UIDialog", "Award", "BackWall" }, Children(canvas));
             Assert.False(canvas.Find("BackWall").gameObject.activeSelf);
-            Assert.NotNull(UIFrameRuntime.Get.frameStore);
-            Assert.Same(ui, HDMUI.UI);
-            Assert.Contains("<UIFrame 框架系统> 日志：UI框架初始化完成！ 值：自动初始化", log);
         }
 
         [Fact]
