@@ -8,6 +8,7 @@
 //   touch FINGER X Y  puts the finger (0, 1) down on the touchscreen at screen point X Y, or moves it
 //   lift FINGER       lifts it (the world map's pan and pinch zoom read these)
 //   drag PATH DX DY   drags the list (ScrollRect) at PATH by DX DY pixels (paging, pull to refresh)
+//   slide PATH VALUE  moves the Slider at PATH to VALUE (its onValueChanged runs, as a drag's would)
 //   push ID JSON      (with --server) the server pushes message ID with data JSON to every socket
 //   drop              (with --server) the server cuts every socket off
 //   show              prints every active object under the Canvas: PATH, kind of control, text; the
@@ -183,6 +184,12 @@ public static class Player
                 if (dragged != null && !EngineLoop.Drag(dragged, new Vector2(float.Parse(pd[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(pd[2], System.Globalization.CultureInfo.InvariantCulture))))
                     Console.WriteLine($"nothing at {pd[0]} takes a drag");
                 break;
+            case "slide":
+                string[] ps = rest.Split(' ');
+                var slid = Find(ps[0]);
+                if (slid?.GetComponent<Slider>() is Slider slider) slider.value = float.Parse(ps[1], System.Globalization.CultureInfo.InvariantCulture);
+                else if (slid != null) Console.WriteLine($"{ps[0]} is not a slider");
+                break;
             case "push" when server != null:
                 string[] pp = rest.Split(' ', 2);
                 server.Push(pp[0], pp.Length > 1 ? pp[1] : "{}");
@@ -191,7 +198,7 @@ public static class Player
                 server.DropSockets();
                 break;
             default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | drag PATH DX DY | touch FINGER X Y | lift FINGER | wait SECONDS | show | quit" + (server != null ? " | push ID JSON | drop" : ""));
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | drag PATH DX DY | slide PATH VALUE | touch FINGER X Y | lift FINGER | wait SECONDS | show | quit" + (server != null ? " | push ID JSON | drop" : ""));
                 return true;
         }
         EngineLoop.Frame(FrameTime);

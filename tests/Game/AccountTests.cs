@@ -280,7 +280,7 @@ namespace Tests.Game
         {
             User("\"isSign\":1,\"inviterVisible\":1");
             OpenSettings();
-            At(Set + "BgAudioSlider").GetComponent<Slider>().value = 0.25f;
+            Do("slide " + Set + "BgAudioSlider 0.25");
             Assert.Equal(0.25f, PlayerPrefs.GetFloat("BgAudio"));
             Assert.False(Shown(Set + "BindWXRow"));
             Do("tap " + Set + "BindPhoneButton");
