@@ -18,7 +18,7 @@ namespace AdSdk
 
     public static class AdService
     {
-        public static float PlaySeconds = 3f;
+        const float PlaySeconds = 3f;
         /// <summary>Host side: an error code that the next video reports instead of playing.</summary>
         public static string FailNext;
         public static string AppId { get; private set; }

@@ -9,14 +9,13 @@ using System.Threading.Tasks;
 
 namespace BestHTTP
 {
-    public enum HTTPMethods { Get, Head, Post, Put, Delete, Patch }
+    public enum HTTPMethods { Get, Post }
 
     public delegate void OnRequestFinishedDelegate(HTTPRequest originalRequest, HTTPResponse response);
 
     public class HTTPResponse
     {
         public int StatusCode { get; internal set; }
-        public bool IsSuccess => StatusCode >= 200 && StatusCode < 300;
         public byte[] Data { get; internal set; }
         public string DataAsText => Data == null ? null : System.Text.Encoding.UTF8.GetString(Data);
     }

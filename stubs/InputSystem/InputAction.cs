@@ -1,6 +1,6 @@
 // Stand-in for Unity's Input System (UnityEngine.InputSystem): an InputAction bound to one control of
 // the touchscreen ("<Touchscreen>/touch0/position" or "<Touchscreen>/touch0/press"); while enabled, a
-// press binding raises started and performed when its finger goes down and canceled when it lifts.
+// press binding raises started when its finger goes down and canceled when it lifts.
 // The touchscreen is a device: the host (the Player's typed commands, tests) moves its fingers.
 using System;
 using System.Collections.Generic;
@@ -10,16 +10,14 @@ namespace UnityEngine.InputSystem
     public class InputAction
     {
         internal static readonly List<InputAction> enabledActions = new List<InputAction>();
-        public readonly string name;
         readonly int touch;
         readonly bool press;
 
-        public event Action<CallbackContext> started, performed, canceled;
+        public event Action<CallbackContext> started, canceled;
         public bool enabled { get; private set; }
 
         public InputAction(string name, string binding)
         {
-            this.name = name;
             var parts = binding.Split('/');
             touch = int.Parse(parts[1].Substring("touch".Length));
             press = parts[2] == "press";
@@ -49,22 +47,17 @@ namespace UnityEngine.InputSystem
         {
             if (!press || finger != touch) return;
             var context = new CallbackContext { action = this };
-            if (down)
-            {
-                started?.Invoke(context);
-                performed?.Invoke(context);
-            }
+            if (down) started?.Invoke(context);
             else canceled?.Invoke(context);
         }
 
         public struct CallbackContext
         {
             public InputAction action;
-            public TValue ReadValue<TValue>() where TValue : struct => action.ReadValue<TValue>();
         }
     }
 
-    /// <summary>The touchscreen device; Press/Move/Release are the host's side of it.</summary>
+    /// <summary>The touchscreen device; Press/Release are the host's side of it.</summary>
     public class Touchscreen
     {
         public static Touchscreen current = new Touchscreen();
@@ -86,8 +79,6 @@ namespace UnityEngine.InputSystem
             pressed[finger] = true;
             foreach (var action in InputAction.enabledActions.ToArray()) action.PressChanged(finger, true);
         }
-
-        public void Move(int finger, Vector2 pos) => position[finger] = pos;
 
         public void Release(int finger)
         {

@@ -1,5 +1,5 @@
 // Stand-in for NativeGallery, the device's photo gallery: SaveImageToGallery writes the image into
-// <Folder>/<album>/<file name> (Folder defaults to Application.persistentDataPath/Gallery) and calls
+// Application.persistentDataPath/Gallery/<album>/<file name> and calls
 // back with success and the saved path, as the device does once the image is stored.
 // GetImageFromGallery hands the callback the image the user picks: the newest image in the gallery
 // folder, or null (cancelled) when there is none.
@@ -14,7 +14,7 @@ public static class NativeGallery
 
     public static void GetImageFromGallery(MediaPickCallback callback, string title = "", string mime = "image/*")
     {
-        string dir = Folder ?? Path.Combine(Application.persistentDataPath, "Gallery"), path = null;
+        string dir = Path.Combine(Application.persistentDataPath, "Gallery"), path = null;
         if (Directory.Exists(dir))
             foreach (var f in new DirectoryInfo(dir).GetFiles("*", SearchOption.AllDirectories))
                 if (path == null || f.LastWriteTimeUtc > File.GetLastWriteTimeUtc(path)) path = f.FullName;
@@ -28,11 +28,9 @@ public static class NativeGallery
         return tex.LoadImage(File.ReadAllBytes(imagePath)) ? tex : null;
     }
 
-    public static string Folder;
-
     public static void SaveImageToGallery(byte[] mediaBytes, string album, string filename, MediaSaveCallback callback = null)
     {
-        string path = Path.Combine(Folder ?? Path.Combine(Application.persistentDataPath, "Gallery"), album, filename);
+        string path = Path.Combine(Application.persistentDataPath, "Gallery", album, filename);
         bool success = false;
         try
         {

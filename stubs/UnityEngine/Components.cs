@@ -1,6 +1,5 @@
 // Stands in for Unity's built-in components and assets: Camera, Canvas, renderers, Sprite/Texture2D, Animator, Animation, audio, colliders.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -22,15 +21,15 @@ namespace UnityEngine
         }
     }
 
-    public class Canvas : Behaviour { public int sortingOrder; }
-    public class CanvasGroup : Behaviour { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true, ignoreParentGroups; }
+    public class Canvas : Behaviour { }
+    public class CanvasGroup : Behaviour { public float alpha = 1f; public bool interactable = true; }
     public class CanvasRenderer : Component { }
     public struct Bounds
     {
         public Vector3 center, size;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
     }
-    public class Renderer : Component { public bool enabled = true; public Material sharedMaterial; public int sortingOrder; }
+    public class Renderer : Component { public bool enabled = true; public Material sharedMaterial; }
     // A sprite covers its pixel size over pixelsPerUnit world units, times the object's scale.
     public class SpriteRenderer : Renderer
     {
@@ -67,7 +66,6 @@ namespace UnityEngine
             width = height = 8;
             return false;
         }
-        public void SetPixel(int x, int y, Color c) { raw = null; pixels ??= new Color[width * height]; if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
         public void ReadPixels(Rect source, int destX, int destY) { raw = null; pixels = new Color[width * height]; }
         public void Apply() { }
         public byte[] EncodeToPNG() => raw ?? Png.Encode(width, height, pixels ?? new Color[width * height]);
@@ -115,17 +113,12 @@ namespace UnityEngine
     }
     public class Material : Object { }
 
-    // The animator only keeps its state: Play and the parameters change it, nothing is animated.
+    // Nothing is animated: Play does nothing.
     public class RuntimeAnimatorController : Object { }
     public class Animator : Behaviour
     {
         public RuntimeAnimatorController runtimeAnimatorController;
-        [NonSerialized] public string CurrentState;
-        [NonSerialized] readonly Dictionary<string, object> parameters = new();
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) => CurrentState = stateName;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is true;
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { }
     }
     public class Animation : Behaviour { }
     public class AudioClip : Object { }

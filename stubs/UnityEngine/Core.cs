@@ -8,7 +8,7 @@ using System.Reflection;
 namespace UnityEngine
 {
     [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+    public enum HideFlags { None = 0, HideInInspector = 2 }
 
     // A destroyed object compares equal to null and converts to false, as in Unity.
     public class Object
@@ -104,13 +104,7 @@ namespace UnityEngine
             yield return this;
             foreach (var ch in tr.children.ToArray()) foreach (var g in ch.go.Tree(includeInactive)) yield return g;
         }
-        public T GetComponentInChildren<T>(bool includeInactive = false) => Tree(includeInactive).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t.parentT) if (t.go.activeInHierarchy && t.go.GetComponent<T>() is T c) return c;
-            return default;
-        }
         public void SendMessage(string methodName, object value)
         {
             foreach (var c in comps.ToArray()) if (c is MonoBehaviour b) Messages.Call(b, methodName, value);
@@ -143,9 +137,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) => go.GetComponent(type);
         public bool TryGetComponent<T>(out T component) => go.TryGetComponent(out component);
         public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
     }
 

@@ -89,7 +89,7 @@ namespace UnityEngine
         public static bool Click(GameObject target)
         {
             if (target == null || !target.activeInHierarchy) return false;
-            var d = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { button = EventSystems.PointerEventData.InputButton.Left, clickCount = 1, clickTime = Time.unscaledTime, eligibleForClick = true, rawPointerPress = target, pointerEnter = target };
+            var d = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { button = EventSystems.PointerEventData.InputButton.Left };
             var click = EventSystems.ExecuteEvents.GetEventHandler<EventSystems.IPointerClickHandler>(target);
             d.pointerPress = EventSystems.ExecuteEvents.ExecuteHierarchy(target, d, EventSystems.ExecuteEvents.pointerDownHandler) ?? click;
             EventSystems.ExecuteEvents.Execute(d.pointerPress, d, EventSystems.ExecuteEvents.pointerUpHandler);
@@ -100,14 +100,12 @@ namespace UnityEngine
         public static bool Drag(GameObject target, Vector2 delta, int steps = 5)
         {
             if (target == null || !target.activeInHierarchy) return false;
-            var d = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { button = EventSystems.PointerEventData.InputButton.Left, rawPointerPress = target, pointerEnter = target };
+            var d = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { button = EventSystems.PointerEventData.InputButton.Left };
             var h = EventSystems.ExecuteEvents.GetEventHandler<EventSystems.IDragHandler>(target);
             if (h == null) return false;
-            d.pointerDrag = h; d.dragging = true;
             EventSystems.ExecuteEvents.Execute(h, d, EventSystems.ExecuteEvents.initializePotentialDrag);
             EventSystems.ExecuteEvents.Execute(h, d, EventSystems.ExecuteEvents.beginDragHandler);
-            for (int i = 0; i < steps; i++) { d.delta = delta / steps; d.position += d.delta; EventSystems.ExecuteEvents.Execute(h, d, EventSystems.ExecuteEvents.dragHandler); }
-            d.dragging = false;
+            for (int i = 0; i < steps; i++) { d.delta = delta / steps; EventSystems.ExecuteEvents.Execute(h, d, EventSystems.ExecuteEvents.dragHandler); }
             EventSystems.ExecuteEvents.Execute(h, d, EventSystems.ExecuteEvents.endDragHandler);
             return true;
         }
@@ -219,12 +217,9 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        internal static void Advance(float dt) { frameCount++; unscaledDeltaTime = dt; unscaledTime += dt; deltaTime = dt * timeScale; time += deltaTime; }
-        internal static void ResetClock() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1; }
+        internal static void Advance(float dt) { frameCount++; deltaTime = dt; time += dt; }
+        internal static void ResetClock() { time = deltaTime = 0; frameCount = 0; }
     }
 
     public class YieldInstruction { }
@@ -248,13 +243,6 @@ namespace UnityEngine
     }
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
-    }
     // Finishes on the frame loop once doneWhen holds; completed runs then (or at once when added after).
     public class AsyncOperation : YieldInstruction
     {
@@ -264,7 +252,6 @@ namespace UnityEngine
         internal AsyncOperation(Func<bool> doneWhen) { this.doneWhen = doneWhen; EngineLoop.ops.Add(this); }
         public bool isDone { get { Poll(); return finished; } }
         public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
         public event Action<AsyncOperation> completed { add { if (finished) value(this); else onDone += value; } remove => onDone -= value; }
         internal void Poll()
         {

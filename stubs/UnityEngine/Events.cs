@@ -86,7 +86,6 @@ namespace UnityEngine.EventSystems
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IScrollHandler : IEventSystemHandler { void OnScroll(PointerEventData eventData); }
 
     public class BaseEventData
     {
@@ -95,13 +94,10 @@ namespace UnityEngine.EventSystems
     }
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left, Right, Middle }
+        public enum InputButton { Left }
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public GameObject pointerEnter, pointerPress, rawPointerPress, pointerDrag;
-        public bool eligibleForClick, useDragThreshold = true, dragging;
-        public int pointerId, clickCount;
-        public float clickTime;
-        public Vector2 position, delta, pressPosition, scrollDelta;
+        public GameObject pointerPress;
+        public Vector2 delta;
         public InputButton button;
     }
 
@@ -125,8 +121,6 @@ namespace UnityEngine.EventSystems
     {
         public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
         static PointerEventData P(BaseEventData d) => d as PointerEventData ?? new PointerEventData(d?.currentEventSystem);
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler => (h, d) => h.OnPointerEnter(P(d));
-        public static EventFunction<IPointerExitHandler> pointerExitHandler => (h, d) => h.OnPointerExit(P(d));
         public static EventFunction<IPointerDownHandler> pointerDownHandler => (h, d) => h.OnPointerDown(P(d));
         public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, d) => h.OnPointerUp(P(d));
         public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, d) => h.OnPointerClick(P(d));
@@ -134,7 +128,6 @@ namespace UnityEngine.EventSystems
         public static EventFunction<IBeginDragHandler> beginDragHandler => (h, d) => h.OnBeginDrag(P(d));
         public static EventFunction<IDragHandler> dragHandler => (h, d) => h.OnDrag(P(d));
         public static EventFunction<IEndDragHandler> endDragHandler => (h, d) => h.OnEndDrag(P(d));
-        public static EventFunction<IScrollHandler> scrollHandler => (h, d) => h.OnScroll(P(d));
 
         // Only enabled components of an active object handle events; a handler's exception is logged, as Unity does.
         static List<T> Handlers<T>(GameObject go) => go == null || !go.activeInHierarchy ? new List<T>() : go.GetComponents<Component>().Where(c => c is T && (c is not Behaviour b || b.isActiveAndEnabled)).Cast<T>().ToList();
@@ -158,15 +151,13 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag, Drop, Scroll, UpdateSelected, Select, Deselect, Move, InitializePotentialDrag, BeginDrag, EndDrag, Submit, Cancel }
-    public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IScrollHandler
+    public enum EventTriggerType { PointerDown, PointerUp, PointerClick, Drag, Scroll, InitializePotentialDrag, BeginDrag, EndDrag }
+    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         [Serializable] public class TriggerEvent : UnityEvent<BaseEventData> { }
         [Serializable] public class Entry { public EventTriggerType eventID = EventTriggerType.PointerClick; public TriggerEvent callback = new(); }
         public List<Entry> triggers = new();
         void Run(EventTriggerType id, BaseEventData d) { foreach (var e in triggers.ToArray()) if (e.eventID == id) e.callback?.Invoke(d); }
-        public virtual void OnPointerEnter(PointerEventData d) => Run(EventTriggerType.PointerEnter, d);
-        public virtual void OnPointerExit(PointerEventData d) => Run(EventTriggerType.PointerExit, d);
         public virtual void OnPointerDown(PointerEventData d) => Run(EventTriggerType.PointerDown, d);
         public virtual void OnPointerUp(PointerEventData d) => Run(EventTriggerType.PointerUp, d);
         public virtual void OnPointerClick(PointerEventData d) => Run(EventTriggerType.PointerClick, d);
@@ -174,6 +165,5 @@ namespace UnityEngine.EventSystems
         public virtual void OnBeginDrag(PointerEventData d) => Run(EventTriggerType.BeginDrag, d);
         public virtual void OnDrag(PointerEventData d) => Run(EventTriggerType.Drag, d);
         public virtual void OnEndDrag(PointerEventData d) => Run(EventTriggerType.EndDrag, d);
-        public virtual void OnScroll(PointerEventData d) => Run(EventTriggerType.Scroll, d);
     }
 }

@@ -3,5 +3,5 @@ namespace UnityEngine { public sealed class GraphicsBuffer { } }
 namespace UnityEngine.Audio { public class AudioMixer : Object { } }
 namespace UnityEngine.Rendering { public class SortingGroup : Behaviour { } }
 namespace UnityEngine.Profiling { public static class Profiler { } }
-namespace UnityEngine.Serialization { public class FormerlySerializedAsAttribute : System.Attribute { public FormerlySerializedAsAttribute(string oldName) { } } }
-namespace Unity.Collections { public enum Allocator { Invalid, None, Temp, TempJob, Persistent } }
+namespace UnityEngine.Serialization { public class FormerlySerializedAsAttribute : System.Attribute { } }
+namespace Unity.Collections { public enum Allocator { } }

@@ -10,7 +10,6 @@ namespace UnityEngine
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
         public static float Sqrt(float f) => MathF.Sqrt(f);
-        public static float Abs(float f) => MathF.Abs(f);
         public static float Min(float a, float b) => a < b ? a : b;
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
@@ -131,9 +130,7 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white => new(1, 1, 1, 1);
-        public static Color black => new(0, 0, 0, 1);
         public static Color red => new(1, 0, 0, 1);
-        public static Color green => new(0, 1, 0, 1);
         public static Color yellow => new(1, 0.92156863f, 0.015686275f, 1);
         public static Color grey => new(0.5f, 0.5f, 0.5f, 1);
         public static Color clear => new(0, 0, 0, 0);

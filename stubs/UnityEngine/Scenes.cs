@@ -11,7 +11,6 @@ namespace UnityEngine.SceneManagement
         internal int handle;
         public string name { get { int h = handle; return SceneManager.loaded.FirstOrDefault(s => s.handle == h).name; } }
         public bool isLoaded { get { int h = handle; return SceneManager.loaded.Any(s => s.handle == h); } }
-        public bool IsValid() => handle > 0;
     }
 
     public static class SceneManager
@@ -26,8 +25,7 @@ namespace UnityEngine.SceneManagement
         {
             bool done = false;
             var op = new AsyncOperation(() => done);
-            void Try() { if (op.allowSceneActivation) { Load(sceneName, mode); done = true; op.Poll(); } else EngineLoop.AtEndOfFrame(Try); }
-            EngineLoop.AtEndOfFrame(Try);
+            EngineLoop.AtEndOfFrame(() => { Load(sceneName, mode); done = true; op.Poll(); });
             return op;
         }
         static void Load(string name, LoadSceneMode mode)

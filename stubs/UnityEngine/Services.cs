@@ -1,4 +1,4 @@
-// Stands in for Unity's services: Debug, JsonUtility, PlayerPrefs, Application, Screen, Input, Resources, GUIUtility, SystemInfo, Android bridge.
+// Stands in for Unity's services: Debug, JsonUtility, PlayerPrefs, Application, Screen, Input, Resources, GUIUtility, Android bridge.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,17 +9,16 @@ using Newtonsoft.Json.Serialization;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Warning, Log, Exception }
 
     public static class Debug
     {
         public static event Action<LogType, string> LogWritten;
-        public static bool ToConsole { get; set; } = true;
         static readonly object gate = new();
         static void Write(LogType type, object message)
         {
             string s = message is null ? "Null" : message.ToString();
-            lock (gate) if (ToConsole) Console.WriteLine(type == LogType.Log ? s : $"[{type}] {s}");
+            lock (gate) Console.WriteLine(type == LogType.Log ? s : $"[{type}] {s}");
             LogWritten?.Invoke(type, s);
         }
         public static void Log(object message) => Write(LogType.Log, message);
@@ -40,8 +39,6 @@ namespace UnityEngine
             }
         }
         static readonly JsonSerializerSettings settings = new() { ContractResolver = new FieldsOnly(), ReferenceLoopHandling = ReferenceLoopHandling.Ignore, ObjectCreationHandling = ObjectCreationHandling.Replace };
-        public static string ToJson(object obj) => ToJson(obj, false);
-        public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, settings);
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
         public static object FromJson(string json, Type type)
         {
@@ -50,7 +47,6 @@ namespace UnityEngine
             JsonConvert.PopulateObject(json, o, settings);
             return o;
         }
-        public static void FromJsonOverwrite(string json, object objectToOverwrite) => JsonConvert.PopulateObject(json, objectToOverwrite, settings);
     }
 
     public static class PlayerPrefs
@@ -77,9 +73,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) => D.TryGetValue(key, out var v) && v is long l ? (int)l : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => D.TryGetValue(key, out var v) && v is double d ? (float)d : defaultValue;
         public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        public static bool HasKey(string key) => D.ContainsKey(key);
-        public static void DeleteKey(string key) { lock (typeof(PlayerPrefs)) { if (D.Remove(key)) Save(); } }
-        public static void DeleteAll() { lock (typeof(PlayerPrefs)) { D.Clear(); Save(); } }
         public static void Save()
         {
             var dir = Path.GetDirectoryName(Path.GetFullPath(FilePath));
@@ -88,17 +81,11 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-
-    // Quit only sets isQuitting and raises quitting (after OnApplicationQuit on live behaviours); the host ends the process.
+    // Quit only sets isQuitting (after OnApplicationQuit on live behaviours); the host ends the process.
     public static class Application
     {
-        public static event Action quitting;
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static string version { get; set; } = "1.0";
-        public static bool isEditor { get; set; }
         public static bool isPlaying => true;
-        public static int targetFrameRate { get; set; } = -1;
         public static bool isQuitting { get; private set; }
         public static string persistentDataPath { get; set; } = Path.GetFullPath("PersistentData");
         public static void Quit()
@@ -106,7 +93,6 @@ namespace UnityEngine
             isQuitting = true;
             Debug.Log("Application.Quit");
             foreach (var b in EngineLoop.behaviours.ToArray()) if (!b.destroyed && b.awoken) Messages.Call(b, "OnApplicationQuit");
-            quitting?.Invoke();
         }
         public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
         internal static void ResetState() => isQuitting = false;
@@ -118,10 +104,9 @@ namespace UnityEngine
         public static int height { get; set; } = 1920;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began }
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public int tapCount { get; set; }
         public TouchPhase phase { get; set; }

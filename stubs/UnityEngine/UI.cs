@@ -20,12 +20,10 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
     }
-    public class RawImage : MaskableGraphic { public Texture texture; }
     public class Text : MaskableGraphic
     {
         [SerializeField] string m_Text = "";
         public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
-        public int fontSize = 14;
     }
 
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
@@ -40,7 +38,7 @@ namespace UnityEngine.UI
             for (var t = transform; t != null; t = t.parent)
             {
                 var g = t.GetComponent<CanvasGroup>();
-                if (g != null && g.enabled) { if (!g.interactable) return false; if (g.ignoreParentGroups) break; }
+                if (g != null && g.enabled && !g.interactable) return false;
             }
             return true;
         }
@@ -77,12 +75,12 @@ namespace UnityEngine.UI
             if (newGroup != null && IsActive()) newGroup.RegisterToggle(this);
             if (newGroup != null && m_IsOn && IsActive()) newGroup.NotifyToggleOn(this);
         }
-        // In an active group turning on turns the others off, and the last one on stays on unless the group allows none.
+        // In an active group turning on turns the others off, and the last one on stays on.
         internal void Set(bool value, bool sendCallback)
         {
             if (m_IsOn == value) return;
             m_IsOn = value;
-            if (m_Group != null && m_Group.isActiveAndEnabled && IsActive() && (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff)))
+            if (m_Group != null && m_Group.isActiveAndEnabled && IsActive() && (m_IsOn || !m_Group.AnyTogglesOn()))
             {
                 m_IsOn = true;
                 m_Group.NotifyToggleOn(this, sendCallback);
@@ -98,7 +96,6 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : UIBehaviour
     {
-        public bool allowSwitchOff;
         [NonSerialized] readonly List<Toggle> m_Toggles = new();
         protected override void Start() => EnsureValidState();
         protected override void OnEnable() => EnsureValidState();
@@ -108,7 +105,7 @@ namespace UnityEngine.UI
         public bool AnyTogglesOn() => m_Toggles.Any(t => t.isOn);
         public void EnsureValidState()
         {
-            if (!allowSwitchOff && !AnyTogglesOn() && m_Toggles.Count != 0) m_Toggles[0].isOn = true;
+            if (!AnyTogglesOn() && m_Toggles.Count != 0) m_Toggles[0].isOn = true;
             var first = m_Toggles.FirstOrDefault(t => t.isOn);
             foreach (var t in m_Toggles.ToArray()) if (t.isOn && t != first) t.isOn = false;
         }
@@ -118,16 +115,13 @@ namespace UnityEngine.UI
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
         [SerializeField] float m_Value;
-        public float minValue, maxValue = 1f;
-        public bool wholeNumbers;
         public SliderEvent onValueChanged = new();
         public virtual float value
         {
             get => m_Value;
             set
             {
-                float v = Mathf.Clamp(value, Mathf.Min(minValue, maxValue), Mathf.Max(minValue, maxValue));
-                if (wholeNumbers) v = MathF.Round(v);
+                float v = Mathf.Clamp01(value);
                 if (m_Value == v) return;
                 m_Value = v;
                 onValueChanged.Invoke(v);
@@ -144,40 +138,32 @@ namespace UnityEngine.UI
     }
 
     // Scrolling moves the content; positions are read with the content anchored at the top-left of the view.
-    public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler
+    public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler, IDragHandler
     {
-        public enum MovementType { Unrestricted, Elastic, Clamped }
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
-        public RectTransform content, viewport;
-        public bool horizontal = true, vertical = true;
-        public MovementType movementType = MovementType.Elastic;
-        public float scrollSensitivity = 1f;
+        public RectTransform content;
         [SerializeField] ScrollRectEvent m_OnValueChanged = new();
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-        [NonSerialized] public Vector2 velocity;
         [NonSerialized] Vector2 prevPosition;
         [NonSerialized] bool dragging, hasPrev;
-        RectTransform View => viewport != null ? viewport : transform as RectTransform;
+        RectTransform View => transform as RectTransform;
         Vector2 Hidden => content == null ? Vector2.zero : Vector2.Max(Vector2.zero, content.rect.size - View.rect.size);
         public Vector2 normalizedPosition
         {
             get => content == null ? Vector2.zero : new(Hidden.x > 0 ? Mathf.Clamp01(-content.anchoredPosition.x / Hidden.x) : 0f, Hidden.y > 0 ? Mathf.Clamp01(1f - content.anchoredPosition.y / Hidden.y) : 1f);
             set { if (content != null) content.anchoredPosition = new Vector2(-Mathf.Clamp01(value.x) * Hidden.x, (1f - Mathf.Clamp01(value.y)) * Hidden.y); }
         }
-        public virtual void OnInitializePotentialDrag(PointerEventData eventData) => velocity = Vector2.zero;
+        public virtual void OnInitializePotentialDrag(PointerEventData eventData) { }
         public virtual void OnBeginDrag(PointerEventData eventData) { if (IsActive()) dragging = true; }
         public virtual void OnEndDrag(PointerEventData eventData) => dragging = false;
         public virtual void OnDrag(PointerEventData eventData) { if (dragging && IsActive()) Move(eventData.delta); }
-        public virtual void OnScroll(PointerEventData data) { if (IsActive()) { Move(new Vector2(data.scrollDelta.x, -data.scrollDelta.y) * scrollSensitivity); Clamp(); } }
+        public virtual void OnScroll(PointerEventData data) { }
         void Move(Vector2 d)
         {
-            if (content == null) return;
-            content.anchoredPosition += new Vector2(horizontal ? d.x : 0, vertical ? d.y : 0);
-            if (movementType == MovementType.Clamped) Clamp();
+            if (content != null) content.anchoredPosition += d;
         }
         void Clamp()
         {
-            if (content == null || movementType == MovementType.Unrestricted) return;
             var p = content.anchoredPosition; var h = Hidden;
             content.anchoredPosition = new Vector2(Mathf.Clamp(p.x, -h.x, 0), Mathf.Clamp(p.y, 0, h.y));
         }
@@ -185,7 +171,7 @@ namespace UnityEngine.UI
         protected virtual void LateUpdate()
         {
             if (content == null) return;
-            if (!dragging && movementType == MovementType.Elastic) Clamp();
+            if (!dragging) Clamp();
             var pos = content.anchoredPosition;
             if (hasPrev && pos == prevPosition) return;
             bool fire = hasPrev; hasPrev = true; prevPosition = pos;
@@ -195,68 +181,52 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable, IPointerClickHandler
     {
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+        public enum ContentType { Standard, IntegerNumber, Password }
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         [Serializable] public class EndEditEvent : UnityEvent<string> { }
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         [SerializeField] string m_Text = "";
         public ContentType contentType;
-        public int characterLimit;
-        public bool readOnly;
         public EndEditEvent onEndEdit = new();
         public OnChangeEvent onValueChanged = new();
         public Graphic placeholder;
         [NonSerialized] public OnValidateInput onValidateInput;
-        public bool isFocused { get; private set; }
         public string text { get => m_Text; set => SetText(value); }
-        // Text set by code goes through the same validation and limit as typed text.
+        // Text set by code goes through the same validation as typed text.
         void SetText(string value)
         {
             value = (value ?? "").Replace("\n", "").Replace("\t", "");
             if (m_Text == value) return;
             var validator = onValidateInput ?? Validate;
-            int n = characterLimit > 0 ? Math.Min(characterLimit, value.Length) : value.Length;
             var s = "";
-            for (int i = 0; i < n; i++) { char c = validator(s, s.Length, value[i]); if (c != 0) s += c; }
+            for (int i = 0; i < value.Length; i++) { char c = validator(s, s.Length, value[i]); if (c != 0) s += c; }
             m_Text = s;
             onValueChanged.Invoke(m_Text);
         }
         char Validate(string text, int pos, char ch)
         {
-            switch (contentType)
-            {
-                case ContentType.IntegerNumber or ContentType.DecimalNumber or ContentType.Pin:
-                    if (ch >= '0' && ch <= '9') return ch;
-                    if (ch == '-' && pos == 0 && contentType != ContentType.Pin && !text.Contains('-')) return ch;
-                    return ch == '.' && contentType == ContentType.DecimalNumber && !text.Contains('.') ? ch : '\0';
-                case ContentType.Alphanumeric: return char.IsAsciiLetterOrDigit(ch) ? ch : '\0';
-                case ContentType.Name: return char.IsLetter(ch) || (ch == ' ' && pos > 0 && text[pos - 1] != ' ') || ch == '\'' ? ch : '\0';
-                case ContentType.EmailAddress: return char.IsAsciiLetterOrDigit(ch) || "!#$%&'*+-/=?^_`{|}~.".Contains(ch) || (ch == '@' && !text.Contains('@')) ? ch : '\0';
-            }
-            return ch;
+            if (contentType != ContentType.IntegerNumber || (ch >= '0' && ch <= '9')) return ch;
+            return ch == '-' && pos == 0 && !text.Contains('-') ? ch : '\0';
         }
-        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isFocused = true; }
+        public virtual void OnPointerClick(PointerEventData eventData) { }
         public void ForceLabelUpdate() { }
 
-        // Host side: types characters as a player would (each validated and counted against the limit), then ends the edit.
+        // Host side: types characters as a player would (each validated), then ends the edit.
         public void TypeText(string chars)
         {
-            if (!IsActive() || !IsInteractable() || readOnly) return;
-            isFocused = true;
+            if (!IsActive() || !IsInteractable()) return;
             foreach (char ch in chars)
             {
                 if (ch == '\b') { if (m_Text.Length > 0) { m_Text = m_Text[..^1]; onValueChanged.Invoke(m_Text); } continue; }
-                if (characterLimit > 0 && m_Text.Length >= characterLimit) break;
                 char c = onValidateInput != null ? onValidateInput(m_Text, m_Text.Length, ch) : Validate(m_Text, m_Text.Length, ch);
                 if (c == 0) continue;
                 m_Text += c;
                 onValueChanged.Invoke(m_Text);
             }
-            isFocused = false;
             onEndEdit.Invoke(m_Text);
         }
     }
 
-    public class LayoutElement : UIBehaviour { public bool ignoreLayout; public float minWidth = -1, minHeight = -1, preferredWidth = -1, preferredHeight = -1; }
-    public class GridLayoutGroup : UIBehaviour { public Vector2 cellSize = new(100, 100), spacing; public int constraintCount = 2; }
+    public class LayoutElement : UIBehaviour { }
+    public class GridLayoutGroup : UIBehaviour { }
 }

@@ -28,8 +28,6 @@ namespace YooAsset
         internal IEnumerable<string> Urls(string path) =>
             hosts.Select(h => $"{h.TrimEnd('/')}/{Uri.EscapeDataString(PackageName)}/{string.Join("/", path.Split('/').Select(Uri.EscapeDataString))}");
 
-        public string GetPackageVersion() => version;
-
         public PackageOperation InitializeAsync(EPlayMode playMode, string defaultHostServer = null, string fallbackHostServer = null)
         {
             this.playMode = playMode;

@@ -69,7 +69,7 @@ namespace Tests.Game
             {
                 EngineLoop.Frame();
                 var d = go.transform.localPosition - new Vector3(10, 20, 0);
-                Assert.True(Mathf.Abs(d.x) <= 5 && Mathf.Abs(d.y) <= 2.5f && Mathf.Abs(d.z) <= 2.5f);
+                Assert.True(System.MathF.Abs(d.x) <= 5 && System.MathF.Abs(d.y) <= 2.5f && System.MathF.Abs(d.z) <= 2.5f);
                 moved |= d.sqrMagnitude > 0.25f;
             }
             Assert.True(moved);
@@ -118,9 +118,8 @@ namespace Tests.Game
             int clicks = 0;
             click.onClick = _ => clicks++;
             EngineLoop.Frame();
-            var data = new PointerEventData(null) { button = PointerEventData.InputButton.Left, position = Vector2.zero, delta = new Vector2(0, 50) };
+            var data = new PointerEventData(null) { button = PointerEventData.InputButton.Left, delta = new Vector2(0, 50) };
             ExecuteEvents.Execute(row, data, ExecuteEvents.beginDragHandler);
-            data.position = new Vector2(0, 50);
             ExecuteEvents.Execute(row, data, ExecuteEvents.dragHandler);
             ExecuteEvents.Execute(row, data, ExecuteEvents.endDragHandler);
             Assert.NotEqual(0, list.content.anchoredPosition.y);

@@ -284,10 +284,10 @@ namespace Tests.Game
             var screen = Touchscreen.current;
             screen.Press(0, new Vector2(500, 500));
             EngineLoop.Frame();
-            screen.Move(0, new Vector2(300, 400));
+            screen.Press(0, new Vector2(300, 400));
             EngineLoop.Run(0.2f);
             Assert.Equal((2f, 0f), (map.mapCam.transform.position.x, map.mapCam.transform.position.y));
-            screen.Move(0, new Vector2(-3000, 400));
+            screen.Press(0, new Vector2(-3000, 400));
             EngineLoop.Run(0.2f);
             Assert.Equal(14.375f, map.mapCam.transform.position.x, 3);
             screen.Release(0);
@@ -295,10 +295,10 @@ namespace Tests.Game
             screen.Press(0, new Vector2(500, 500));
             screen.Press(1, new Vector2(500, 600));
             EngineLoop.Frame();
-            screen.Move(1, new Vector2(500, 1112));
+            screen.Press(1, new Vector2(500, 1112));
             EngineLoop.Run(0.2f);
             Assert.Equal(8, map.mapCam.orthographicSize);
-            screen.Move(1, new Vector2(500, 500));
+            screen.Press(1, new Vector2(500, 500));
             EngineLoop.Run(0.2f);
             Assert.Equal(10, map.mapCam.orthographicSize);
             screen.Release(1);
@@ -307,7 +307,7 @@ namespace Tests.Game
             map.EnableDisableZoomAndPan(false);
             screen.Press(0, new Vector2(500, 500));
             EngineLoop.Frame();
-            screen.Move(0, new Vector2(2500, 500));
+            screen.Press(0, new Vector2(2500, 500));
             EngineLoop.Run(0.2f);
             Assert.Equal(14.375f, map.mapCam.transform.position.x, 3);
         }

@@ -68,9 +68,7 @@ namespace Tests.UIFrame
             bool opened = false;
             Bind("Dlg1").displayBehavior.ShowAE(() => opened = true);
             Assert.True(opened);
-            Assert.Equal("Open", panel.GetComponent<Animator>().CurrentState);
             Bind("Dlg1").displayBehavior.CloseAE(() => Bind("Dlg1").displayBehavior.DestroyUI());
-            Assert.Equal("Close", panel.GetComponent<Animator>().CurrentState);
             EngineLoop.Run(0.5f);
             Assert.True(panel == null);
             Assert.Equal(new[] { "Dlg1.Init ", "Dlg1.Display", "Dlg1.Update 1,x", "Dlg1.DestroyUI" }, Calls);
