@@ -31,33 +31,22 @@ public class AudioManager : MonoSingleton<AudioManager>
 namespace DrateNia.Audio
 {
     /// <summary>
-    /// Stands in for the device's sound output: it keeps what plays at which volume and logs it.
+    /// Stands in for the device's sound output: it logs what plays at which volume.
     /// </summary>
     public static class SoundDevice
     {
-        public static string Music { get; private set; } = "";
-        public static float MusicVolume { get; private set; } = 1;
-        public static float EffectVolume { get; private set; } = 1;
-        public static string LastEffect { get; private set; }
-
         public static void PlayMusic(string clip, float volume)
         {
-            Music = clip;
-            MusicVolume = volume;
             Debug.Log($"[Sound] music {(clip == "" ? "stops" : clip)} (volume {volume})");
         }
 
         public static void PlayEffect(string clip, bool loop, float volume)
         {
-            LastEffect = clip;
-            EffectVolume = volume;
             Debug.Log($"[Sound] {clip}{(loop ? " looped" : "")} (volume {volume})");
         }
 
         public static void SetVolumes(float music, float effects)
         {
-            MusicVolume = music;
-            EffectVolume = effects;
             Debug.Log($"[Sound] volumes music {music}, effects {effects}");
         }
     }
