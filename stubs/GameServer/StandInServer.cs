@@ -9,8 +9,6 @@
 //         is logged as ("WS", id, data) and answered by {"msgId":"<id>","data":<file>} from
 //         <replies>/ws/<id>.json; no file -> no answer (logged).
 //   Push(id, json) sends a message to every client; DropSockets() cuts them off (not a clean close).
-// Program: GameServer <port> <repliesFolder> <staticFolder>; stdin lines "push <id> <json>" and
-// "drop" do the same; an empty line or end of input stops it.
 // In-process: using var s = new GameServer.StandInServer(replies, statics, port); s.Start();
 //             s.BaseUrl ("http://127.0.0.1:<port>/"), s.Requests; port 0 picks a free port.
 using System;
@@ -208,24 +206,6 @@ namespace GameServer
         public void DropSockets()
         {
             lock (sockets) foreach (var c in sockets) { c.ws.Abort(); c.ctx.Response.Abort(); }
-        }
-    }
-
-    public static class Program
-    {
-        public static void Main(string[] args)
-        {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
-            using var server = new StandInServer(args.Length > 1 ? args[1] : "replies", args.Length > 2 ? args[2] : "static", port);
-            server.Start();
-            Console.WriteLine($"[GameServer] listening on {server.BaseUrl}");
-            string line;
-            while (!string.IsNullOrEmpty(line = Console.ReadLine()))
-            {
-                var words = line.Split(' ', 3);
-                if (words[0] == "push" && words.Length == 3) server.Push(words[1], words[2]);
-                else if (words[0] == "drop") server.DropSockets();
-            }
         }
     }
 }
