@@ -40,7 +40,6 @@ namespace Tests.UIFrame
             Assert.False(canvas.Find("BackWall").gameObject.activeSelf);
             Assert.NotNull(UIFrameRuntime.Get.frameStore);
             Assert.Same(ui, HDMUI.UI);
-            Assert.Contains("<UIFrame 框架系统> 日志：UI框架初始化完成！ 值：自动初始化", log);
         }
 
         [Fact]

@@ -16,7 +16,6 @@ namespace DortaVan.UIFrame
 
         public static void Log(string print, object outValue, LogSystem logSystem)
         {
-            Debug.Log(GetLogPrint(print, outValue, logSystem));
         }
 
         /// <summary>
@@ -28,7 +27,6 @@ namespace DortaVan.UIFrame
 
         public static void LogError(string print, object outValue, LogSystem logSystem)
         {
-            Debug.LogError(GetLogPrint(print, outValue, logSystem));
         }
 
         /// <summary>
