@@ -519,7 +519,7 @@ public class ChengJiuQuestView : IUIDisplayLife, IEventListener
                     });
                     break;
                 }
-            case QuestDataAchievement.QuestDataAchievementState.ConditonNotEnough:
+            case QuestDataAchievement.QuestDataAchievementState.NotFinished:
                 {
                     inProgress.gameObject.SetActive(true);
                     // This button gets an empty listener so a clicked in-progress row does
@@ -595,7 +595,7 @@ public class ChengJiuQuestView : IUIDisplayLife, IEventListener
                     });
                     break;
                 }
-            case QuestDataTimeLimit.QuestDataTimeLimitState.ConditonNotEnough:
+            case QuestDataTimeLimit.QuestDataTimeLimitState.NotFinished:
                 {
                     inProgress.gameObject.SetActive(true);
                     break;
@@ -662,7 +662,7 @@ public class ChengJiuQuestView : IUIDisplayLife, IEventListener
                     });
                     break;
                 }
-            case QuestDataWelfare.QuestDataWelfareState.ConditonNotEnough:
+            case QuestDataWelfare.QuestDataWelfareState.NotFinished:
                 {
                     inProgress.gameObject.SetActive(true);
                     break;

@@ -24,7 +24,6 @@ public class QuestDataTimeLimit{
     /// </summary>
     public enum QuestDataTimeLimitState{
         NotFinished,
-        InProgress = NotFinished, ConditonNotEnough = NotFinished,
         CanClaim,
         Claimed,
     }
@@ -46,7 +45,6 @@ public class QuestDataAchievement{
 
     public enum QuestDataAchievementState{
         NotFinished,
-        InProgress = NotFinished, ConditonNotEnough = NotFinished,
         CanClaim,
         Claimed,
     }
@@ -69,7 +67,6 @@ public class QuestDataWelfare{
 
     public enum QuestDataWelfareState{
         NotFinished,
-        InProgress = NotFinished, ConditonNotEnough = NotFinished,
         CanClaim,
         Claimed,
     }

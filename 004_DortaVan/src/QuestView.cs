@@ -499,7 +499,7 @@ public class QuestView : IUIDisplayLife, IEventListener
                 );
             });
         }
-        else if (d.state == QuestDataAchievement.QuestDataAchievementState.InProgress)
+        else if (d.state == QuestDataAchievement.QuestDataAchievementState.NotFinished)
         {
             inPrgs.gameObject.SetActive(true);
         }
@@ -562,7 +562,7 @@ public class QuestView : IUIDisplayLife, IEventListener
                 );
             });
         }
-        else if (d.state == QuestDataTimeLimit.QuestDataTimeLimitState.InProgress)
+        else if (d.state == QuestDataTimeLimit.QuestDataTimeLimitState.NotFinished)
         {
             inPrgs.gameObject.SetActive(true);
         }
@@ -623,7 +623,7 @@ public class QuestView : IUIDisplayLife, IEventListener
                 );
             });
         }
-        else if (d.state == QuestDataWelfare.QuestDataWelfareState.InProgress)
+        else if (d.state == QuestDataWelfare.QuestDataWelfareState.NotFinished)
         {
             inPrgs.gameObject.SetActive(true);
         }

@@ -468,7 +468,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
                 });
             });
         }
-        else if (data.state == QuestDataAchievement.QuestDataAchievementState.InProgress)
+        else if (data.state == QuestDataAchievement.QuestDataAchievementState.NotFinished)
         {
             stateInProgress.gameObject.SetActive(true);
         }
@@ -525,7 +525,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
                 });
             });
         }
-        else if (data.state == QuestDataTimeLimit.QuestDataTimeLimitState.InProgress)
+        else if (data.state == QuestDataTimeLimit.QuestDataTimeLimitState.NotFinished)
         {
             stateInProgress.gameObject.SetActive(true);
             // The in-progress button is active for this tab and opens the share view, so the
@@ -586,7 +586,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
                 });
             });
         }
-        else if (data.state == QuestDataWelfare.QuestDataWelfareState.InProgress)
+        else if (data.state == QuestDataWelfare.QuestDataWelfareState.NotFinished)
         {
             stateInProgress.gameObject.SetActive(true);
         }
