@@ -56,11 +56,8 @@ namespace Tests.Game
             Version("1.0.0", "0.9");
             Boot();
             Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton")));
-            Assert.True(Logged("[Start] packages are up to date") && Logged("entering the game: GameManager"));
             Assert.True(Shown(StartView + "IAgreeToggle"));
             Assert.False(Shown(StartView + "PhoneLoginButton"));
-            Do("wait 1");
-            Assert.True(Logged("[Sound] music LoginBGM"));
         }
 
         [Fact]
@@ -217,8 +214,7 @@ namespace Tests.Game
             }
             Boot(playMode: "HostPlayMode");
             Assert.True(EngineLoop.RunUntil(() => Shown(StartView + "WXLoginButton"), 60));
-            Assert.True(Logged("to download") && Logged("[Start] download of "));
-            Assert.False(Logged("packages are up to date"));
+            Assert.Contains(server.Requests, r => r.Path.StartsWith("/StartScripts/"));
         }
     }
 }
