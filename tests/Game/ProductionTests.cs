@@ -202,10 +202,12 @@ namespace Tests.Game
             Until(() => Shown("UIDialog/BookInfoView"));
             int asked = Asked(MsgEnum.MachineQuery);
 
-            Do("tap FullScreen/BookView/ShangPuBtn");
+            Do("tap FullScreen/BookView/Tabs/ShangPuBtn");
             Until(() => Asked(MsgEnum.MachineQuery) == asked + 3 && Rows().Length == 1);
-            Do("tap FullScreen/BookView/ChanYeBtn");
+            Do("tap FullScreen/BookView/Tabs/ChanYeBtn");
             Until(() => Asked(MsgEnum.MachineQuery) == asked + 9 && Rows().Length == 1);
+            Do("tap FullScreen/BookView/Tabs/MenKeBtn");
+            Until(() => Asked(MsgEnum.MachineQuery) == asked + 12 && Rows().Length == 3);
         }
 
         [Fact]
