@@ -66,8 +66,7 @@ public class EditDataView : IUIDisplayLife
     /// </summary>
     private void HeadImageButtonEvent()
     {
-        // The handler is appended each call, so repeated picks invoke PhotoAlbum several times.
-        MediaPickCallback += PhotoAlbum;
+        MediaPickCallback = PhotoAlbum;
         NativeGallery.GetImageFromGallery(MediaPickCallback, "选择一张图片", "image/png");
     }
 

@@ -123,9 +123,7 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
     }
     void HeadImageButtonEvent()
     {
-        // The handler is appended with +=, so each tap adds another PhotoAlbum subscriber to the
-        // same delegate.
-        MediaPickCallback += PhotoAlbum;
+        MediaPickCallback = PhotoAlbum;
         NativeGallery.GetImageFromGallery(MediaPickCallback, "选择一张图片", "image/png");
     }
     /// <summary>

@@ -41,66 +41,33 @@ namespace UnityEngine
 
     public class Texture : Object { public int width, height; }
     public enum TextureFormat { RGBA32 = 4, ARGB32 = 5 }
-    // A texture keeps the bytes it was loaded from (only a PNG/JPEG size header is read) and the pixels set on it.
+    // A texture holds RGBA pixels, rows from the top: LoadImage decodes a PNG or JPEG, EncodeToPNG writes a PNG.
     public class Texture2D : Texture
     {
-        [NonSerialized] byte[] raw;
-        Color[] pixels;
+        byte[] pixels;
         Texture2D() { }
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) { this.width = width; this.height = height; name = ""; }
         public bool LoadImage(byte[] data)
         {
-            raw = null; pixels = null;
-            if (data != null && data.Length > 24 && data[0] == 0x89 && data[1] == 'P')
+            try
             {
-                width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19]; height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
-                raw = data; return true;
+                var image = StbImageSharp.ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+                (width, height, pixels) = (image.Width, image.Height, image.Data);
+                return true;
             }
-            for (int i = 2; data != null && data.Length > 3 && data[0] == 0xFF && data[1] == 0xD8 && i + 8 < data.Length;)
+            catch (InvalidOperationException)
             {
-                if (data[i] != 0xFF) { i++; continue; }
-                byte m = data[i + 1];
-                if (m >= 0xC0 && m <= 0xC3) { height = (data[i + 5] << 8) | data[i + 6]; width = (data[i + 7] << 8) | data[i + 8]; raw = data; return true; }
-                i += 2 + ((data[i + 2] << 8) | data[i + 3]);
+                pixels = null; width = height = 8;
+                return false;
             }
-            width = height = 8;
-            return false;
         }
-        public void SetPixel(int x, int y, Color c) { raw = null; pixels ??= new Color[width * height]; if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
-        public void ReadPixels(Rect source, int destX, int destY) { raw = null; pixels = new Color[width * height]; }
+        public void ReadPixels(Rect source, int destX, int destY) => pixels = new byte[width * height * 4];
         public void Apply() { }
-        public byte[] EncodeToPNG() => raw ?? Png.Encode(width, height, pixels ?? new Color[width * height]);
-    }
-    // Writes RGBA pixels as a PNG (unfiltered, zlib-compressed rows).
-    static class Png
-    {
-        static uint[] table;
-        static uint Crc(byte[] d)
-        {
-            if (table == null) { table = new uint[256]; for (uint n = 0; n < 256; n++) { uint c = n; for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1; table[n] = c; } }
-            uint r = 0xFFFFFFFF; foreach (var b in d) r = table[(r ^ b) & 0xFF] ^ (r >> 8); return r ^ 0xFFFFFFFF;
-        }
-        static byte[] BE(int v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
-        static void Chunk(System.IO.Stream o, string type, byte[] data)
-        {
-            var buf = System.Text.Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
-            o.Write(BE(data.Length)); o.Write(buf); o.Write(BE((int)Crc(buf)));
-        }
-        internal static byte[] Encode(int w, int h, Color[] px)
+        public byte[] EncodeToPNG()
         {
             var o = new System.IO.MemoryStream();
-            o.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
-            Chunk(o, "IHDR", BE(w).Concat(BE(h)).Concat(new byte[] { 8, 6, 0, 0, 0 }).ToArray());
-            var z = new System.IO.MemoryStream();
-            using (var zs = new System.IO.Compression.ZLibStream(z, System.IO.Compression.CompressionLevel.Fastest, true))
-                for (int y = h - 1; y >= 0; y--)
-                {
-                    zs.WriteByte(0);
-                    for (int x = 0; x < w; x++) { Color32 c = px[y * w + x]; zs.Write(new[] { c.r, c.g, c.b, c.a }); }
-                }
-            Chunk(o, "IDAT", z.ToArray());
-            Chunk(o, "IEND", Array.Empty<byte>());
+            new StbImageWriteSharp.ImageWriter().WritePng(pixels ?? new byte[width * height * 4], width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, o);
             return o.ToArray();
         }
     }

@@ -263,16 +263,18 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void TheAvatarIsUploadedFromTheGallery()
+        public void TheAvatarIsUploadedFromAJpegInTheGalleryAfterACancelledPick()
         {
             OpenProfile();
+            Do("tap " + Info + "HeadImage");
             Directory.CreateDirectory(Path.Combine(root, "data", "Gallery"));
-            File.WriteAllBytes(Path.Combine(root, "data", "Gallery", "me.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
+            using (var jpeg = File.Create(Path.Combine(root, "data", "Gallery", "me.jpg")))
+                new StbImageWriteSharp.ImageWriter().WriteJpg(new byte[2 * 2 * 3], 2, 2, StbImageWriteSharp.ColorComponents.RedGreenBlue, jpeg, 90);
             Reply("common/fileUpload", "{\"code\":200,\"msg\":\"http://127.0.0.1/me.png\"}");
             Do("tap " + Info + "HeadImage");
             Assert.True(EngineLoop.RunUntil(() => Sent("/user/updateUserInfo").Count == 1));
             Assert.Contains("filename=fileName.png", Sent("/common/fileUpload").Single().Body);
-            Assert.Contains("\"headImg\":\"http://127.0.0.1/me.png\"", Sent("/user/updateUserInfo")[0].Body);
+            Assert.Contains("\"headImg\":\"http://127.0.0.1/me.png\"", Sent("/user/updateUserInfo").Single().Body);
         }
 
         [Fact]
