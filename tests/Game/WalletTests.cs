@@ -117,7 +117,7 @@ namespace Tests.Game
             Assert.True(Shown(Gift + "ShouXuFeiText"));
             Do("tap " + Gift + "SureButton");
             Tip("请输入收件人ID");
-            Do("type " + Gift + "IdInputField 9", "type " + Gift + "NumInputField 100", "type " + Gift + "PersonSignField 12345678901234567", "tap " + Gift + "SureButton");
+            Do("type " + Gift + "IdInputField 9x", "type " + Gift + "NumInputField 1x00", "type " + Gift + "PersonSignField 12345678901234567", "tap " + Gift + "SureButton");
             Tip("留言过长");
             Assert.Equal("（17/16）", Text(Gift + "FontNumText"));
             Do("type " + Gift + "PersonSignField 生日快乐", "tap " + Gift + "SureButton");
