@@ -1,5 +1,6 @@
 // Stands in for Unity's built-in components and assets: Camera, Canvas, renderers, Sprite/Texture2D, Animator, Animation, audio, colliders.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
