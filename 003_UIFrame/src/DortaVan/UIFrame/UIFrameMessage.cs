@@ -38,9 +38,11 @@ namespace DortaVan.UIFrame
         {
             if (message != null)
             {
-                // Enqueue takes no lock, while the background task dequeues under a lock, so
-                // adding and reading are not serialized against each other.
-                uiMessageQueue.Enqueue(message);
+                // Enqueue takes the same lock that the background task dequeues under.
+                lock (uiMessageQueue)
+                {
+                    uiMessageQueue.Enqueue(message);
+                }
             }
         }
         public void ReadOnceMessage()
@@ -105,12 +107,19 @@ namespace DortaVan.UIFrame
             taskToken = new CancellationTokenSource();
             CancellationToken token = taskToken.Token;
             // StartNew with an async lambda returns the outer task, so the loop itself is not
-            // awaited and its exceptions go unobserved.
+            // awaited; handler exceptions are caught inside the loop so it keeps running.
             Task.Factory.StartNew(async () =>
             {
                 do
                 {
-                    ReadOnceMessage();
+                    try
+                    {
+                        ReadOnceMessage();
+                    }
+                    catch (Exception e)
+                    {
+                        UnityEngine.Debug.LogException(e);
+                    }
                     await Task.Delay(10);
                 } while (!token.IsCancellationRequested);
             }, token);
