@@ -186,7 +186,7 @@ namespace DortaVan.UIFrame
         /// <returns></returns>
         public bool TryDestroyToStore(UIDisplay UI, Action<UIDisplay> succeedBack = null)
         {
-            if (TryRemoveToStore(UI, succeedBack) && allUIDict.Remove(UI.name))
+            if (TryRemoveToStore(UI, u => { if (u.name != UI.name) allUIDict.Remove(u.name); succeedBack?.Invoke(u); }) && allUIDict.Remove(UI.name))
             {
                 UIFrame.Log($"尝试从缓存器中完全移除数据成功!", UI, LogSystem.Store);
                 return true;
