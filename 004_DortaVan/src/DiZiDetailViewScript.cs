@@ -118,14 +118,17 @@ public class DiZiDetailViewScript : IUIDisplayLife
 
     private void GetMsgDiZiDetailData()
     {
-        // Cleared before the request is sent, so a quick toggle switch can let two replies both
-        // append to the same list.
+        // Cleared before the request is sent, and again when a reply for the current category
+        // arrives. Replies for a category that is no longer selected are ignored.
         listData.Clear();
+        infinityScrollList.Init(ceil, 8, listData.Count, 10, SetItemCallback);
+        int reqType = curSelType;
         HttpInformationManager.OnGetRequest<CommonMsg<DiZiDetailData[]>>($"/invite/discipleInfo?inUserId={data.userId}&state={curSelType}&type={type}", result =>
         {
             CommonMsg<DiZiDetailData[]> msg = (CommonMsg<DiZiDetailData[]>)result;
-            if (msg.code == 200)
+            if (msg.code == 200 && reqType == curSelType)
             {
+                listData.Clear();
                 for (int i = 0; i < msg.data.Length; i++)
                 {
                     listData.Add(msg.data[i]);
