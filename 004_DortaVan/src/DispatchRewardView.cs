@@ -130,6 +130,7 @@ public class DispatchRewardView : IUIDisplayLife
         if (taskList[index].isReceive == 0)
         {
             child.Find("goBtn").gameObject.SetActive(true);
+            child.Find("goBtn").GetComponent<Button>().onClick.RemoveAllListeners();
             child.Find("goBtn").GetComponent<Button>().onClick.AddListener(() =>
             {
                 UIAssets.Hdm_DispatchRewardView.Item1.CloseAE(() => { UIAssets.Hdm_DispatchRewardView.Item1.DestroyUI(); });
@@ -138,6 +139,7 @@ public class DispatchRewardView : IUIDisplayLife
         }else if (taskList[index].isReceive == 1)
         {
             child.Find("getBtn").gameObject.SetActive(true);
+            child.Find("getBtn").GetComponent<Button>().onClick.RemoveAllListeners();
             child.Find("getBtn").GetComponent<Button>().onClick.AddListener(() =>
             {
                 
