@@ -206,12 +206,12 @@ public class ItemData
     public static Sprite GetIndustryImage(int id)
     {
         // This passes when some entry has field id equal to id at level 0. The sprite is then read
-        // from the entry whose key is id.
+        // from that level-0 entry.
         if (IsIndustryHave(id, 0))
         {
             // Unlike GetImage, a null load result is returned as is here, not replaced with the
             // default sprite.
-            return (HDMAssetsLoad.LoadAssets<Sprite>(IndustryTable[id].imageUrl));
+            return GetIndustryImage(id, 0);
         }
         else
         {
@@ -251,10 +251,10 @@ public class ItemData
     public static string GetIndustryName(int id)
     {
         // This uses the same level-0 check as GetIndustryImage(int). The name is then read from
-        // the entry whose key is id.
+        // that level-0 entry.
         if (IsIndustryHave(id, 0))
         {
-            return IndustryTable[id].name;
+            return GetIndustryName(id, 0);
         }
 
         return null; //默认值
