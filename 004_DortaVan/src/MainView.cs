@@ -429,7 +429,8 @@ public class MainView: IUIDisplayLife
     IEnumerator IADTime(int time)
     {
         // Each tick updates the text first and then waits, so the last label shown reads "0:1".
-        // The label is left as is when the loop ends.
+        // When the loop ends the button is enabled again as after a reply with no cooldown, and
+        // the label is left as is.
         while (time>0)
         {
             // Seconds are not zero-padded, so 65 seconds shows as "1:5".
@@ -437,6 +438,9 @@ public class MainView: IUIDisplayLife
             yield return new WaitForSeconds(1.0f);
             time --;
         }
+        view.hdm_ADBtn_Button.enabled = true;
+        view.hdm_ADBtn_Image.sprite = HDMAssetsLoad.LoadAssets<Sprite>("button_bg.png");
+        view.hdm_ADText_Text.color = new Color(0,0,0,1);
     }
 
     void InitSDK()
@@ -585,6 +589,7 @@ public class MainView: IUIDisplayLife
         // The level must be set before SetUpUIInWorldView runs, because it is read there and in
         // the scene-load callback.
         currentWorldIndustryLevel = toWorldIdx;
+        UpdateTotalRateSum();
         if (worldSceneLoaded)
         {
             SetUpUIInWorldView();

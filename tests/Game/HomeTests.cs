@@ -145,6 +145,8 @@ namespace Tests.Game
             Assert.False(Panel("MainView").Find("ADBtn").GetComponent<Button>().enabled);
             EngineLoop.Run(1.05f);
             Assert.Equal(left - 1, Left());
+            EngineLoop.Run(left, 0.5f);
+            Assert.True(Panel("MainView").Find("ADBtn").GetComponent<Button>().enabled);
         }
 
         [Fact]
