@@ -46,7 +46,7 @@ public class MerchatAddSureView : IUIDisplayLife
 				});
 			});
 			view.hdm_SureBtn_Button.onClick.AddListener(()=>{
-				HttpInformationManager.OnGetRequest<GeneralMsg>($"/firm/add?inviteUserId={id}&isFree={type}", (result) =>
+				HttpInformationManager.OnGetRequest<GeneralMsg>($"/firm/add?inviteUserId={id}&isFree={(type == 1 ? 0 : 1)}", (result) =>
 				{
 					GeneralMsg msg = (GeneralMsg) result;
 					ToolFunc.ShowSmartTip(msg.msg);

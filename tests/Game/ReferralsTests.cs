@@ -211,7 +211,7 @@ namespace Tests.Game
             Assert.Equal(("师父", "0"), (Text("UIDialog/MerchatAddSureView/Name"), Text("UIDialog/MerchatAddSureView/Cost")));
             Do("tap UIDialog/MerchatAddSureView/SureBtn");
             Until(() => At(Add) == null && Sent("/firm/memberList").Count == 2);
-            Assert.Equal("?inviteUserId=5&isFree=0", Sent("/firm/add").Single().Query);
+            Assert.Equal("?inviteUserId=5&isFree=1", Sent("/firm/add").Single().Query);
 
             Do("tap " + Firm + Member + "cancelBtn");
             Until(() => Text("UIDialog/MerchatMemberInfoView/GetNum") == "35");
