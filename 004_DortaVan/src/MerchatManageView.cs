@@ -132,10 +132,12 @@ public class MerchatManageView : IUIDisplayLife
         child.Find("tip").gameObject.SetActive(false);
         child.Find("cancelBtn").gameObject.SetActive(true);
         // Each member row has a button that opens that member's info view.
+        child.Find("cancelBtn").GetComponent<Button>().onClick.RemoveAllListeners();
         child.Find("cancelBtn").GetComponent<Button>().onClick.AddListener(() =>
         {
             UIAssets.Hdm_MerchatMemberInfoView.Item1.ShowUI(guildInfo[cur].userId );
         });
+        child.GetComponent<Button>().onClick.RemoveAllListeners();
         child.GetComponent<Button>().onClick.AddListener(() =>
         {
             UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(guildInfo[cur].userId);
@@ -195,6 +197,7 @@ public class MerchatManageView : IUIDisplayLife
                 HDMAssetsLoad.LoadAssets<Sprite>("A01.1_float_bot_002@3x.png");
         }
         child.Find("tip/myLv").GetComponent<Text>().text = StoreName(guildInfo[cur].level);
+        child.GetComponent<Button>().onClick.RemoveAllListeners();
         child.GetComponent<Button>().onClick.AddListener(() =>
         {
             UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(guildInfo[cur].userId);
