@@ -95,8 +95,9 @@ public class MerchatView : DortaVan.UIFrame.IUIDisplayLife
                 StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_FirstIcon_Image, tmpData.data[0].heardImg));
                 view.hdm_FirstName_Text.text = ToolFunc.SplitString(tmpData.data[0].name,1,1);
                 view.hdm_FirstNum_Text.text = tmpData.data[0].heat.ToString();
-                // Listeners are added on each refresh without removal, so every update adds
-                // another handler to the podium buttons.
+                // Listeners are cleared before each refresh adds its own, so each podium button
+                // keeps a single handler.
+                view.hdm_FirstBg_Button.onClick.RemoveAllListeners();
                 view.hdm_FirstBg_Button.onClick.AddListener(() =>{
                     DortaVan.UIFrame.UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(tmpData.data[0].userId);
                 });
@@ -106,6 +107,7 @@ public class MerchatView : DortaVan.UIFrame.IUIDisplayLife
                 StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_SecondIcon_Image, tmpData.data[1].heardImg));
                 view.hdm_SecondName_Text.text = ToolFunc.SplitString(tmpData.data[1].name,1,1);
                 view.hdm_SecondNum_Text.text = tmpData.data[1].heat.ToString();
+                view.hdm_SecondBg_Button.onClick.RemoveAllListeners();
                 view.hdm_SecondBg_Button.onClick.AddListener(() => {
                     DortaVan.UIFrame.UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(tmpData.data[1].userId);
                 });
@@ -115,6 +117,7 @@ public class MerchatView : DortaVan.UIFrame.IUIDisplayLife
                 StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(view.hdm_ThirdIcon_Image, tmpData.data[2].heardImg));
                 view.hdm_ThirdName_Text.text = ToolFunc.SplitString(tmpData.data[2].name,1,1);
                 view.hdm_ThirdNum_Text.text = tmpData.data[2].heat.ToString();
+                view.hdm_ThirdBg_Button.onClick.RemoveAllListeners();
                 view.hdm_ThirdBg_Button.onClick.AddListener(() =>{
                     DortaVan.UIFrame.UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(tmpData.data[2].userId);
                 });
@@ -144,6 +147,7 @@ public class MerchatView : DortaVan.UIFrame.IUIDisplayLife
         StartCoroutine(ToolFunc.GetTexFromUnityWebRequest(child.Find("iconBg/icon").GetComponent<Image>(), listData[index].heardImg));
         child.Find("name").GetComponent<Text>().text = ToolFunc.SplitString(listData[index].name, 1, 1);
         child.Find("num").GetComponent<Text>().text = listData[index].heat.ToString();
+        child.GetComponent<Button>().onClick.RemoveAllListeners();
         child.GetComponent<Button>().onClick.AddListener(() => {
             DortaVan.UIFrame.UIAssets.Hdm_MerchatInfoView.Item1.ShowUI(listData[cur].userId);
         });
