@@ -1789,6 +1789,7 @@ namespace MessageProtocol
         public class MachineQuery: CommonMsg<MachineQueryData[]>
         {
         }
+        [Serializable]
         public class MachineQueryData
         {
             public int id; //唯一id
