@@ -121,8 +121,10 @@ public class MyDiZiViewScript : IUIDisplayLife
     private void GetFriendPostMsgData()
     {
         // The list is emptied before the request returns, so the old rows disappear even if the
-        // request fails.
+        // request fails. A reply for a filter that is no longer selected is ignored.
+        int reqType = curSelType, reqTwoType = curTwoSelType;
         listData.Clear();
+        InfinityScrollList.Init(ceil, 8, listData.Count, 10, SetItemCallback);
         string str = $"/invite/myDirectFriend?state={curTwoSelType}";
         // curSelType picks the endpoint (1 means indirect recruits), and curTwoSelType is passed
         // as state: 0 for all, 1 for effective, 2 for inactive.
@@ -138,8 +140,9 @@ public class MyDiZiViewScript : IUIDisplayLife
         HttpInformationManager.OnGetRequest<MessageProtocol.Receive.CommonMsg<MessageProtocol.Receive.MyDirectAndInterFriendMsg>>(str, (result) =>
         {
             var msg = (MessageProtocol.Receive.CommonMsg<MessageProtocol.Receive.MyDirectAndInterFriendMsg>)result;
-            if(msg.code == 200)
+            if(msg.code == 200 && reqType == curSelType && reqTwoType == curTwoSelType)
             {
+                listData.Clear();
                 for (int i = 0; i < msg.data.myStarFriendPos.Length; i++)
                 {
                     listData.Add(msg.data.myStarFriendPos[i]);
