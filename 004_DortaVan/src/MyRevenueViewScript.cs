@@ -84,14 +84,17 @@ public class MyRevenueViewScript : IUIDisplayLife
 
     private void GetMsgMyRevenueData()
     {
-        // Emptied at request time; on a failed response the count is never reset, so the scroll
-        // list keeps its old rows, which now index into an empty list.
+        // Emptied at request time, and the scroll list is emptied with it. A reply for a tab that
+        // is no longer selected is ignored.
+        int reqType = curSelType;
         listData.Clear();
+        InfinityScrollList.Init(ceil, 8, listData.Count, 10, SetItemCallback);
         HttpInformationManager.OnGetRequest<MessageProtocol.Receive.CommonMsg<MessageProtocol.Receive.MyRevenueData>>($"/invite/incomeInfo?state={curSelType}", (result) =>
         {
             var msg = (MessageProtocol.Receive.CommonMsg<MessageProtocol.Receive.MyRevenueData>)result;
-            if(msg.code == 200)
+            if(msg.code == 200 && reqType == curSelType)
             {
+                listData.Clear();
                 for (int i = 0; i < msg.data.discipleInfoPos.Length; i++)
                 {
                     listData.Add(msg.data.discipleInfoPos[i]);
