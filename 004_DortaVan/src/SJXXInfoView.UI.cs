@@ -48,9 +48,9 @@ public class SJXXInfoViewScript : IUIDisplayLife
     //社交信息的初始化界面
     void initUI()
     {
-        // ToString throws if either stored number is null.
-        view.hdm_WXInputField_InputField.text = UserData.userData.wxNumber.ToString();
-        view.hdm_QQInputField_InputField.text = UserData.userData.qqNumber.ToString();
+        // A stored number that is null shows as an empty field.
+        view.hdm_WXInputField_InputField.text = UserData.userData.wxNumber?.ToString() ?? "";
+        view.hdm_QQInputField_InputField.text = UserData.userData.qqNumber?.ToString() ?? "";
         view.hdm_PersonSignField_InputField.text = UserData.userData.personalizedSignature;
     }
 

@@ -324,6 +324,15 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void AUserWithNoWeChatOrQqNumberOpensTheSocialPopup()
+        {
+            Reply("user/getUserInfo", "{\"code\":200,\"data\":{\"name\":\"老王\",\"userId\":7,\"wxNumber\":null,\"qqNumber\":null,\"personalizedSignature\":\"你好\",\"identity\":1,\"isSign\":1}}");
+            OpenSettings();
+            Do("tap " + Set + "SJXXButton");
+            Assert.Equal(("", "", "你好"), (At("UIDialog/SJXXInfoView/WXInputField").GetComponent<InputField>().text, At("UIDialog/SJXXInfoView/QQInputField").GetComponent<InputField>().text, At("UIDialog/SJXXInfoView/PersonSignField").GetComponent<InputField>().text));
+        }
+
+        [Fact]
         public void DeletingTheAccountAsksFirstAndReturnsToTheStartScreen()
         {
             OpenSettings();
