@@ -174,7 +174,7 @@ public class ShopBuyView : IUIDisplayLife
                         curHave = re.data[i].popularity;
                     }
 
-                    if (re.data[i].type == thingID)
+                    if (type == 1 && re.data[i].type == thingID)
                     
                         view.hdm_Num_Text.text = "拥有:" + re.data[i].popularity;
                     

@@ -188,6 +188,8 @@ namespace Tests.Game
             Tap(row, "useBtn");
             var buy = Panel("ShopBuyView");
             Assert.Equal(("镖局(一)", "1"), (Text(buy, "Name"), buy.Find("NumInput").GetComponent<InputField>().text));
+            Until(() => Text(buy, "Des").Contains("100个"));
+            Assert.Equal("激活时间:2024-01-01,速率:1.5/h", Text(buy, "Num"));
             Assert.False(buy.Find("AllBtn").gameObject.activeSelf);
         }
 
