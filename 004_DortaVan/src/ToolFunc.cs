@@ -258,7 +258,7 @@ public static class ToolFunc
             try
             {
                 // A null intent makes startActivity throw; the download page is opened and the
-                // exception is rethrown.
+                // exception is logged.
                 currentActivity.Call("startActivity", intentForPackage);
             }
             catch (Exception e)
@@ -267,12 +267,11 @@ public static class ToolFunc
                 Application.OpenURL("https://downloads.example/apk/ecology.apk");
 
                 Debug.Log("捕获异常");
-                throw e;
+                Debug.LogException(e);
             }
         }
 
-        // Releases the Java references; these lines are skipped whenever the exception is
-        // rethrown.
+        // Releases the Java references.
         up.Dispose();
         currentActivity.Dispose();
         packageManager.Dispose();
