@@ -18,6 +18,17 @@ namespace DortaVan.Hotfix
         /// </summary>
         public static Dictionary<string, byte[]> hotFoxAssemblyDict = new();
         public static Dictionary<string, byte[]> mateDateAssemblyDict = new();
+        private static readonly Dictionary<byte[], Assembly> loadedAssemblyDict = new();
+        private static Assembly LoadAssembly(string assemblyName)
+        {
+            byte[] bytes = hotFoxAssemblyDict[assemblyName];
+            if (!loadedAssemblyDict.TryGetValue(bytes, out Assembly assembly))
+            {
+                assembly = Assembly.Load(bytes);
+                loadedAssemblyDict[bytes] = assembly;
+            }
+            return assembly;
+        }
         /// <summary>
         /// Any failure, such as a missing key, an unknown type or a null object, is logged and not
         /// rethrown.
@@ -26,9 +37,9 @@ namespace DortaVan.Hotfix
         {
             try
             {
-                // Assembly.Load on a byte array runs again on every call, so each call loads the
-                // bytes afresh.
-                Assembly assembly = Assembly.Load(hotFoxAssemblyDict[assemblyName]);
+                // Loaded assemblies are cached per byte array, so the same bytes are loaded only
+                // once.
+                Assembly assembly = LoadAssembly(assemblyName);
                 Type type = assembly.GetType(scriptName);
                 gameObject.AddComponent(assembly.GetType(scriptName));
             }
@@ -46,7 +57,7 @@ namespace DortaVan.Hotfix
         {
             try
             {
-                Assembly assembly = Assembly.Load(hotFoxAssemblyDict[assemblyName]);
+                Assembly assembly = LoadAssembly(assemblyName);
                 Type type = assembly.GetType(scriptName);
                 // Activator.CreateInstance needs a public parameterless constructor.
                 return Activator.CreateInstance(type) as T;
@@ -66,7 +77,7 @@ namespace DortaVan.Hotfix
         {
             try
             {
-                Assembly assembly = Assembly.Load(hotFoxAssemblyDict[assemblyName]);
+                Assembly assembly = LoadAssembly(assemblyName);
                 Type type = assembly.GetType(scriptName);
                 return type.GetMethod(functionName);
             }
@@ -82,7 +93,7 @@ namespace DortaVan.Hotfix
         /// </summary>
         public static void CreatAction(string assemblyName, string scriptName, string functionName)
         {
-            Assembly assembly = Assembly.Load(hotFoxAssemblyDict[assemblyName]);
+            Assembly assembly = LoadAssembly(assemblyName);
             Type type = assembly.GetType(scriptName);
             MethodInfo methodInfo = type.GetMethod(functionName);
             // The method must be static, take no parameters and return void to bind as an Action.
