@@ -101,8 +101,9 @@ public class SignViewScript :IUIDisplayLife
                     view.hdm_SureButton_Button.GetComponent<Image>().sprite = HDMAssetsLoad.LoadAssets<Sprite>("becurrent_other_btn1_004@3x.png");
                     view.hdm_SureButton_Button.transform.GetChild(0).GetComponent<Text>().text = "签到";
 
-                    // Adds a listener on every refresh with isSign 1, so repeated refreshes stack
-                    // handlers and one click can send several sign-in requests.
+                    // The listener is replaced on every refresh with isSign 1, so one click sends
+                    // one sign-in request.
+                    view.hdm_SureButton_Button.onClick.RemoveAllListeners();
                     view.hdm_SureButton_Button.onClick.AddListener(SureButtonEvent);
 
                 }

@@ -128,10 +128,14 @@ namespace Tests.Game
             Until(() => Text(view, "JinDuText") == "4/10");
             Assert.Equal(0.4f, view.Find("JinDuImage").GetComponent<Image>().fillAmount, 3);
             Assert.Equal("签到", Text(view, "SureButton/Text"));
+            Reply("/sign/page", "{\"code\":200,\"data\":{\"count\":5,\"isSign\":1,\"signCount\":4}}");
+            UIAssets.Hdm_SignView.Item1.UpdateUI();
+            Until(() => Text(view, "JinDuText") == "5/10");
             Tap(view, "SureButton");
             Until(() => Text(view, "SureButton/Text") == "已签到");
             Assert.Equal("已签到：5次", Text(view, "SignTimeText"));
             Assert.False(view.Find("SureButton").GetComponent<Button>().enabled);
+            EngineLoop.Run(0.5f);
             Assert.Equal(1, Asked("/sign/in"));
         }
 
