@@ -211,14 +211,15 @@ public class ShopSaleView : IUIDisplayLife
             {
                 for (int i = 0; i < temp.data.Length; i++)
                 {
-                    if (temp.data[i].type == thingID)
+                    // Mode 2 sells one holding, so its fixed maxNum of 1 and its activation text
+                    // are kept.
+                    if (type == 1 && temp.data[i].type == thingID)
                     {
-                        // In mode 2 thingID stays 0, so this overwrites the fixed maxNum of 1 with
-                        // the amount of item 0.
                         maxNum = temp.data[i].popularity;
                     }
                 }
-                view.hdm_Num_Text.text = "拥有:" + maxNum;
+                if (type == 1)
+                    view.hdm_Num_Text.text = "拥有:" + maxNum;
             }
             else
             {
