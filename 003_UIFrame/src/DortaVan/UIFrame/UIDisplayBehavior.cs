@@ -178,7 +178,7 @@ namespace DortaVan.UIFrame
                 //不是第一次加载UI资源
 
                 //第一步：重新加载UI资源
-                ReloadUIAeeets(ref UI, () => { UI.uiLife?.OnHide(); UIFrame.Log("UI " + uiName + " 为焦点对象，正在隐藏" + UI.name + "！", UI.name, LogSystem.UIDisplay); });
+                ReloadUIAssets(ref UI, () => { UI.uiLife?.OnHide(); UIFrame.Log("UI " + uiName + " 为焦点对象，正在隐藏" + UI.name + "！", UI.name, LogSystem.UIDisplay); });
 
                 //第二步：UI数据初始化与事件回调构造
                 if (UI.uiLife != null) { UIFrameMessage.Get.uiMessageAction -= UI.uiLife.OnMessage; UIFrameMessage.Get.uiMessageAction += UI.uiLife.OnMessage; }
@@ -220,7 +220,7 @@ namespace DortaVan.UIFrame
             if (UIFrameRuntime.Get.frameStore.TryReadToAllStore(uiName, out UI))
             {
                 //隐藏UI资源
-                HideUIAeeets(UI, () =>
+                HideUIAssets(UI, () =>
                 {
                     //第一步：UI数据构造：回调方法类
                     UI.uiLife?.OnHide();
@@ -242,7 +242,7 @@ namespace DortaVan.UIFrame
             if (UIFrameRuntime.Get.frameStore.TryReadToAllStore(uiName, out UI))
             {
                 //隐藏UI资源
-                DestroyUIAeeets(UI, () =>
+                DestroyUIAssets(UI, () =>
                 {
                     //第一步：UI数据构造：回调类
                     uiEvent.RemoveComponentsListener(UI);
@@ -298,7 +298,7 @@ namespace DortaVan.UIFrame
                 // Each lambda captures the shared variable UI; a callback that runs after the loop
                 // moves on sees a later panel.
                 UI = UIFrameRuntime.Get.frameStore.allUIDict[item.Key];
-                DestroyUIAeeets(UI, () =>
+                DestroyUIAssets(UI, () =>
                 {
                     //第一步：UI数据构造：回调类
                     uiEvent.RemoveComponentsListener(UI);

@@ -53,7 +53,7 @@ namespace DortaVan.UIFrame
         /// </summary>
         /// <param name="UI"></param>
         /// <param name="showTypeBack">如果是队列优雅假装关闭</param>
-        protected void ReloadUIAeeets(ref UIDisplay UI, System.Action showTypeBack)
+        protected void ReloadUIAssets(ref UIDisplay UI, System.Action showTypeBack)
         {
             try
             {
@@ -93,7 +93,7 @@ namespace DortaVan.UIFrame
             }
         }
 
-        protected void HideUIAeeets(UIDisplay UI, System.Action quequeCallBack)
+        protected void HideUIAssets(UIDisplay UI, System.Action quequeCallBack)
         {
             try
             {
@@ -112,7 +112,7 @@ namespace DortaVan.UIFrame
             }
         }
 
-        protected void DestroyUIAeeets(UIDisplay UI, System.Action quequeCallBack)
+        protected void DestroyUIAssets(UIDisplay UI, System.Action quequeCallBack)
         {
             try
             {
