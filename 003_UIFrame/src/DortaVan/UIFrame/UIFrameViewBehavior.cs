@@ -93,7 +93,7 @@ namespace DortaVan.UIFrame
             }
         }
 
-        protected void HideUIAssets(UIDisplay UI, System.Action quequeCallBack)
+        protected void HideUIAssets(UIDisplay UI, System.Action queueCallBack)
         {
             try
             {
@@ -101,7 +101,7 @@ namespace DortaVan.UIFrame
                 //处理器处理
                 UIFrameRuntime.Get.frameStore.TryRemoveToStore(UI, (UIDisplay queueUI) =>
                 {
-                    quequeCallBack?.Invoke();
+                    queueCallBack?.Invoke();
                     queueUI.gameObject.SetActive(false);
                 });
 
@@ -112,14 +112,14 @@ namespace DortaVan.UIFrame
             }
         }
 
-        protected void DestroyUIAssets(UIDisplay UI, System.Action quequeCallBack)
+        protected void DestroyUIAssets(UIDisplay UI, System.Action queueCallBack)
         {
             try
             {
                 //操作者处理
                 UIFrameRuntime.Get.frameStore.TryDestroyToStore(UI, (UIDisplay queueUI) =>
                 {
-                    quequeCallBack?.Invoke();
+                    queueCallBack?.Invoke();
                     uiAssets.DestroyUI(queueUI.name, queueUI);
                 });
 
