@@ -86,14 +86,13 @@ namespace DortaVan.UIFrame
             // Only types in the assembly of IUIDisplayLife are scanned.
             foreach (var item in typeof(IUIDisplayLife).Assembly.GetTypes())
             {
-                var item_1 = item;
                 //从消息接口那里开始反射查找到所有的消息实现类
                 if (object.Equals(item.BaseType, typeof(IUIDisplayLife)))
                 {
                     interfaceTypeList.Add(item);
                     // The list is replaced on each match, so it holds only the methods of the last
                     // matching type.
-                    falimeMessageList = item_1.GetMethods().ToList();
+                    falimeMessageList = item.GetMethods().ToList();
                 }
             }
             return (interfaceTypeList, falimeMessageList);
