@@ -82,7 +82,7 @@ namespace DortaVan.UIFrame
         public (List<Type> types, List<System.Reflection.MethodInfo> messages) GetAllBaseUIMessageScript()
         {
             List<Type> interfaceTypeList = new List<Type>();
-            List<System.Reflection.MethodInfo> falimeMessageList = new();
+            List<System.Reflection.MethodInfo> methodList = new();
             // Only types in the assembly of IUIDisplayLife are scanned.
             foreach (var item in typeof(IUIDisplayLife).Assembly.GetTypes())
             {
@@ -92,10 +92,10 @@ namespace DortaVan.UIFrame
                     interfaceTypeList.Add(item);
                     // The list is replaced on each match, so it holds only the methods of the last
                     // matching type.
-                    falimeMessageList = item.GetMethods().ToList();
+                    methodList = item.GetMethods().ToList();
                 }
             }
-            return (interfaceTypeList, falimeMessageList);
+            return (interfaceTypeList, methodList);
         }
         /// <summary>
         /// Handlers fire on a thread-pool thread, not on the Unity main thread, and messages drain
