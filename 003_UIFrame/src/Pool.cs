@@ -21,9 +21,8 @@ internal class Pool<T> where T : new()
         // returned.
         if (freeObjs.Count > 0)
         {
-            var the = freeObjs[0];
+            result = freeObjs[0];
             freeObjs.RemoveAt(0);
-            result = the;
         }
         else if (FuncNew != null)
         {
