@@ -16,12 +16,12 @@ namespace DortaVan.Hotfix
         /// The key is the assembly name and the value is the dll bytes. Entries must be added
         /// before any helper below is called, or the lookup throws KeyNotFoundException.
         /// </summary>
-        public static Dictionary<string, byte[]> hotFoxAssemblyDict = new();
+        public static Dictionary<string, byte[]> hotfixAssemblyDict = new();
         public static Dictionary<string, byte[]> mateDateAssemblyDict = new();
         private static readonly Dictionary<byte[], Assembly> loadedAssemblyDict = new();
         private static Assembly LoadAssembly(string assemblyName)
         {
-            byte[] bytes = hotFoxAssemblyDict[assemblyName];
+            byte[] bytes = hotfixAssemblyDict[assemblyName];
             if (!loadedAssemblyDict.TryGetValue(bytes, out Assembly assembly))
             {
                 assembly = Assembly.Load(bytes);

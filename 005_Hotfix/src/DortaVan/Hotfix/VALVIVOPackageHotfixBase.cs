@@ -135,7 +135,7 @@ namespace DortaVan.Hotfix
         protected IEnumerator LoadMateDate(List<string> hotfoxDate, List<string> mateDate, Action action)
         {
             foreach (var name in hotfoxDate ?? new List<string>())
-                yield return VALVIVOAssetsLoad.LoadFile(name, bytes => { if (bytes != null) VALVIVOAssembly.hotFoxAssemblyDict[AssemblyName(name)] = bytes; });
+                yield return VALVIVOAssetsLoad.LoadFile(name, bytes => { if (bytes != null) VALVIVOAssembly.hotfixAssemblyDict[AssemblyName(name)] = bytes; });
             foreach (var name in mateDate ?? new List<string>())
                 yield return VALVIVOAssetsLoad.LoadFile(name, bytes => { if (bytes != null) VALVIVOAssembly.mateDateAssemblyDict[AssemblyName(name)] = bytes; });
             action?.Invoke();
