@@ -62,7 +62,7 @@ namespace Tests.Hotfix
         public void HotCodeLoadedIntoMemoryRunsThroughTheFourCalls()
         {
             LoadHotCode();
-            Assert.True(VALVIVOAssembly.mateDateAssemblyDict.ContainsKey("UnityEngine"));
+            Assert.True(VALVIVOAssembly.metadataAssemblyDict.ContainsKey("UnityEngine"));
 
             var go = new GameObject("Host");
             VALVIVOAssembly.AddComponent(go, "DortaVanUIFrame", "DortaVan.UIFrame.Examples");

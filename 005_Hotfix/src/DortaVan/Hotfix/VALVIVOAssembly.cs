@@ -17,7 +17,7 @@ namespace DortaVan.Hotfix
         /// before any helper below is called, or the lookup throws KeyNotFoundException.
         /// </summary>
         public static Dictionary<string, byte[]> hotfixAssemblyDict = new();
-        public static Dictionary<string, byte[]> mateDateAssemblyDict = new();
+        public static Dictionary<string, byte[]> metadataAssemblyDict = new();
         private static readonly Dictionary<byte[], Assembly> loadedAssemblyDict = new();
         private static Assembly LoadAssembly(string assemblyName)
         {

@@ -137,7 +137,7 @@ namespace DortaVan.Hotfix
             foreach (var name in hotfoxDate ?? new List<string>())
                 yield return VALVIVOAssetsLoad.LoadFile(name, bytes => { if (bytes != null) VALVIVOAssembly.hotfixAssemblyDict[AssemblyName(name)] = bytes; });
             foreach (var name in mateDate ?? new List<string>())
-                yield return VALVIVOAssetsLoad.LoadFile(name, bytes => { if (bytes != null) VALVIVOAssembly.mateDateAssemblyDict[AssemblyName(name)] = bytes; });
+                yield return VALVIVOAssetsLoad.LoadFile(name, bytes => { if (bytes != null) VALVIVOAssembly.metadataAssemblyDict[AssemblyName(name)] = bytes; });
             action?.Invoke();
         }
         /// <summary>
