@@ -41,7 +41,7 @@ namespace DortaVan.Hotfix
                 // once.
                 Assembly assembly = LoadAssembly(assemblyName);
                 Type type = assembly.GetType(scriptName);
-                gameObject.AddComponent(assembly.GetType(scriptName));
+                gameObject.AddComponent(type);
             }
             catch (Exception e)
             {
