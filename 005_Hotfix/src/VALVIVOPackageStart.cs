@@ -45,9 +45,9 @@ namespace DortaVan.Hotfix
             Debug.Log($"[Start] download of {packName} succeeded");
             AddMateDateToRAM(EnterGame);
         }
-        protected override void DownloadOver(bool totalDownloadCount)
+        protected override void DownloadOver(bool isSucceed)
         {
-            Debug.Log($"[Start] download over, {(totalDownloadCount ? "succeeded" : "failed")}");
+            Debug.Log($"[Start] download over, {(isSucceed ? "succeeded" : "failed")}");
         }
         protected override void VerifyError(string errorInfo)
         {

@@ -66,7 +66,7 @@ namespace Tests.Hotfix
         protected override void DownloadStart(string fileName, long sizeBytes) => Log.Add($"start {fileName}");
         protected override void DownloadMainProgress(int totalDownloadCount, int currentDownloadCount, long totalDownloadBytes, long currentDownloadBytes) => Log.Add($"progress {currentDownloadCount}/{totalDownloadCount}");
         protected override void DownloaderSucceed(string packName) => Log.Add("succeed");
-        protected override void DownloadOver(bool totalDownloadCount) => Log.Add($"over {totalDownloadCount}");
+        protected override void DownloadOver(bool isSucceed) => Log.Add($"over {isSucceed}");
         protected override void VerifyError(string errorInfo) => Log.Add("error");
         protected override void DownloadError(string fileName, string error) => Log.Add($"download error {fileName}");
     }

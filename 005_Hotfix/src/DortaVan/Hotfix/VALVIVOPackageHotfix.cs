@@ -87,8 +87,8 @@ namespace DortaVan.Hotfix
         /// <summary>
         /// 虚方法 下载完成
         /// </summary>
-        /// <param name="totalDownloadCount"></param>
-        protected abstract void DownloadOver(bool totalDownloadCount);
+        /// <param name="isSucceed"></param>
+        protected abstract void DownloadOver(bool isSucceed);
         /// <summary>
         /// 虚方法 检查到的错误
         /// </summary>
