@@ -58,7 +58,7 @@ public class BindZFBViewScript: IUIDisplayLife
             return;
         }
 
-        void Action1(object result)
+        void OnReply(object result)
         {
             var Result = (MessageProtocol.Receive.GeneralMsg) result;
             ToolFunc.ShowSmartTip(Result.msg);
@@ -81,7 +81,7 @@ public class BindZFBViewScript: IUIDisplayLife
         {
             zfbName = view.hdm_NameInputField_InputField.text,
             zfbNumber = view.hdm_ZFBInputField_InputField.text
-        }, Action1);
+        }, OnReply);
         
     }
 
