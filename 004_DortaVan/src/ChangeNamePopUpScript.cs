@@ -59,7 +59,7 @@ public class ChangeNamePopUpScript: IUIDisplayLife
 
         // The returned message is shown whatever the outcome, but the name changes only on code
         // 200.
-        void Action1(object result)
+        void OnReply(object result)
         {
             var Result = (MessageProtocol.Receive.GeneralMsg) result;
             ToolFunc.ShowSmartTip(Result.msg);
@@ -80,6 +80,6 @@ public class ChangeNamePopUpScript: IUIDisplayLife
         HttpInformationManager.OnPostRequest<MessageProtocol.Receive.GeneralMsg>(MsgEnum.ChangeUserInfo, new MessageProtocol.Send.UserData()
         {
             name = UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_NameInputField_InputField.text
-        }, Action1);
+        }, OnReply);
     }
 }
