@@ -60,11 +60,11 @@ public class BindZFBViewScript: IUIDisplayLife
 
         void OnReply(object result)
         {
-            var Result = (MessageProtocol.Receive.GeneralMsg) result;
-            ToolFunc.ShowSmartTip(Result.msg);
+            var msg = (MessageProtocol.Receive.GeneralMsg) result;
+            ToolFunc.ShowSmartTip(msg.msg);
             // Local data and the profile screen label are updated only after the server accepts
             // the change, so a failed request leaves the old binding displayed.
-            if (Result.code == 200)
+            if (msg.code == 200)
             { 
                 UserData.userData.zfbName = view.hdm_NameInputField_InputField.text;
                 UserData.userData.zfbNumber = view.hdm_ZFBInputField_InputField.text;
