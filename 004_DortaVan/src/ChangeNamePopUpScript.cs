@@ -61,9 +61,9 @@ public class ChangeNamePopUpScript: IUIDisplayLife
         // 200.
         void OnReply(object result)
         {
-            var Result = (MessageProtocol.Receive.GeneralMsg) result;
-            ToolFunc.ShowSmartTip(Result.msg);
-            if (Result.code == 200)
+            var msg = (MessageProtocol.Receive.GeneralMsg) result;
+            ToolFunc.ShowSmartTip(msg.msg);
+            if (msg.code == 200)
             {
 
                 UserData.userData.name = UIAssets.Hdm_ChangeNamePopUp.Item2.hdm_NameInputField_InputField.text;
