@@ -117,7 +117,7 @@ public class ExchangePopUpView : IUIDisplayLife, IEventListener
             {
                 // Currency listeners and the main view refresh before the server's message is
                 // shown.
-                EventManager.Instance.Dispatch("CurrencyUpdate", null);
+                EventManager.Instance.Dispatch(LocalMsgEnum.CurrencyUpdate, null);
                 UIAssets.Hdm_MainView.Item1.UpdateUI();
                 ToolFunc.ShowSmartTip(((MessageProtocol.Receive.ExchangeForSilver)result).msg);
             });
