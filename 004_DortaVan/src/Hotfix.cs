@@ -285,13 +285,13 @@ public class WithdrawView : IUIDisplayLife, IEventListener
     void OnEnable()
     {
         //数据刷新或UI刷新用到的事件监听
-        EventManager.Instance.AddListener("CurrencyUpdate", this);
+        EventManager.Instance.AddListener(LocalMsgEnum.CurrencyUpdate, this);
     }
 
     void OnDisable()
     {
         //数据刷新或UI刷新用到的事件监听
-        EventManager.Instance.RemoveListener("CurrencyUpdate", this);
+        EventManager.Instance.RemoveListener(LocalMsgEnum.CurrencyUpdate, this);
     }
 
     //事件通知
@@ -299,7 +299,7 @@ public class WithdrawView : IUIDisplayLife, IEventListener
     {
         switch (eventId)
         {
-            case "CurrencyUpdate":
+            case LocalMsgEnum.CurrencyUpdate:
                 UpdateUI();
                 break;
         }
