@@ -223,9 +223,9 @@ public class BookView : DortaVan.UIFrame.IUIDisplayLife
             Debug.Log($"TabMenKeTabMenKeTabMenKe:{1}");
             tabIdx = 0;
             // Type values 1 to 3 belong to this tab, 7 to 9 to ShangPu, and 10 to 15 to ChanYe.
-            MessageSend.SendMachineQuery(1);
-            MessageSend.SendMachineQuery(2);
-            MessageSend.SendMachineQuery(3);
+            MessageSend.SendMachineQuery(MachineData.MachineType.ZhiBuNiao);
+            MessageSend.SendMachineQuery(MachineData.MachineType.MoDaoLv);
+            MessageSend.SendMachineQuery(MachineData.MachineType.TuBoShu);
         }
     }
 
@@ -234,9 +234,9 @@ public class BookView : DortaVan.UIFrame.IUIDisplayLife
         if (isOn)
         {
             tabIdx = 1;
-            MessageSend.SendMachineQuery(7);
-            MessageSend.SendMachineQuery(8);
-            MessageSend.SendMachineQuery(9);
+            MessageSend.SendMachineQuery(MachineData.MachineType.MeiShiFu);
+            MessageSend.SendMachineQuery(MachineData.MachineType.ZhenBaoZhai);
+            MessageSend.SendMachineQuery(MachineData.MachineType.ChengYiPu);
         }
     }
 
@@ -245,12 +245,12 @@ public class BookView : DortaVan.UIFrame.IUIDisplayLife
         if (isOn)
         {
             tabIdx = 2;
-            MessageSend.SendMachineQuery(10);
-            MessageSend.SendMachineQuery(11);
-            MessageSend.SendMachineQuery(12);
-            MessageSend.SendMachineQuery(13);
-            MessageSend.SendMachineQuery(14);
-            MessageSend.SendMachineQuery(15);
+            MessageSend.SendMachineQuery(MachineData.MachineType.BiaoJu);
+            MessageSend.SendMachineQuery(MachineData.MachineType.KeZhan);
+            MessageSend.SendMachineQuery(MachineData.MachineType.DianXinPu);
+            MessageSend.SendMachineQuery(MachineData.MachineType.XiYuan);
+            MessageSend.SendMachineQuery(MachineData.MachineType.ShiPinPu);
+            MessageSend.SendMachineQuery(MachineData.MachineType.GuoYuan);
         }
     }
 
