@@ -59,15 +59,15 @@ public class PersonalInfoViewScript : IUIDisplayLife
         {
             GetBackPackData backpackData = message.ReadToJson<GetBackPackData>();
             // Type 0 fills the silver label and type 1 the gold label; other types are ignored.
-            for (int items = 0; items < backpackData.data.Length; items++)
+            for (int i = 0; i < backpackData.data.Length; i++)
             {
-                if (backpackData.data[items].type == 0)
+                if (backpackData.data[i].type == 0)
                 {
-                    view.valvivo_SilverNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[items].popularity);
+                    view.valvivo_SilverNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[i].popularity);
                 }
-                else if (backpackData.data[items].type == 1)
+                else if (backpackData.data[i].type == 1)
                 {
-                    view.valvivo_GoldNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[items].popularity);
+                    view.valvivo_GoldNum_Text.text = ToolFunc.NumberFormatter(backpackData.data[i].popularity);
                 }
             }
         }
