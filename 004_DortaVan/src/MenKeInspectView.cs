@@ -209,7 +209,7 @@ public class MenKeInspectView : IUIDisplayLife, IEventListener
         };
         // This switch keys on landType alone and throws for any value outside 0 to 2, so UpdateUI
         // aborts before the button state is set.
-        var tabckAction = def.landType switch
+        var tipAction = def.landType switch
         {
             0 => new UnityAction(ToShopView),
             1 => new UnityAction(ToBuyEnergyItem),
@@ -220,7 +220,7 @@ public class MenKeInspectView : IUIDisplayLife, IEventListener
         view.hdm_Info_end_time_desc_Text.text = time;
         view.hdm_Btn_to_supervisor_or_buy_energy_Text.text = tip;
         view.hdm_Btn_to_supervisor_or_buy_energy_Button.onClick.RemoveAllListeners();
-        view.hdm_Btn_to_supervisor_or_buy_energy_Button.onClick.AddListener(tabckAction);
+        view.hdm_Btn_to_supervisor_or_buy_energy_Button.onClick.AddListener(tipAction);
 
         // Not owned with landType 0 cannot be bought, so the button is disabled. landType 1
         // recruits and 2 buys, each priced at needOpenNum.
