@@ -264,7 +264,7 @@ public class MapCamera : MonoBehaviour
     /// <param name="idx"></param>
     public void ChangeMap(int idx)
     {
-        (SpriteRenderer, GameObject)[] sb = {
+        (SpriteRenderer, GameObject)[] maps = {
             (map0,map0Root),
             (map1, map1Root),
             (map2,map2Root)
@@ -275,8 +275,8 @@ public class MapCamera : MonoBehaviour
             currentMapRoot.gameObject.SetActive(false);
         }
         // idx has to be 0, 1 or 2; any other value throws.
-        currentMap = sb[idx].Item1;
-        currentMapRoot = sb[idx].Item2;
+        currentMap = maps[idx].Item1;
+        currentMapRoot = maps[idx].Item2;
         currentMapRoot.gameObject.SetActive(true);
         SetUpMap();
     }
