@@ -46,19 +46,19 @@ public class MerchatMemberInfoView : IUIDisplayLife
 
             //统计
             int sum = 0;
-            double sum1 = 0;
-            double sum2 = 0;
+            double payOutSum = 0;
+            double incomeSum = 0;
             for (int i = 0; i < info.Length; i++)
             {
                 sum += info[i].incomeCount;
                 sum += info[i].payOutCount;
-                sum1 += info[i].payOutNum;
-                sum2 += info[i].incomeNum;
+                payOutSum += info[i].payOutNum;
+                incomeSum += info[i].incomeNum;
             }
             //冲洗UI
             view.hdm_Sum_Text.text = sum.ToString();
-            view.hdm_OutNum_Text.text = sum1.ToString();
-            view.hdm_GetNum_Text.text = sum2.ToString();
+            view.hdm_OutNum_Text.text = payOutSum.ToString();
+            view.hdm_GetNum_Text.text = incomeSum.ToString();
 
 
             if (list != null)
