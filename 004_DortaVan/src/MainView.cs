@@ -290,12 +290,12 @@ public class MainView: IUIDisplayLife
                     HttpInformationManager.OnPostRequest<CommonMsg<GetNoticeData>>("/systemNotice", msg,
                         (d) =>
                         {
-                            CommonMsg<GetNoticeData> tmpData_2 = (CommonMsg<GetNoticeData>) d;
-                            if (tmpData_2.code == 200)
+                            CommonMsg<GetNoticeData> noticeData = (CommonMsg<GetNoticeData>) d;
+                            if (noticeData.code == 200)
                             {
                                 int num = PlayerPrefs.GetInt("NoticeNum");
 
-                                GameGeneralData.noticeList = tmpData_2.data.list;
+                                GameGeneralData.noticeList = noticeData.data.list;
                                 // 如果版本不同 自动打开公告
                                 if (num < tmpData.data)
                                 {
