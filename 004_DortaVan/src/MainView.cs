@@ -54,8 +54,7 @@ public class MainView: IUIDisplayLife
         
         view.hdm_MerchatBtn_Button.onClick.AddListener(() =>
         {
-            var msg = new MessageProtocol.Send.NullData();
-            HttpInformationManager.OnPostRequest<MessageProtocol.Receive.GetUserInfo>(MsgEnum.GetUserInfo, msg,
+            HttpInformationManager.OnPostRequest<MessageProtocol.Receive.GetUserInfo>(MsgEnum.GetUserInfo, new MessageProtocol.Send.NullData(),
                 (result) =>
                 {
                     MessageProtocol.Receive.GetUserInfo tmpData = (MessageProtocol.Receive.GetUserInfo) result;
