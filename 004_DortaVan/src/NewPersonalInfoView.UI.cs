@@ -182,8 +182,7 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
     }
     public void OnPostRequest<T>(string messageID, object messageDate, System.Action<object> result) where T : new()
     {
-        System.Type type = typeof(T);
-        OnPostRequest(messageID, messageDate, type, result);
+        OnPostRequest(messageID, messageDate, typeof(T), result);
     }
     /// <summary>
     /// Sends the byte array as a multipart "file" field; messageDate must be a byte[] or the cast
