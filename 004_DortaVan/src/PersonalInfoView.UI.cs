@@ -187,8 +187,7 @@ public class PersonalInfoViewScript : IUIDisplayLife
     }
     public void OnPostRequest<T>(string messageID, object messageDate, System.Action<object> result) where T : new()
     {
-        System.Type type = typeof(T);
-        OnPostRequest(messageID, messageDate, type, result);
+        OnPostRequest(messageID, messageDate, typeof(T), result);
     }
     public void OnPostRequest(string messageID, object messageDate, System.Type type, System.Action<object> result)
     {
