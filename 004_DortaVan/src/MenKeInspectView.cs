@@ -181,8 +181,7 @@ public class MenKeInspectView : IUIDisplayLife, IEventListener
         var productName = ItemData.GetName(MachineData.GetProductId(def.type, def.landType));
         var materiaName = MachineData.GetName(def.type, def.landType);
         var rankName = MachineData.GetRankName(def.type, def.landType);
-        var desc = MachineData.GetDesc(def.type, def.landType);
-        view.hdm_Info_desc_Text.text = desc;
+        view.hdm_Info_desc_Text.text = MachineData.GetDesc(def.type, def.landType);
 
         // These children are looked up by path under the apply button. Renaming them in the prefab
         // makes Find return null.
