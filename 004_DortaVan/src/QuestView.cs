@@ -198,8 +198,7 @@ public class QuestView : IUIDisplayLife, IEventListener
                     dataTabA = new();
                     for (int i = 0; i < details.data.Length; ++i)
                     {
-                        var d = details.data[i];
-                        dataTabA.Add(DataMapTabA(d));
+                        dataTabA.Add(DataMapTabA(details.data[i]));
                     }
                     // Rebuilds the whole list from the new data; the cached list is replaced, not
                     // merged.
@@ -252,8 +251,7 @@ public class QuestView : IUIDisplayLife, IEventListener
                         dataTabB = new();
                         for (int i = 0; i < details.data.timeLimitedPos.Length; ++i)
                         {
-                            var d = details.data.timeLimitedPos[i];
-                            dataTabB.Add(DataMapTabB(d));
+                            dataTabB.Add(DataMapTabB(details.data.timeLimitedPos[i]));
                         }
                         // This tab passes 10 as the fourth argument, while UpdateUI rebuilds the
                         // same list with 20.
@@ -299,8 +297,7 @@ public class QuestView : IUIDisplayLife, IEventListener
                         dataTabC = new();
                         for (int i = 0; i < details.data.achievementPos.Length; ++i)
                         {
-                            var d = details.data.achievementPos[i];
-                            dataTabC.Add(DataMapTabC(d));
+                            dataTabC.Add(DataMapTabC(details.data.achievementPos[i]));
                         }
                         listTabC.Init(itemPrefabTabC, 15, dataTabC.Count, 20, SetItemCallbackTabC);
                         listTabC.m_scrollView.content.anchoredPosition += Vector2.up;
