@@ -112,7 +112,7 @@ public class RealNameAuthenticationScript : IUIDisplayLife
                     if (info.code == 200)
                     {
                         UserData.userData.isSign = info.data.isSign;
-                        EventManager.Instance.Dispatch("RealNameSuccess", EventArgs<int>.CreateEventArgs(1));
+                        EventManager.Instance.Dispatch(LocalMsgEnum.RealNameSuccess, EventArgs<int>.CreateEventArgs(1));
                     }
                 });
 
