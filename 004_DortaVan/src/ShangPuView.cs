@@ -141,12 +141,12 @@ public class ShangPuView : IUIDisplayLife, IEventListener
 
     void OnEnable()
     {
-        EventManager.Instance.AddListener("WorkShopAdUpdate", this);
+        EventManager.Instance.AddListener(LocalMsgEnum.WorkShopAdUpdate, this);
     }
 
     void OnDisable()
     {
-        EventManager.Instance.RemoveListener("WorkShopAdUpdate", this);
+        EventManager.Instance.RemoveListener(LocalMsgEnum.WorkShopAdUpdate, this);
     }
 
 
@@ -166,7 +166,7 @@ public class ShangPuView : IUIDisplayLife, IEventListener
     {
         switch (eventId)
         {
-            case "WorkShopAdUpdate":
+            case LocalMsgEnum.WorkShopAdUpdate:
                 {
                     MessageSend.SendMachineQuery(currentMachineType);
                 }
