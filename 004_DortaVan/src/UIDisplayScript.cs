@@ -92,7 +92,7 @@ public class GeneralMessage : MonoBehaviour, IEventListener
                 // triggers the reconnect event.
                 if (!DrateNia.NetWork.Get.isMyClose)
                 {
-                    EventManager.Instance.Dispatch("AutoConnectAgain");
+                    EventManager.Instance.Dispatch(LocalMsgEnum.AutoConnectAgain);
                 }
 
                 // Cleared after each successful login so the next unplanned drop is treated as one
