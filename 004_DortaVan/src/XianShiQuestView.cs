@@ -428,7 +428,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
         child.Find("title").GetComponent<Text>().text = data.name ?? "";
         child.Find("icon").GetComponent<Image>().sprite = data.questIcon;
         // The slider shows progress as a fraction of the target. For example, 3 of 10 gives 0.3.
-        child.Find("Slider").GetComponent<Slider>().value = (float)data.progress / (float)data.maxProgress;
+        child.Find("Slider").GetComponent<Slider>().value = data.progress / data.maxProgress;
         child.Find("Slider/info_progress").GetComponent<Text>().text = $"{data.progress}/{data.maxProgress}";
         child.Find("icon_reward").GetComponent<Image>().sprite = data.rewardIcon;
         child.Find("icon_reward/info_reward").GetComponent<Text>().text = $"+{data.rewardCnt}";
@@ -553,7 +553,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
         var imgReward = child.Find("icon_reward").GetComponent<Image>();
         var txtReward = child.Find("icon_reward/info_reward").GetComponent<Text>();
         // The slider shows the fraction done. For example, 1 of 4 gives 0.25.
-        sliderProgress.value = (float)data.progress / (float)data.maxProgress;
+        sliderProgress.value = data.progress / data.maxProgress;
         txtSliderProgress.text = $"{data.progress}/{data.maxProgress}";
         imgReward.sprite = data.rewardIcon;
         txtReward.text = $"每日领+{data.rewardCnt}";
