@@ -191,8 +191,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
                     dataTabA = new();
                     for (var i = 0; i < data.data.Length; ++i)
                     {
-                        var newData = data.data[i];
-                        dataTabA.Add(DataMapTabA(newData));
+                        dataTabA.Add(DataMapTabA(data.data[i]));
                     }
                     listTabA.Init(itemPrefabTabA, 15, dataTabA.Count, 20, SetItemCallbackTabA);
                     // Moving the content up by one unit changes the scroll position, which seems
@@ -242,8 +241,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
                     dataTabB = new();
                     for (var i = 0; i < data.data.timeLimitedPos.Length; ++i)
                     {
-                        var newData = data.data.timeLimitedPos[i];
-                        dataTabB.Add(DataMapTabB(newData));
+                        dataTabB.Add(DataMapTabB(data.data.timeLimitedPos[i]));
                     }
                     listTabB.Init(itemPrefabTabB, 15, dataTabB.Count, 10, SetItemCallbackTabB);
                     // The content is moved by one unit, as in tab A, right after the list is
@@ -285,8 +283,7 @@ public class XianShiQuestView : IUIDisplayLife, IEventListener
                     dataTabC = new();
                     for (var i = 0; i < data.data.achievementPos.Length; ++i)
                     {
-                        var newData = data.data.achievementPos[i];
-                        dataTabC.Add(DataMapTabC(newData));
+                        dataTabC.Add(DataMapTabC(data.data.achievementPos[i]));
                     }
                     listTabC.Init(itemPrefabTabC, 15, dataTabC.Count, 20, SetItemCallbackTabC);
                     // The content is moved by one unit, as in tab A, right after the list is
