@@ -40,8 +40,7 @@ public class ShopSaleView : IUIDisplayLife
             view.hdm_NumInput_InputField.text = value.ToString();
             // Earnings shown are count * price * (1 - fee); e.g. 10 * 2.5 * (1 - 0.05) = 23.75,
             // formatted with up to three decimals.
-            string temp = "预计获得" + ItemData.GetName(priceID) + (value * price * (1 - serviceCharge)).ToString("0.###") + "个";
-            view.hdm_Des_Text.text = temp;
+            view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (value * price * (1 - serviceCharge)).ToString("0.###") + "个";
             _sellNum = value;
         }
     }
@@ -100,8 +99,7 @@ public class ShopSaleView : IUIDisplayLife
             maxNum = 1;
             sellNum = 1;
             priceID = 0;
-            string temp1 = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
-            view.hdm_Des_Text.text = temp1;
+            view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
             view.hdm_NumInput_InputField.enabled = false;
             view.hdm_AllBtn_Button.gameObject.SetActive(false);
 
@@ -129,8 +127,7 @@ public class ShopSaleView : IUIDisplayLife
                 // items.
                 serviceCharge = 0;
             }
-            string temp1 = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
-            view.hdm_Des_Text.text = temp1;
+            view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
             view.hdm_NumInput_InputField.enabled = true;
             view.hdm_AllBtn_Button.gameObject.SetActive(true);
             view.hdm_Icon_Image.sprite = ItemData.GetImage(thingID);
@@ -192,8 +189,7 @@ public class ShopSaleView : IUIDisplayLife
             }
             // Server fee is a fraction such as 0.05; float.Parse throws on a non-numeric msg.
             serviceCharge = float.Parse(temp.msg);
-            string temp1 = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
-            view.hdm_Des_Text.text = temp1;
+            view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
         });
     }
 
