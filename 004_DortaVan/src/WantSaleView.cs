@@ -36,8 +36,7 @@ public class WantSaleView : IUIDisplayLife
             view.hdm_LeftInput_InputField.text = value.ToString();
             // Proceeds = count × price × (1 − serviceCharge), shown with up to 3 decimals.
             // Example: 4 × 2.5 × (1 − 0.05) = 9.5.
-            string temp = "预计获得" + ItemData.GetName(priceID) + (value * price*(1-serviceCharge)).ToString("0.###") + "个";
-            view.hdm_Des_Text.text = temp;
+            view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (value * price*(1-serviceCharge)).ToString("0.###") + "个";
             _sellNum = value;
         }
     }
@@ -280,8 +279,7 @@ public class WantSaleView : IUIDisplayLife
             // float.Parse throws if msg.msg is not a number, and the proceeds line is then not
             // redrawn.
             serviceCharge = float.Parse(msg.msg);
-            var temp = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
-            view.hdm_Des_Text.text = temp;
+            view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
         });
     }
 
