@@ -288,8 +288,7 @@ public static class ToolFunc
 
         string s1 = userWalletAddress.Substring(0, startNum);
         string s2 = userWalletAddress.Substring(userWalletAddress.Length - endNum, endNum);
-        string s3 = s1 + "*" + s2;
-        return s3;
+        return s1 + "*" + s2;
     }
 
     //保存到图片库
