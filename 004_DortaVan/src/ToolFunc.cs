@@ -435,13 +435,11 @@ public static class ToolFunc
         if (timestamp.ToString().Length == 10)
         {
             //秒时间戳
-            System.DateTime dateValue = dtStart.AddSeconds(timestamp);
-            return dateValue;
+            return dtStart.AddSeconds(timestamp);
         }
         else //毫秒
         {
-            System.DateTime dateValue = dtStart.AddMilliseconds(timestamp);
-            return dateValue;
+            return dtStart.AddMilliseconds(timestamp);
         }
     }
 }
