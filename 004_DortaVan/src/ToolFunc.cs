@@ -219,8 +219,7 @@ public static class ToolFunc
         System.DateTime d = new System.DateTime(1970,1,1,0,0,0,System.DateTimeKind.Utc);
         //时区转换时间
         DateTime dt = System.TimeZoneInfo.ConvertTime(d,System.TimeZoneInfo.Local);
-        DateTime dtNow2 = dt.AddMilliseconds(time);
-        return $"{dtNow2}";
+        return $"{dt.AddMilliseconds(time)}";
     }
 
     /// <summary>
