@@ -230,14 +230,13 @@ public static class ToolFunc
     {
         //打开APP
         bool isOpenApp =false;
-        string urlScheme = packname;
         AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject intentForPackage = null;
         try
         {
-            intentForPackage = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", urlScheme);
+            intentForPackage = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", packname);
             Debug.Log("没Try到");
         }
         catch (Exception)
