@@ -562,8 +562,7 @@ public class ShangPuInspectView : IUIDisplayLife, IEventListener
             view.hdm_Avatar_Animator.runtimeAnimatorController = HDMAssetsLoad.LoadAssets<RuntimeAnimatorController>(animatorController);
         }
 
-        var desc = MachineData.GetDesc(this.def.type, this.def.landType);
-        view.hdm_Info_desc_Text.text = desc;
+        view.hdm_Info_desc_Text.text = MachineData.GetDesc(this.def.type, this.def.landType);
 
         ItemData.GetName(MachineData.GetProductId(this.def.type, this.def.landType));
         MachineData.GetName(this.def.type, this.def.landType);
