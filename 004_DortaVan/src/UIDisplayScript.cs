@@ -258,8 +258,7 @@ public class UIFloatTextScript : MonoBehaviour
         // Unity's int Range excludes the upper bound, so the bonus is 1 to 4.
         var rand = UnityEngine.Random.Range(1, 5);
         transform.GetComponent<Text>().text = string.Format("好运+{0}", rand);
-        var posY = transform.localPosition.y;
-        transform.DOLocalMoveY(posY + 200, 0.5f).onComplete = () =>
+        transform.DOLocalMoveY(transform.localPosition.y + 200, 0.5f).onComplete = () =>
         {
             Destroy(gameObject);
         };
