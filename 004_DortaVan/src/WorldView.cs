@@ -312,8 +312,7 @@ public class WorldView : IUIDisplayLife, IEventListener
             // Sums outputRatio of working helpers only and divides by 3600, a per-hour rate turned
             // into per second, for the one-second ticker. Example: ratios 1800 and 1800 give 1.0
             // per tick.
-            double hourOutput = industryData.Where((menKe) => menKe.referenceCount > 0).Select((menKe) => menKe.outputRatio).Sum() / 3600.0;
-            outputData[building] = hourOutput;
+            outputData[building] = industryData.Where((menKe) => menKe.referenceCount > 0).Select((menKe) => menKe.outputRatio).Sum() / 3600.0;
         }
         else
         {
@@ -382,8 +381,7 @@ public class WorldView : IUIDisplayLife, IEventListener
         }
         if (hasWorkingMenKe && defs != null)
         {
-            double hourOutput = industryData.Where((menKe) => menKe.referenceCount > 0).Select((menKe) => menKe.outputRatio).Sum() / 3600.0;
-            outputData[building] = hourOutput;
+            outputData[building] = industryData.Where((menKe) => menKe.referenceCount > 0).Select((menKe) => menKe.outputRatio).Sum() / 3600.0;
         }
         else
         {
