@@ -78,9 +78,7 @@ public class WXLoginScript : MonoBehaviour
         DrateNia.NetWork.userId = UserData.userLoginData.userId;
         DrateNia.NetWork.Get.UserToken = UserData.userLoginData.token;
         //获取个人信息
-        string url = MsgEnum.GetUserInfo;
-        NullData getUserData = new NullData();
-        HttpInformationManager.OnPostRequest<GetUserInfo>(url, getUserData,
+        HttpInformationManager.OnPostRequest<GetUserInfo>(MsgEnum.GetUserInfo, new NullData(),
         (result) =>
         {
             GetUserInfo userInfo = (GetUserInfo)result;
