@@ -180,14 +180,14 @@ public class MainView: IUIDisplayLife
         {
             UIAssets.Hdm_RankView.Item1.ShowUI();
         });
-        // These type numbers match the groups in IsCurrentWorld. Answers come back through
+        // These machine types match the groups in IsCurrentWorld. Answers come back through
         // OnMessage as MachineQuery and fill outputRates.
-        MessageSend.SendMachineQuery(1);
-        MessageSend.SendMachineQuery(2);
-        MessageSend.SendMachineQuery(3);
-        MessageSend.SendMachineQuery(7);
-        MessageSend.SendMachineQuery(8);
-        MessageSend.SendMachineQuery(9);
+        MessageSend.SendMachineQuery(MachineData.MachineType.ZhiBuNiao);
+        MessageSend.SendMachineQuery(MachineData.MachineType.MoDaoLv);
+        MessageSend.SendMachineQuery(MachineData.MachineType.TuBoShu);
+        MessageSend.SendMachineQuery(MachineData.MachineType.MeiShiFu);
+        MessageSend.SendMachineQuery(MachineData.MachineType.ZhenBaoZhai);
+        MessageSend.SendMachineQuery(MachineData.MachineType.ChengYiPu);
         
         // The non-empty argument marks this as the first display. See the luck query in SetUIInfo.
         SetUIInfo(new object[]{1});
