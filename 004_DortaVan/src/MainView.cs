@@ -412,9 +412,7 @@ public class MainView: IUIDisplayLife
                     }
                     else
                     {
-                        view.hdm_ADBtn_Button.enabled = true;
-                        view.hdm_ADBtn_Image.sprite = HDMAssetsLoad.LoadAssets<Sprite>("button_bg.png");
-                        view.hdm_ADText_Text.color = new Color(0,0,0,1);
+                        SetADButtonReady();
                         
                         // StopCoroutine by name only stops routines started by name. IADTime is
                         // started with an IEnumerator, so this call does not end a countdown that
@@ -437,6 +435,14 @@ public class MainView: IUIDisplayLife
             yield return new WaitForSeconds(1.0f);
             time --;
         }
+        SetADButtonReady();
+    }
+
+    /// <summary>
+    /// The ad button as it is with no cooldown: enabled, on its normal background.
+    /// </summary>
+    void SetADButtonReady()
+    {
         view.hdm_ADBtn_Button.enabled = true;
         view.hdm_ADBtn_Image.sprite = HDMAssetsLoad.LoadAssets<Sprite>("button_bg.png");
         view.hdm_ADText_Text.color = new Color(0,0,0,1);
