@@ -19,6 +19,9 @@ namespace DortaVan.Hotfix
         public static Dictionary<string, byte[]> hotfixAssemblyDict = new();
         public static Dictionary<string, byte[]> metadataAssemblyDict = new();
         private static readonly Dictionary<byte[], Assembly> loadedAssemblyDict = new();
+        /// <summary>
+        /// Loaded assemblies are cached per byte array, so the same bytes are loaded only once.
+        /// </summary>
         private static Assembly LoadAssembly(string assemblyName)
         {
             byte[] bytes = hotfixAssemblyDict[assemblyName];
@@ -37,8 +40,6 @@ namespace DortaVan.Hotfix
         {
             try
             {
-                // Loaded assemblies are cached per byte array, so the same bytes are loaded only
-                // once.
                 Assembly assembly = LoadAssembly(assemblyName);
                 Type type = assembly.GetType(scriptName);
                 gameObject.AddComponent(type);
