@@ -89,6 +89,7 @@ public class MyGoldNumViewScript : IUIDisplayLife
     /// </summary>
     public override void OnUpdate(params object[] updateData)
     {
+        IsDataNull = false;
         if (CurSelIndex == 0)
         {//转入明细
             curPageNum = 1;
@@ -127,6 +128,7 @@ public class MyGoldNumViewScript : IUIDisplayLife
             view.hdm_ScrollView_ScrollRect.gameObject.SetActive(true);
             view.hdm_OtherScrollView_ScrollRect.gameObject.SetActive(false);
             view.hdm_SerachInputField_InputField.text = "";
+            queryUserId = "";
             curPageNum = 1;
             curPageType = 1;
             IsDataNull = false;
@@ -148,6 +150,7 @@ public class MyGoldNumViewScript : IUIDisplayLife
             view.hdm_ScrollView_ScrollRect.gameObject.SetActive(true);
             view.hdm_OtherScrollView_ScrollRect.gameObject.SetActive(false);
             view.hdm_SerachInputField_InputField.text = "";
+            queryUserId = "";
             curPageNum = 1;
             curPageType = 0;
             IsDataNull = false;
@@ -185,6 +188,8 @@ public class MyGoldNumViewScript : IUIDisplayLife
         // already shown.
         listData.Clear();
         curPageNum = 1;
+        IsDataNull = false;
+        queryUserId = view.hdm_SerachInputField_InputField.text;
         PostMsgGetDetailData();
     }
 
@@ -214,29 +219,36 @@ public class MyGoldNumViewScript : IUIDisplayLife
     }
 
     /// <summary>
-    /// Both flags are shared by the two lists; a tab switch resets IsDataNull so the new tab can
-    /// page again.
+    /// Both flags are shared by the two lists; a tab switch, a search or a reload from page 1
+    /// resets IsDataNull so the list can page again.
     /// </summary>
     bool IsSend = false;
     bool IsDataNull = false;
+    /// <summary>
+    /// The user id last searched on this tab; empty for no filter.
+    /// </summary>
+    string queryUserId = "";
     //转账明细
     private void PostMsgGetDetailData()
     {
         IsSend = true;
         string url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}", curPageNum, pageSize, curPageType);
-        // An empty search box sends the plain page request; any text is sent as queryUserId to
-        // filter by user.
-        if(view.hdm_SerachInputField_InputField.text.Length <= 0)
+        // An empty search sends the plain page request; a searched id is sent as queryUserId to
+        // filter by user, on every page until the tab changes.
+        if(queryUserId.Length <= 0)
         {
             url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}", curPageNum, pageSize, curPageType);
         }
         else
         {
             //搜索
-            url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}&queryUserId={3}", curPageNum, pageSize, curPageType, view.hdm_SerachInputField_InputField.text);
+            url = string.Format("/mail/allMail?pageNum={0}&pageSize={1}&type={2}&queryUserId={3}", curPageNum, pageSize, curPageType, queryUserId);
         }
+        int reqSelIndex = CurSelIndex;
         HttpInformationManager.OnGetRequest<GetSendOutRecordData>(url, (result) =>
         {
+            // A reply for a tab that is no longer selected is ignored.
+            if (reqSelIndex != CurSelIndex) return;
             GetSendOutRecordData data = (GetSendOutRecordData)result;
             if (data.code == 200)
             {
@@ -269,8 +281,8 @@ public class MyGoldNumViewScript : IUIDisplayLife
                 ToolFunc.ShowSmartTip(data.msg);
             }
             IsSend = false;
-            // The search text is cleared after every reply, so the next page from scrolling is
-            // requested without the filter.
+            // The search text is cleared after every reply; queryUserId keeps the filter for the
+            // next page.
             view.hdm_SerachInputField_InputField.text = "";
         });
     }
@@ -351,6 +363,7 @@ public class MyGoldNumViewScript : IUIDisplayLife
         string url = string.Format("/wantBuyOrSellForMaterials/goldIngotDetails?categoryId={0}&pageNum={1}&pageSize={2}&source={3}&type={4}", 1, curPageNum, pageSize, 0, 2);
         HttpInformationManager.OnGetRequest<CarterBeansIntegrationDetails>(url, (result) =>
         {
+            if (CurSelIndex != 2) return;
             CarterBeansIntegrationDetails data = (CarterBeansIntegrationDetails)result;
             if (data.code == 200)
             {

@@ -39,7 +39,7 @@ public class TransferGiveAwaySureViewScript : IUIDisplayLife
 
     private void InitUI()
     {
-        // int.Parse throws if the input field holds no valid integer.
+        // The previous screen lets through only fields that int.Parse reads.
         id = int.Parse(UIAssets.Hdm_TransferGiveAwayView.Item2.hdm_IdInputField_InputField.text);
         view.hdm_UserIdText_Text.text = id.ToString() ;
         ToolFunc.GetOtherUserInfoById(id, () => 

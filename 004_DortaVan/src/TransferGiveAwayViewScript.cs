@@ -54,12 +54,14 @@ public class TransferGiveAwayViewScript : IUIDisplayLife
 
     private void SureButtonEvent()
     {
-         if (view.hdm_IdInputField_InputField.text.Length <= 0)
+         if (!int.TryParse(view.hdm_IdInputField_InputField.text, out _))
         {
             ToolFunc.ShowSmartTip("请输入收件人ID");
             return;
         }
-        if (view.hdm_NumInputField_InputField.text.Length <= 0)
+        // The confirm screen parses both fields again, so each must hold a whole number in int
+        // range.
+        if (!int.TryParse(view.hdm_NumInputField_InputField.text, out _))
         {
             ToolFunc.ShowSmartTip("请输入正确数量");
             return;

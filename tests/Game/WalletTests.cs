@@ -61,9 +61,13 @@ namespace Tests.Game
             Do("tap " + Gold + "Tabs/TransferInToggle");
             Until(() => Text(Gold + "ScrollView" + Row + "TitleText") == "9发件");
             Assert.Equal("+20", Text(Gold + "ScrollView" + Row + "NumText"));
+            Reply("mail/allMail", "{\"code\":200,\"data\":{\"isLastPage\":false,\"list\":[{\"num\":20,\"userId\":9}]}}");
             Do("type " + Gold + "SerachImage/SerachInputField 9", "tap " + Gold + "SerachImage/SerachButton");
             Until(() => Sent("/mail/allMail").Count == 3 && At(Gold + "SerachImage/SerachInputField").GetComponent<InputField>().text == "");
             Assert.Equal("?pageNum=1&pageSize=10&type=1&queryUserId=9", Sent("/mail/allMail")[2].Query);
+            At(Gold + "ScrollView").GetComponent<ScrollRect>().normalizedPosition = Vector2.zero;
+            Until(() => Sent("/mail/allMail").Count == 4);
+            Assert.Equal("?pageNum=2&pageSize=10&type=1&queryUserId=9", Sent("/mail/allMail")[3].Query);
 
             Do("tap " + Gold + "Tabs/OtherDetailToggle");
             Until(() => Shown(Gold + "OtherScrollView" + Row + "TitleText"));
@@ -71,6 +75,16 @@ namespace Tests.Game
             Assert.Equal("商店(ID:20001)", At(Gold + "OtherScrollView/Content").GetChild(1).Find("TitleText").GetComponent<Text>().text);
             Assert.Equal("?categoryId=1&pageNum=1&pageSize=10&source=0&type=2", Sent("/wantBuyOrSellForMaterials/goldIngotDetails").Single().Query);
             Assert.False(Shown(Gold + "SerachImage") || Shown(Gold + "ScrollView"));
+
+            // A reply for the tab just left neither fills nor pages the tab now shown.
+            Reply("wantBuyOrSellForMaterials/goldIngotDetails", Details(false, 2));
+            At(Gold + "Tabs/TransferInToggle").GetComponent<Toggle>().isOn = true;
+            At(Gold + "Tabs/OtherDetailToggle").GetComponent<Toggle>().isOn = true;
+            Until(() => Sent("/mail/allMail").Count == 5 && At(Gold + "OtherScrollView/Content").childCount == 2);
+            EngineLoop.RunUntil(() => false, 0.5f);
+            At(Gold + "OtherScrollView").GetComponent<ScrollRect>().normalizedPosition = Vector2.zero;
+            Until(() => Sent("/wantBuyOrSellForMaterials/goldIngotDetails").Count == 3);
+            Assert.Equal("?categoryId=1&pageNum=2&pageSize=10&source=0&type=2", Sent("/wantBuyOrSellForMaterials/goldIngotDetails")[2].Query);
         }
 
         [Fact]
@@ -117,6 +131,8 @@ namespace Tests.Game
             Assert.True(Shown(Gift + "ShouXuFeiText"));
             Do("tap " + Gift + "SureButton");
             Tip("请输入收件人ID");
+            Do("type " + Gift + "IdInputField 9", "type " + Gift + "NumInputField 99999999999", "tap " + Gift + "SureButton");
+            Tip("请输入正确数量");
             Do("type " + Gift + "IdInputField 9x", "type " + Gift + "NumInputField 1x00", "type " + Gift + "PersonSignField 12345678901234567", "tap " + Gift + "SureButton");
             Tip("留言过长");
             Assert.Equal("（17/16）", Text(Gift + "FontNumText"));
@@ -125,9 +141,12 @@ namespace Tests.Game
             Assert.Equal("?userId=9", Sent("/user/getUserInfoByUserId").Single().Query);
             Assert.Equal(("9", "100", "8", "加上手续费，共需支付108金锭"), (Text(Sure + "UserIdText"), Text(Sure + "NumText"), Text(Sure + "ShouXuFeiText"), Text(Sure + "ZongJieText")));
 
+            Reply("mail/allMail", "{\"code\":200,\"data\":{\"isLastPage\":false,\"list\":[{\"num\":20,\"userId\":9},{\"num\":21,\"userId\":9}]}}");
             Do("tap " + Sure + "SureButton", "tap " + Sure + "SureButton");
             Tip("转赠成功");
-            Until(() => At(Sure) == null && At(Gift) == null && Sent("/mail/allMail").Count == 2);
+            Until(() => At(Sure) == null && At(Gift) == null && Sent("/mail/allMail").Count == 2 && At(Gold + "ScrollView/Content").childCount == 2);
+            At(Gold + "ScrollView").GetComponent<ScrollRect>().normalizedPosition = Vector2.zero;
+            Until(() => Sent("/mail/allMail").Count == 3);
             Assert.Contains("\"forUserId\":9,\"payPassword\":null,\"transferCount\":100,\"deviceId\":null,\"message\":\"生日快乐\"", Sent("/product/transferGoldIngot").Single().Body);
         }
 
