@@ -63,6 +63,8 @@ public class ShopBuyView : IUIDisplayLife
             if (type == 2)
             {
                 data = (IndustryShopListData) initData[1];
+                orderID = data.id;
+                price = data.price;
                 // A holding is bought as a single unit, so the quantity is fixed at 1 and the
                 // input is disabled.
                 maxNum = 1;

@@ -93,10 +93,13 @@ public class ShopSaleView : IUIDisplayLife
         if (type == 2)
         {
             data = (IndustryShopListData)initData[1];
+            orderID = data.id;
+            price = data.price;
 
             // maxNum and sellNum are set before priceID here, so the setter's text uses the
             // previous priceID until the line below rewrites it.
             maxNum = 1;
+            canNum = 1;
             sellNum = 1;
             priceID = 0;
             view.hdm_Des_Text.text = "预计获得" + ItemData.GetName(priceID) + (sellNum * price * (1 - serviceCharge)).ToString("0.###") + "个";
@@ -159,8 +162,8 @@ public class ShopSaleView : IUIDisplayLife
             IsClick = true;
             view.hdm_SureBtn_Button.enabled = false;
 
-            // Sends the count only; price and fee are settled by the server. Mode 2 leaves orderID
-            // unset.
+            // Sends the count only; price and fee are settled by the server. In mode 2 orderID is
+            // the holding's id.
             HttpInformationManager.OnGetRequest<GeneralMsg>($"/wantBuyOrSellForMaterials/sellToTheBuyer?id={orderID}&count={sellNum}", (result) => {
                 GeneralMsg temp = (GeneralMsg)result;
                 ToolFunc.ShowSmartTip(temp.msg);

@@ -191,6 +191,24 @@ namespace Tests.Game
             Until(() => Text(buy, "Des").Contains("100个"));
             Assert.Equal("激活时间:2024-01-01,速率:1.5/h", Text(buy, "Num"));
             Assert.False(buy.Find("AllBtn").gameObject.activeSelf);
+            Assert.EndsWith("收购需支付30个", Text(buy, "Des"));
+            Reply("/wantBuyOrSellForMaterials/purchase", "{\"code\":500,\"msg\":\"已售出\"}");
+            Tap(buy, "SureBtn");
+            Until(() => Tip() == "已售出");
+            Assert.Equal("?id=i1&count=1", Last("/wantBuyOrSellForMaterials/purchase").Query);
+
+            // The buy-order page sells the holding into the order: one unit, priced after the fee.
+            Tap(buy, "CancelButton");
+            Until(() => Panel("ShopBuyView") == null);
+            Tap(shop, "Page/BuyBtn");
+            Until(() => shop.Find("ShopScroll/Content").childCount == 1 && Text(shop.Find("ShopScroll/Content").GetChild(0), "useBtn/Text") == "出售");
+            Tap(shop.Find("ShopScroll/Content").GetChild(0), "useBtn");
+            var sale = Panel("ShopSaleView");
+            Until(() => Text(sale, "Des") == "预计获得银锭27个");
+            Reply("/wantBuyOrSellForMaterials/sellToTheBuyer", "{\"code\":500,\"msg\":\"已下架\"}");
+            Tap(sale, "SureBtn");
+            Until(() => Tip() == "已下架");
+            Assert.Equal("?id=i1&count=1", Last("/wantBuyOrSellForMaterials/sellToTheBuyer").Query);
         }
 
         [Fact]
