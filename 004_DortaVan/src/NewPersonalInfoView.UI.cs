@@ -193,6 +193,12 @@ public class NewPersonalInfoViewScript : IUIDisplayLife
         HTTPRequest request = new HTTPRequest(new System.Uri(HttpInformationManager.address + messageID), HTTPMethods.Post,
             (originalRequest, response) =>
             {
+                // A failed upload has no response; the player is told why instead.
+                if (response == null)
+                {
+                    ToolFunc.ShowSmartTip("网络请求失败: " + originalRequest.Exception?.Message);
+                    return;
+                }
                 // The reply is parsed with Unity JsonUtility into the given type.
                 object serverResult = JsonUtility.FromJson(response.DataAsText, type);
                 if (result != null)

@@ -194,6 +194,12 @@ public class PersonalInfoViewScript : IUIDisplayLife
         HTTPRequest request = new HTTPRequest(new System.Uri(HttpInformationManager.address + messageID), HTTPMethods.Post,
             (originalRequest, response) =>
             {
+                // A failed upload has no response; the player is told why instead.
+                if (response == null)
+                {
+                    ToolFunc.ShowSmartTip("网络请求失败: " + originalRequest.Exception?.Message);
+                    return;
+                }
                 object serverResult = JsonUtility.FromJson(response.DataAsText, type);
                 if (result != null)
                     result(serverResult);

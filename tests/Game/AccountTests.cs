@@ -255,7 +255,7 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void TheAvatarIsUploadedFromAJpegInTheGalleryAfterACancelledPick()
+        public void TheAvatarIsUploadedFromAJpegInTheGalleryAfterACancelledPickAndALostServerIsShown()
         {
             OpenProfile();
             Do("tap " + Info + "HeadImage");
@@ -267,6 +267,9 @@ namespace Tests.Game
             Assert.True(EngineLoop.RunUntil(() => Sent("/user/updateUserInfo").Count == 1));
             Assert.Contains("filename=fileName.png", Sent("/common/fileUpload").Single().Body);
             Assert.Contains("\"headImg\":\"http://127.0.0.1/me.png\"", Sent("/user/updateUserInfo").Single().Body);
+            server.Stop();
+            Do("tap " + Info + "HeadImage");
+            Assert.True(EngineLoop.RunUntil(() => Player.Show().Contains("网络请求失败")));
         }
 
         [Fact]
